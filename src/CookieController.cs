@@ -1,0 +1,177 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Drives the cookie's crack stages: stage 1 plays, then after a reset pose stage 2 tweens into
+/// view, and stage 3 hands control to the level state machine.
+/// </summary>
+public class CookieController : MonoBehaviour, LevelItem
+{
+	[SerializeField] private CookieCamController cookieCamController;
+	[SerializeField] private List<Vector3> rotationPoints;
+	[SerializeField] private Vector3 movePoint;
+	[SerializeField] private float animTime;
+	[SerializeField] private Animator playerAnimator;
+	[SerializeField] private NeedleController needleController;
+	[SerializeField] private GameObject cookie_TimeCounter;
+
+	private Animator m_Animator;
+	private Coroutine movementRoutine;
+	private Coroutine rotationRoutine;
+	private Vector3 startPoint;
+	private Vector3 startRotation;
+
+	/*
+	* CookieController SETUP
+	*/
+	public void OnLevelInit()
+	{
+		m_Animator = GetComponent<Animator>();
+		m_Animator.SetInteger("AnimCount", 0);
+
+		cookie_TimeCounter.SetActive(false);
+
+		startPoint = transform.position;
+		startRotation = transform.rotation.eulerAngles;
+
+		// Overwrites the serialized value, so every init and refresh waits one second between
+		// stages whatever the inspector holds.
+		animTime = 1;
+	}
+
+	/*
+	 *  CookieController FUNCTIONS
+	 */
+
+	public void CrackCookie()
+	{
+		// Ignored outside the Play state, so taps during menus or transitions start no sequence.
+		if (GameManager.instance.gameState == GameState.Play)
+		{
+			GameSoundManager.instance.cookieCrack_SFX1.Play();
+
+			// Stops any tween still running from an earlier stage so two tweens never write the
+			// transform at once.
+			StopRoutines();
+			m_Animator.SetInteger("AnimCount", 0);
+			var routine = SimpleTimer.instance.CreateTimer(animTime, () =>
+			{
+				AnimateCookie(1);
+			});
+		}
+	}
+	public void LevelFailed()
+	{
+		playerAnimator.SetTrigger("level_failed");
+	}
+	public void CookieReset()
+	{
+		cookieCamController.InitCam();
+
+		playerAnimator.SetInteger("ObjCount", 1);
+		needleController.m_Animator.SetInteger("NeedleCount", 1);
+		m_Animator.SetInteger("AnimCount", 0);
+
+		transform.position = startPoint;
+		transform.rotation = Quaternion.Euler(startRotation);
+	}
+	/// <summary>
+	/// Resets the pose first, then re-inits, which captures the just-restored position as the new
+	/// start point.
+	/// </summary>
+	public void OnLevelRefresh()
+	{
+		CookieReset();
+		OnLevelInit();
+	}
+
+	/*
+	 *  CookieController ANIMATION
+	 */
+	public void AnimateCookie(int partnumber)
+	{
+		// Every stage change cancels the tweens started by stage 2.
+		StopRoutines();
+		switch (partnumber)
+		{
+			case 1:
+				m_Animator.SetInteger("AnimCount", 1);
+					var routine = SimpleTimer.instance.CreateTimer(animTime, () =>
+					{
+						ReturnToStart(2);
+					});
+			break;
+			case 2:
+				cookie_TimeCounter.SetActive(true);
+
+				playerAnimator.SetInteger("ObjCount", 2);
+				needleController.m_Animator.SetInteger("NeedleCount", 2);
+				m_Animator.SetInteger("AnimCount", 2);
+				cookieCamController.ReachTheDestination(rotationPoints);
+
+				// Both tweens last 30 units, matching the 30-second countdown shown at the same
+				// moment.
+				movementRoutine = StartCoroutine(SimpleTween.instance.TweenTo(transform.position, movePoint, 30, (value) =>
+				{
+					transform.position = value;
+				}));
+
+				rotationRoutine = StartCoroutine(SimpleTween.instance.TweenTo(transform.rotation.eulerAngles, Vector3.zero, 30, (value) =>
+				{
+					transform.rotation = Quaternion.Euler(value);
+				}));
+						
+			break;
+			case 3:
+				cookie_TimeCounter.SetActive(false);
+
+				// The crack sound and state advance come at 0.25 s, the snap back to x 0, z 22 at
+				// 1 s; neither timer is cancelled by a refresh.
+				var routine1 = SimpleTimer.instance.CreateTimer(0.25f, () =>
+				{
+					GameSoundManager.instance.cookieCrack_SFX2.Play();
+					GameManager.instance.fSM.Next();
+				});
+				var routine2 = SimpleTimer.instance.CreateTimer(1f, () =>
+				{
+					transform.position = new Vector3(0, transform.position.y, 22);
+				});
+						
+				playerAnimator.SetInteger("ObjCount", 3);
+				needleController.m_Animator.SetInteger("NeedleCount", 3);
+				m_Animator.SetInteger("AnimCount", 3);
+			break;
+		}
+	}
+
+	public void ReturnToStart(int partnumber)
+	{
+		// After 0.7 s the cookie snaps to the reset pose, then waits 2 s more before entering the
+		// requested stage, 2.7 s in all.
+		var routine = SimpleTimer.instance.CreateTimer(0.7f, () =>
+		{
+			var routine1 = SimpleTimer.instance.CreateTimer(2f, () =>
+			{
+				AnimateCookie(partnumber);
+			});
+
+			// Mixes world x and z with the local y, so this matches the intended height only when
+			// the parent has no offset.
+			transform.position = new Vector3(0, transform.localPosition.y, 22);
+			transform.rotation = Quaternion.Euler(new Vector3(0, 180, 0));
+			playerAnimator.SetInteger("ObjCount", 0);
+			needleController.m_Animator.SetInteger("NeedleCount", 0);
+			m_Animator.SetInteger("AnimCount", 2);
+		});
+	}
+
+	private void StopRoutines()
+	{
+		if (movementRoutine != null)
+			StopCoroutine(movementRoutine);
+
+		if (rotationRoutine != null)
+			StopCoroutine(rotationRoutine);
+	}
+
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CookieStageController : MonoBehaviour, LevelItem
+{
+	[SerializeField] private List<GameObject> levelItems;
+	[SerializeField] private Animator boxC;
+	[SerializeField] private CookieController cookieController;
+
+	/*  
+	 *  CookieStageController SETUP
+	 */
+
+	public void OnLevelInit()
+	{
+		foreach (var levelItem in levelItems)
+		{
+			LevelItem li = levelItem.GetComponent<LevelItem>();
+			li.OnLevelInit();
+		}
+		// Inits the UI and cookie level after this stage's own items, so they see items already
+		// set up.
+		GameManager.instance.levelUIController.OnLevelInit();
+		GameManager.instance.cookieLevelController.OnLevelInit();
+	}
+
+	public void OnLevelRefresh()
+	{
+		OnLevelInit();
+	}
+
+	/*
+	 *  CookieStageController FUNCTION
+	 */
+	public void OpenBox()
+	{
+		// Drives the box animator's open state.
+		boxC.SetInteger("BoxCount", 1);
+	}
+}

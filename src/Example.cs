@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class Example : MonoBehaviour
+{
+	private void Start()
+	{
+		// A missing key defaults to 1, so vibration counts as on until first toggled.
+		if (PlayerPrefs.GetInt(this.key, 1) == 1)
+		{
+			// Both colours are kept equal to the current state's colour.
+			this.on = Color.green;
+			this.off = this.on;
+		}
+		else
+		{
+			this.on = Color.red;
+			this.off = this.on;
+		}
+		this.tapticImage.color = this.on;
+	}
+
+	public void TriggerTaptic(string type)
+	{
+	}
+
+	public void Toggle()
+	{
+		if (PlayerPrefs.GetInt(this.key, 1) == 1)
+		{
+			PlayerPrefs.SetInt(this.key, 0);
+			this.text.text = "TAPTIC OFF";
+			this.on = Color.red;
+			this.off = this.on;
+		}
+		else
+		{
+			PlayerPrefs.SetInt(this.key, 1);
+			this.text.text = "TAPTIC ON";
+			this.on = Color.green;
+			this.off = this.on;
+		}
+		this.tapticImage.color = this.on;
+	}
+
+	[SerializeField]
+	private Text text;
+
+	[SerializeField]
+	private Image tapticImage;
+
+	[SerializeField]
+	private Color on;
+
+	[SerializeField]
+	private Color off;
+}

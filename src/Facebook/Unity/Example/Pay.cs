@@ -1,0 +1,21 @@
+using Facebook.Unity;
+using UnityEngine;
+
+namespace Facebook.Unity.Example
+{
+    internal class Pay : MenuBase
+    {
+        /// <summary>
+        /// The product payload is a JSON object that holds only an id field.
+        /// </summary>
+        private string payProduct = "{\"id\":\"test_iap_consumable\"}";
+
+        protected override void GetGui()
+        {
+        }
+
+        private void CallFBPay()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Serializable, so a level system and its parent object can be paired in the inspector.
+/// </summary>
+[Serializable]
+public class LevelClass
+{
+	public LevelSystem level;
+
+	public GameObject levelParent;
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class NeedleDropController : MonoBehaviour, LevelItem
+{
+	private Animator m_Animator;
+
+	[SerializeField] private CookieCamController cookieCamController;
+	[SerializeField] private NeedleController needleController;
+	[SerializeField] private CookieController cookieController;
+	[SerializeField] private Image fillBar;
+	public GameObject fillBarParent;
+
+	/// <summary>
+	/// Stopped on release and refresh; nothing shown assigns it.
+	/// </summary>
+	private Coroutine stabilityRoutine;
+
+	/*
+	 * NeedleDropController SETUP
+	 */
+	public void OnLevelInit()
+	{
+		m_Animator = GetComponent<Animator>();
+	}
+
+	public void OnLevelRefresh()
+	{
+		if (stabilityRoutine != null)
+			StopCoroutine(stabilityRoutine);
+		// Resets the bar to empty and green, same as on release.
+		fillBar.transform.localScale = new Vector3(0, 1, 1);
+		fillBar.color = Color.green;
+		fillBarParent.SetActive(false);
+		m_Animator.SetInteger("DropCount", 0);
+		needleController.OnLevelRefresh();
+
+		// Re-fetches the Animator after it has already been used, so init must have run once
+		// before a refresh.
+		OnLevelInit();
+	}
+	/*
+	 * NeedleDropController INPUT
+	 */
+	public void OnInputDown()
+	{
+		// Shows the pressure bar and starts the drop animation for the press.
+		fillBarParent.SetActive(true);
+		m_Animator.SetInteger("DropCount", 1);
+	}
+
+	public void OnInputUp()
+	{
+		if (stabilityRoutine != null)
+			StopCoroutine(stabilityRoutine);
+
+		fillBar.transform.localScale = new Vector3(0, 1, 1);
+		fillBar.color = Color.green;
+		fillBarParent.SetActive(false);
+		m_Animator.SetInteger("DropCount", 0);
+	}
+
+	public void LevelFailed()
+	{
+		// Locks needle input on failure; unlock must come from elsewhere.
+		needleController.isInputLocked = true;
+		Debug.Log("HATA");
+	}
+}

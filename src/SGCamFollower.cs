@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class SGCamFollower : MonoBehaviour
+{
+	public void Init()
+	{
+	}
+	/// <summary>
+	/// LateUpdate runs after every Update, so the camera moves after the target has moved that
+	/// frame.
+	/// </summary>
+	private void LateUpdate()
+	{
+	}
+	public void Refresh()
+	{
+	}
+	[SerializeField]
+	private Transform target;
+	[SerializeField]
+	private Vector3 firstPos;
+	[SerializeField]
+	private Quaternion firstRotation;
+	/// <summary>
+	/// Offset to the target, kept so the camera stays at the same distance while it follows.
+	/// </summary>
+	private Vector3 distance;
+	public bool cameraStop;
+}
