@@ -1,13 +1,14 @@
 using System;
+using System.Collections;
 using EasingFunction;
 using UnityEngine;
 using UnityEngine.Events;
 
 /// <summary>
-/// Serializable, so Unity stores each point's timing, target and event with its owner.
+/// A component: each point of the camera path is an object holding its timing, target and event.
 /// </summary>
 [Serializable]
-public class CamMovementPoint
+public class CamMovementPoint : MonoBehaviour
 {
 	public float delayBefore;
 
@@ -28,4 +29,16 @@ public class CamMovementPoint
 	public bool isRotating;
 
 	public bool breakMovement;
+
+	public UnityEvent onPointReachedComplete;
+
+	public IEnumerator MoveCameraRoutine()
+	{
+		yield break;
+	}
+
+	public IEnumerator MoveCameraRoutine2()
+	{
+		yield break;
+	}
 }

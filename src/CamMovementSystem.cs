@@ -60,4 +60,8 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
 
         yield return null;
     }
+
+    public void AllPressed()
+    {
+    }
 }

@@ -42,6 +42,20 @@ public class CookieCamController : MonoBehaviour, LevelItem
     /// </summary>
     public int selectedLevel;
     private Coroutine movementRoutine, rotationRoutine;
+    public Image redColorVignette;
+    public Image blackVignette;
+
+    public void CamDest(Vector3 destination, float duration)
+    {
+    }
+
+    public void InitCam()
+    {
+    }
+
+    public void ReachTheDestination(List<Vector3> points)
+    {
+    }
 
     public void CamToCookieCrack()
     {

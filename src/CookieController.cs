@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GarviLio;
 using UnityEngine;
 
 /// <summary>
@@ -46,7 +47,7 @@ public class CookieController : MonoBehaviour, LevelItem
 	public void CrackCookie()
 	{
 		// Ignored outside the Play state, so taps during menus or transitions start no sequence.
-		if (GameManager.instance.gameState == GameState.Play)
+		if (GameManager.Instance.gameStates == GameStates.PLAY)
 		{
 			GameSoundManager.instance.cookieCrack_SFX1.Play();
 
@@ -130,7 +131,7 @@ public class CookieController : MonoBehaviour, LevelItem
 				var routine1 = SimpleTimer.instance.CreateTimer(0.25f, () =>
 				{
 					GameSoundManager.instance.cookieCrack_SFX2.Play();
-					GameManager.instance.fSM.Next();
+					GameManager.Instance.fSM.Next();
 				});
 				var routine2 = SimpleTimer.instance.CreateTimer(1f, () =>
 				{

@@ -20,8 +20,8 @@ public class CookieStageController : MonoBehaviour, LevelItem
 		}
 		// Inits the UI and cookie level after this stage's own items, so they see items already
 		// set up.
-		GameManager.instance.levelUIController.OnLevelInit();
-		GameManager.instance.cookieLevelController.OnLevelInit();
+		GameManager.Instance.levelUIController.OnLevelInit();
+		GameManager.Instance.cookieLevelController.OnLevelInit();
 	}
 
 	public void OnLevelRefresh()

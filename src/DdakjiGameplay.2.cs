@@ -9,8 +9,7 @@ using DanielLochner.Assets.SimpleScrollSnap;
 using System;
 using EasyMobile;
 
-[Serializable]
-public class DdakjiGameplay : MonoBehaviour
+public partial class DdakjiGameplay : MonoBehaviour
 {
     /// <summary>
     /// Both coroutines wait one frame and finish with no other effect.

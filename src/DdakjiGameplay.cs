@@ -6,7 +6,7 @@ using UnityEngine;
 /// press that lands inside its window adds one to correctionCounter.
 /// </summary>
 [Serializable]
-public class DdakjiGameplay : MonoBehaviour{
+public partial class DdakjiGameplay : MonoBehaviour{
     /// <summary>
     /// Order of play. Update moves to the next state on each Space press, and Result ignores input.
     /// </summary>

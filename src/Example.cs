@@ -55,3 +55,9 @@ public partial class Example : MonoBehaviour
 	[SerializeField]
 	private Color off;
 }
+
+public partial class Example
+{
+	[SerializeField]
+	private string key = "Taptic";
+}

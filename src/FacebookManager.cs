@@ -66,5 +66,10 @@ public class FacebookManager : MonoBehaviour
 	{
 	}
 
+	public string GetLevelName(int level)
+	{
+		return null;
+	}
+
 	public static FacebookManager instance;
 }

@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour
 			UIController.Instance.ClosePopup(this.failScreen, 0f, true);
 			Debug.Log("a");
 		}));
-		this.ChangeGameState(GameStates.Failed);
+		this.ChangeGameState(GameStates.FAIL);
 	}
 
 	/// <summary>
@@ -42,7 +42,7 @@ public class GameManager : MonoBehaviour
 		base.StartCoroutine(this.RunAfter(_waitBeforeFailScreen, delegate
 		{
 			UIController.Instance.OpenPopup(this.failScreen, 0f, true);
-			this.ChangeGameState(GameStates.Failed);
+			this.ChangeGameState(GameStates.FAIL);
 		}));
 	}
 
@@ -51,7 +51,7 @@ public class GameManager : MonoBehaviour
 		base.StartCoroutine(this.RunAfter(_waitBeforeFailScreen, delegate
 		{
 			UIController.Instance.OpenPopup(this.successScreen, 0f, true);
-			this.ChangeGameState(GameStates.Success);
+			this.ChangeGameState(GameStates.SUCCESS);
 		}));
 	}
 
@@ -64,7 +64,7 @@ public class GameManager : MonoBehaviour
 		base.StartCoroutine(this.RunAfter(_waitBeforeFailScreen, delegate
 		{
 			UIController.Instance.OpenPopup(this.successScreen, 0f, true);
-			this.ChangeGameState(GameStates.Success);
+			this.ChangeGameState(GameStates.SUCCESS);
 		}));
 	}
 
@@ -103,8 +103,8 @@ public class GameManager : MonoBehaviour
 		{
 		// Both end states close the indicator and request an interstitial; UIController may be
 		// null here, AdsManager is not checked.
-		case GameStates.Failed:
-		case GameStates.Success:
+		case GameStates.FAIL:
+		case GameStates.SUCCESS:
 		{
 			UIController instance = UIController.Instance;
 			if (instance != null)
@@ -153,6 +153,14 @@ public class GameManager : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// One-based, as LevelManager and the scene names count; LevelData keeps the zero-based index.
+	/// </summary>
+	public int currentLevelIndex()
+	{
+		return LevelData.currentLevelIndex + 1;
+	}
+
 	public static GameManager Instance;
 
 	[HideInInspector]
@@ -174,4 +182,12 @@ public class GameManager : MonoBehaviour
 
 	[SerializeField]
 	private GameObject passLogo;
+
+	public static LevelManager LevelManager => global::LevelManager.Instance;
+
+	public LevelUIController levelUIController;
+
+	public CookieLevelController cookieLevelController;
+
+	public FSM fSM = new FSM();
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 [Serializable]
 public class LevelClass
 {
-	public LevelSystem level;
+	public LevelSystem _levelData;
 
-	public GameObject levelParent;
+	public GameObject _levelPrefab;
 }

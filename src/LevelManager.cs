@@ -50,7 +50,7 @@ public class LevelManager : MonoBehaviour
                 }
 
                 // The entry is tested before use; the index itself is not range-checked.
-                if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1])
+                if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
                 {
                     var levelClass = multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
                     levelClass._levelPrefab.SetActive(true);
@@ -71,7 +71,7 @@ public class LevelManager : MonoBehaviour
                     level._levelData.OnReset();
                 }
 
-                if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1])
+                if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
                 {
                     var levelClass = multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
                     levelClass._levelPrefab.SetActive(true);
@@ -101,7 +101,7 @@ public class LevelManager : MonoBehaviour
 
             }
 
-            if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1])
+            if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
             {
                 LevelClass levelClass = multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
                 levelClass._levelPrefab.SetActive(true);
@@ -169,7 +169,7 @@ public class LevelManager : MonoBehaviour
 
             }
 
-            if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1])
+            if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
             {
                 LevelClass levelClass = multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
                 levelClass._levelPrefab.SetActive(false);
@@ -188,7 +188,7 @@ public class LevelManager : MonoBehaviour
 
             }
 
-            if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1])
+            if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
             {
                 LevelClass levelClass = multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
                 levelClass._levelPrefab.SetActive(false);
@@ -214,7 +214,7 @@ public class LevelManager : MonoBehaviour
 
             }
 
-            if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1])
+            if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
             {
                 LevelClass levelClass = multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
                 levelClass._levelPrefab.SetActive(true);
@@ -231,7 +231,7 @@ public class LevelManager : MonoBehaviour
                 levelClass._levelPrefab.SetActive(false);
 
             }
-            if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1])
+            if (multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
             {
                 LevelClass levelClass = multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
                 levelClass._levelPrefab.SetActive(true);
@@ -269,6 +269,16 @@ public class LevelManager : MonoBehaviour
     {
 
 
+    }
+
+    /// <summary>
+    /// Zero-based, read from LevelData.
+    /// </summary>
+    public int CurrentLevel => LevelData.currentLevelIndex;
+
+    public void GoNextLevel(float waitTime)
+    {
+        GameManager.Instance.LoadNextLevel(waitTime);
     }
 
 

@@ -11,4 +11,6 @@ public class MarbleDetector : MonoBehaviour
 	/// Unity calls this when a collider enters this trigger; one side needs a Rigidbody.
 	/// </summary>
 	private void OnTriggerEnter(Collider other) { }
+
+	public void Reset() { }
 }

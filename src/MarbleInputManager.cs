@@ -325,3 +325,14 @@ public partial class MarbleInputManager : MonoBehaviour
 
     }
 }
+
+public partial class MarbleInputManager
+{
+    private void movemarblesSphaghetti(bool isGuessRight)
+    {
+    }
+
+    private void StartSwapHand(int handNo)
+    {
+    }
+}

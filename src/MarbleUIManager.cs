@@ -180,3 +180,31 @@ public partial class MarbleUIManager : MonoBehaviour
     
     
 }
+
+public partial class MarbleUIManager
+{
+    private IEnumerator ButtonsCor(int buttonNo, int wager, float barOffset)
+    {
+        yield break;
+    }
+
+    private void hk()
+    {
+    }
+
+    private void hl()
+    {
+    }
+
+    private void hm()
+    {
+    }
+
+    private void hj()
+    {
+    }
+
+    private void hn()
+    {
+    }
+}

@@ -14,4 +14,8 @@ public class MisketSolo : MonoBehaviour
 	public void ActivateMarble() { }
 
 	public void ShootRubber(Vector3 Target, float Angle) { }
+
+	public GameObject[] pathCreator;
+
+	public void StartPath() { }
 }

@@ -188,3 +188,11 @@ public partial class MutluUIManager : MonoBehaviour
 		Fail
 	}
 }
+
+public partial class MutluUIManager
+{
+	private System.Collections.IEnumerator NoThanks()
+	{
+		yield break;
+	}
+}

@@ -86,7 +86,7 @@ public class NeedleController : MonoBehaviour, LevelItem
 	{
 		// Locks input and hides the camera button's first child before the cookie's final stage.
 		isInputLocked = true;
-		GameManager.instance.levelUIController.cameraButton.transform.GetChild(0).gameObject.SetActive(false);
+		GameManager.Instance.levelUIController.cameraButton.transform.GetChild(0).gameObject.SetActive(false);
 		switch (partnumber)
 		{
 			// Only part 1 is handled; other values lock input without animating.
@@ -101,7 +101,7 @@ public class NeedleController : MonoBehaviour, LevelItem
 		// Advances the level state two seconds after the end.
 		SimpleTimer.instance.CreateTimer(2, () =>
 		{
-			GameManager.instance.fSM.Next();
+			GameManager.Instance.fSM.Next();
 		});
 	}
 }

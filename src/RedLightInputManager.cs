@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -29,4 +30,11 @@ public class RedLightInputManager : MonoBehaviour
 	private bool mouseDown;
 	public bool startGame;
 	public bool firstClick;
+	public List<RedLightGreenLigthBotController.BotData> sortMove = new List<RedLightGreenLigthBotController.BotData>();
+	public Transform SuccessTr;
+	public Vector3 Distance;
+	public Transform Doll;
+	public void CanClick(bool canClick)
+	{
+	}
 }

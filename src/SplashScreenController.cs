@@ -27,7 +27,7 @@ public class SplashScreenController : MonoBehaviour
         }
 
         yield return null;
-        
-
+        // Hands on to the saved level's scene, as GameManager.RefreshLevel names it.
+        SceneManager.LoadScene((GameplayDataManager.Instance.AllStats.level + 1).ToString());
     }
 }

@@ -169,6 +169,29 @@ public class UIManager : MonoBehaviour
         return elemenIsActive == true ? true : false;
     }
 
+    /// <summary>
+    /// The object of the money text.
+    /// </summary>
+    public GameObject coinText => moneyText.gameObject;
+
+    public GameObject tuto2;
+
+    public void ChangeProgressBarActive(bool isActive)
+    {
+    }
+
+    public void ChangeTutoHandStatus()
+    {
+    }
+
+    public void FailGame(float delay, System.Action onComplete)
+    {
+    }
+
+    public void WinGame(float delay, System.Action onComplete)
+    {
+    }
+
     public void CloseElems(bool v)
     {
 

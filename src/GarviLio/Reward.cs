@@ -10,7 +10,7 @@ namespace GarviLio
     public static class Reward
     {
         public static int id = 0;
-        public static AdType type = AdType.Undefined;
+        public static AdType type = AdType.None;
         public static int amount = 0;
         public static int[] amountArray;
         public static Action callback;

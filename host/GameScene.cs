@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+	/// <summary>The game scene every numbered level scene is: the managers, the UI screens, the level roots in LevelManager's order, the camera.</summary>
+	public static class GameScene
+	{
+		public static void Build()
+		{
+			var levelsParent = Kit.Obj("Levels").transform;
+			var levels = new[]
+			{
+				Level(RedLightLevel.Build(levelsParent)), Level(CookieLevel.Build(levelsParent)), Level(TugOfWarLevel.Build(levelsParent)),
+				Level(MarblesLevel.Build(levelsParent)), Level(MisketLevel.Build(levelsParent)), Level(GlassBridgeLevel.Build(levelsParent)),
+				Level(DdakjiLevel.Build(levelsParent)), Level(ShooterLevel.Build(levelsParent)), Level(VanLevel.Build(levelsParent)),
+				Level(VanGasLevel.Build(levelsParent)), Level(VoteLevel.Build(levelsParent)),
+			};
+
+			var canvas = Kit.UI("Canvas", null);
+			var ui = canvas.transform;
+			var success = Kit.UI("SuccessScreen", ui, false);
+			var fail = Kit.UI("FailScreen", ui, false);
+			var hub = Kit.UI("MainHub", ui, false);
+			var statsPanel = Kit.UI("StatsPanel", ui, false);
+			canvas.Add<UIController>();
+			canvas.Add<UIManager>(
+				("mUISuccess", Reward("SuccessReward", success.transform, MutluUIManager.UIType.Success)),
+				("mUIfail", Reward("FailReward", fail.transform, MutluUIManager.UIType.Fail)),
+				("levelText", Kit.Text("LevelText", ui, "1")),
+				("roundInfText", Kit.Text("RoundText", ui)),
+				("dayInfText", Kit.Text("DayText", ui)),
+				("PlayButton", Kit.UI("PlayButton", ui, false)),
+				("statsPanel", statsPanel),
+				("uI_LevelTexts", new[] { Kit.Text("Slot1", statsPanel.transform), Kit.Text("Slot2", statsPanel.transform), Kit.Text("Slot3", statsPanel.transform), Kit.Text("Slot4", statsPanel.transform) }),
+				("moneyText", Kit.Text("MoneyText", ui, "0")),
+				("peopleText", Kit.Text("PeopleText", ui)),
+				("statsText", Kit.Text("StatsText", statsPanel.transform)));
+
+			var managers = Kit.Obj("GameManager");
+			managers.Add<GameManager>(("mainHub", hub), ("failScreen", fail), ("successScreen", success));
+			managers.Add<LevelManager>(("multiMechanicLevelSystem", levels), ("multiMechanicSUBLevelSystem", new LevelClass[0]));
+			managers.Add<SimpleTimer>();
+
+			Kit.Camera("Main Camera", null, new Vector3(0f, 5f, -10f), new Vector3(20f, 0f, 0f)).gameObject.Add<MMCameraEvents>();
+		}
+
+		private static LevelClass Level(GameObject root) => new LevelClass { _levelData = root.GetComponent<LevelSystem>(), _levelPrefab = root };
+
+		private static GameObject Reward(string name, Transform parent, MutluUIManager.UIType type) =>
+			Kit.UI(name, parent).Add<MutluUIManager>(("whichUI", type), ("SuccessReward", Kit.Text(name + "Text", parent)),
+				("FailFillBar", Kit.Image(name + "Bar", parent, 0f))).gameObject;
+
+		/// <summary>A level root as LevelManager lists it: a LevelSystem with its start point, and the NextLevelManager LevelSuccess hits.</summary>
+		public static GameObject Root(string name, Transform parent)
+		{
+			var root = Kit.Obj(name, parent);
+			root.Add<LevelSystem>(("startPos", Kit.Obj(name + "Start", parent)));
+			root.Add<NextLevelManager>();
+			return root;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Host
+{
+	public static class GlassBridgeLevel
+	{
+		public static GameObject Build(Transform parent) => GameScene.Root("GlassBridge", parent);
+	}
+}

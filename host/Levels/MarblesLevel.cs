@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Host
+{
+	public static class MarblesLevel
+	{
+		public static GameObject Build(Transform parent) => GameScene.Root("Marbles", parent);
+	}
+}

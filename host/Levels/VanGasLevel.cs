@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Host
+{
+	public static class VanGasLevel
+	{
+		public static GameObject Build(Transform parent) => GameScene.Root("VanGas", parent);
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Animator parameter hashes, each from the parameter of the same name.
+/// </summary>
+public static class Hashes
+{
+	public static readonly int RedLightDancing = Animator.StringToHash("RedLightDancing");
+
+	public static readonly int Diying = Animator.StringToHash("Diying");
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class LevelUIController : MonoBehaviour
+{
+	public void OnLevelInit()
+	{
+	}
+
+	public GameObject cameraButton;
+}

@@ -1,0 +1,6 @@
+public class LevelUIManager
+{
+	public static LevelUIManager Instance { get; } = new LevelUIManager();
+
+	public bool isLevelMultiplayer;
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class NextLevelManager : MonoBehaviour
+{
+	public void Hit()
+	{
+	}
+}

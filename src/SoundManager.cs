@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SoundManager
+{
+	public static SoundManager Instance { get; } = new SoundManager();
+
+	public void PlaySoundOnce(bool first, bool second)
+	{
+	}
+
+	public void PlayOneShotWithTransitions(AudioClip clip)
+	{
+	}
+
+	public AudioClip cheer;
+
+	public AudioClip cry;
+}
