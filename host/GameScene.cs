@@ -6,19 +6,16 @@ namespace Host
 	/// <summary>The game scene every numbered level scene is: the managers, the UI screens, the level roots in LevelManager's order, the camera.</summary>
 	public static class GameScene
 	{
+		/// <summary>The object that holds GameManager and the other managers; a level's builder may add the managers its level needs.</summary>
+		public static GameObject Managers;
+
+		/// <summary>The UI canvas; a level's builder may add its own screens under it.</summary>
+		public static Transform Canvas;
+
 		public static void Build()
 		{
-			var levelsParent = Kit.Obj("Levels").transform;
-			var levels = new[]
-			{
-				Level(RedLightLevel.Build(levelsParent)), Level(CookieLevel.Build(levelsParent)), Level(TugOfWarLevel.Build(levelsParent)),
-				Level(MarblesLevel.Build(levelsParent)), Level(MisketLevel.Build(levelsParent)), Level(GlassBridgeLevel.Build(levelsParent)),
-				Level(DdakjiLevel.Build(levelsParent)), Level(ShooterLevel.Build(levelsParent)), Level(VanLevel.Build(levelsParent)),
-				Level(VanGasLevel.Build(levelsParent)), Level(VoteLevel.Build(levelsParent)),
-			};
-
 			var canvas = Kit.UI("Canvas", null);
-			var ui = canvas.transform;
+			var ui = Canvas = canvas.transform;
 			var success = Kit.UI("SuccessScreen", ui, false);
 			var fail = Kit.UI("FailScreen", ui, false);
 			var hub = Kit.UI("MainHub", ui, false);
@@ -37,11 +34,21 @@ namespace Host
 				("peopleText", Kit.Text("PeopleText", ui)),
 				("statsText", Kit.Text("StatsText", statsPanel.transform)));
 
-			var managers = Kit.Obj("GameManager");
-			managers.Add<GameManager>(("mainHub", hub), ("failScreen", fail), ("successScreen", success));
-			managers.Add<LevelManager>(("multiMechanicLevelSystem", levels), ("multiMechanicSUBLevelSystem", new LevelClass[0]));
-			managers.Add<SimpleTimer>();
+			Managers = Kit.Obj("GameManager");
+			Managers.Add<GameManager>(("mainHub", hub), ("failScreen", fail), ("successScreen", success));
+			var levelManager = Managers.Add<LevelManager>();
+			Managers.Add<SimpleTimer>();
 
+			var levelsParent = Kit.Obj("Levels").transform;
+			levelManager.With(("multiMechanicSUBLevelSystem", new LevelClass[0]), ("multiMechanicLevelSystem", new[]
+			{
+				Level(RedLightLevel.Build(levelsParent)), Level(CookieLevel.Build(levelsParent)), Level(TugOfWarLevel.Build(levelsParent)),
+				Level(MarblesLevel.Build(levelsParent)), Level(MisketLevel.Build(levelsParent)), Level(GlassBridgeLevel.Build(levelsParent)),
+				Level(DdakjiLevel.Build(levelsParent)), Level(ShooterLevel.Build(levelsParent)), Level(VanLevel.Build(levelsParent)),
+				Level(VanGasLevel.Build(levelsParent)), Level(VoteLevel.Build(levelsParent)),
+			}));
+
+			// Built last, so a level's own camera tagged MainCamera, while its level is shown, is Camera.main.
 			Kit.Camera("Main Camera", null, new Vector3(0f, 5f, -10f), new Vector3(20f, 0f, 0f)).gameObject.Add<MMCameraEvents>();
 		}
 
