@@ -91,7 +91,8 @@ namespace DG.Tweening
 			{
 				if (!tw.active) continue;
 				if (tw.target is UnityEngine.Object o && o == null) { tw.active = false; continue; }
-				tw.Step(tw.unscaled ? unscaledDeltaTime : deltaTime);
+				try { tw.Step(tw.unscaled ? unscaledDeltaTime : deltaTime); }
+				catch (Exception e) { tw.active = false; Engine.Fail("tween", e); }
 			}
 			tweens.RemoveAll(tw => !tw.active);
 		}

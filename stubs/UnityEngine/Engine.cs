@@ -114,7 +114,8 @@ namespace UnityEngine
 			foreach (var t in timers.Where(t => t.time <= Time.time).ToList())
 			{
 				timers.Remove(t);
-				t.action();
+				try { t.action(); }
+				catch (Exception e) { Fail("timer", e); }
 			}
 			DG.Tweening.DOTween.ManualUpdate(Time.deltaTime, Time.unscaledDeltaTime);
 			Animator.Tick();
