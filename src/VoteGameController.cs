@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DG.Tweening;
 using Il2CppDummyDll;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,6 +19,18 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AC804", Offset = "0x5AC804", VA = "0x5AC804", Slot = "4")]
 	public void OnLevelInit()
 	{
+		this.startRot = this.charAnimator.transform.localEulerAngles;
+		this.isStartRotKept = true;
+		// Both sides start level, so the player's vote decides.
+		int peopleCount = Random.Range(90, 100);
+		this.SetTextSide(peopleCount, this.okeyText);
+		this.SetTextSide(peopleCount, this.xText);
+		this.RandomizeAnims();
+		this.tutorialText.SetActive(true);
+		this.tutorialLeft.SetActive(true);
+		this.tutorialRight.SetActive(true);
+		foreach (VoteLevelButtonController button in this.voteLevelButtons)
+			button.isOpen = true;
 	}
 
 	/// <summary>
@@ -27,6 +40,14 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5ACFF0", Offset = "0x5ACFF0", VA = "0x5ACFF0", Slot = "5")]
 	public void OnLevelRefresh()
 	{
+		// A refresh may come before the first OnLevelInit, when no start rotation is kept yet.
+		if (this.isStartRotKept)
+		{
+			this.charAnimator.transform.DOKill();
+			this.charAnimator.transform.localEulerAngles = this.startRot;
+		}
+		this.uIAnimator.gameObject.SetActive(false);
+		this.OnLevelInit();
 	}
 
 	/// <summary>
@@ -36,12 +57,17 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AD270", Offset = "0x5AD270", VA = "0x5AD270")]
 	public void SetSideNumberUp(bool isLeftSide)
 	{
+		List<TextMesh> texts = isLeftSide ? this.okeyText : this.xText;
+		this.SetTextSide(this.GetOneUP(texts[0].text), texts);
 	}
 
 	[Token(Token = "0x600047A")]
 	[Address(RVA = "0x5AD444", Offset = "0x5AD444", VA = "0x5AD444")]
 	public void OpenPanelSure()
 	{
+		// Activating the panel plays its opening state.
+		this.uIAnimator.gameObject.SetActive(true);
+		this.SetPanelText();
 	}
 
 	/// <summary>
@@ -51,12 +77,31 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AD6DC", Offset = "0x5AD6DC", VA = "0x5AD6DC")]
 	public void USurePanelChoosie(bool isYes)
 	{
+		this.uIAnimator.gameObject.SetActive(false);
+		if (isYes)
+		{
+			// O is the left side, X (terminate) the right.
+			this.SetSideNumberUp(!this.pendingTerminate);
+			LevelManager.Instance.LevelSuccess();
+			return;
+		}
+		this.charAnimator.transform.DOLocalRotate(this.startRot, 0.5f);
+		foreach (VoteLevelButtonController button in this.voteLevelButtons)
+			button.isOpen = true;
 	}
 
 	[Token(Token = "0x600047C")]
 	[Address(RVA = "0x5AD8B4", Offset = "0x5AD8B4", VA = "0x5AD8B4")]
 	public void ButtonPressed(bool isTerminate)
 	{
+		this.pendingTerminate = isTerminate;
+		foreach (VoteLevelButtonController button in this.voteLevelButtons)
+			button.isOpen = false;
+		this.tutorialText.SetActive(false);
+		this.tutorialLeft.SetActive(false);
+		this.tutorialRight.SetActive(false);
+		this.charAnimator.transform.DOLocalRotate(isTerminate ? this.rightRot : this.leftRot, 0.5f);
+		this.OpenPanelSure();
 	}
 
 	/// <summary>
@@ -66,18 +111,26 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5ACD50", Offset = "0x5ACD50", VA = "0x5ACD50")]
 	private void SetTextSide(int peopleCount, List<TextMesh> texts)
 	{
+		foreach (TextMesh text in texts)
+			text.text = peopleCount.ToString();
 	}
 
 	[Token(Token = "0x600047E")]
 	[Address(RVA = "0x5AD4B8", Offset = "0x5AD4B8", VA = "0x5AD4B8")]
 	private void SetPanelText()
 	{
+		this.uIQuestion.text = this.pendingTerminate ? "ARE YOU SURE YOU WANT TO END THE GAME?" : "ARE YOU SURE YOU WANT TO CONTINUE THE GAME?";
 	}
 
 	[Token(Token = "0x600047F")]
 	[Address(RVA = "0x5ACB3C", Offset = "0x5ACB3C", VA = "0x5ACB3C")]
 	private void RandomizeAnims()
 	{
+		// A random speed per character, so the crowd does not move in step.
+		foreach (Animator animator in this.leftSideChars)
+			animator.speed = Random.Range(0.8f, 1.2f);
+		foreach (Animator animator in this.rightSideChars)
+			animator.speed = Random.Range(0.8f, 1.2f);
 	}
 
 	/// <summary>
@@ -87,7 +140,9 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AD3C8", Offset = "0x5AD3C8", VA = "0x5AD3C8")]
 	private int GetOneUP(string str)
 	{
-		return default(int);
+		// A text that does not parse counts as 0.
+		int.TryParse(str, out int peopleCount);
+		return peopleCount + 1;
 	}
 
 	[Token(Token = "0x400034B")]
@@ -171,4 +226,11 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[FieldOffset(Offset = "0x5C")]
 	[SerializeField]
 	private GameObject tutorialRight;
+
+	/// <summary>
+	/// The side ButtonPressed chose, kept until the confirm panel's answer.
+	/// </summary>
+	private bool pendingTerminate;
+
+	private bool isStartRotKept;
 }

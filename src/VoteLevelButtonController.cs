@@ -12,6 +12,8 @@ public class VoteLevelButtonController : MonoBehaviour
 	[Address(RVA = "0x5AE1E0", Offset = "0x5AE1E0", VA = "0x5AE1E0")]
 	private void OnMouseDown()
 	{
+		if (this.isOpen)
+			this.gameController.ButtonPressed(this.isTerminate);
 	}
 
 	/// <summary>

@@ -12,12 +12,22 @@ public class VoteLevelController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AE228", Offset = "0x5AE228", VA = "0x5AE228", Slot = "4")]
 	public void OnLevelInit()
 	{
+		foreach (GameObject o in this.levelItems)
+		{
+			if (o.TryGetComponent(out LevelItem item))
+				item.OnLevelInit();
+		}
 	}
 
 	[Token(Token = "0x600048A")]
 	[Address(RVA = "0x5AE3A4", Offset = "0x5AE3A4", VA = "0x5AE3A4", Slot = "5")]
 	public void OnLevelRefresh()
 	{
+		foreach (GameObject o in this.levelItems)
+		{
+			if (o.TryGetComponent(out LevelItem item))
+				item.OnLevelRefresh();
+		}
 	}
 
 	/// <summary>
