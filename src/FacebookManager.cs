@@ -12,6 +12,12 @@ public class FacebookManager : MonoBehaviour
 
 	public void Init()
 	{
+		if (!FB.IsInitialized)
+		{
+			FB.Init(new InitDelegate(this.InitCallback), new HideUnityDelegate(this.OnHideUnity), null);
+			return;
+		}
+		FB.ActivateApp();
 	}
 
 	/// <summary>
@@ -30,6 +36,14 @@ public class FacebookManager : MonoBehaviour
 
 	private void OnHideUnity(bool isGameShown)
 	{
+		// The game is paused while Facebook's screens cover it.
+		Time.timeScale = isGameShown ? 1f : 0f;
+	}
+
+	private void OnApplicationQuit()
+	{
+		// Quitting sends the quit time, as AppsFlyerManager does: the seconds since the game started.
+		this.SendQuitTimeEvent(0, (int)Time.unscaledTime);
 	}
 
 	public void SendLevelEvent(int level)
@@ -64,11 +78,15 @@ public class FacebookManager : MonoBehaviour
 
 	public void SendIAPEvent(string productId)
 	{
+		Dictionary<string, object> dictionary = new Dictionary<string, object>();
+		dictionary["Product_Id"] = productId;
+		dictionary["Level_Number"] = GameplayDataManager.Instance.AllStats.level + 1;
+		FB.LogAppEvent("IAP_Purchased", 1f, dictionary);
 	}
 
 	public string GetLevelName(int level)
 	{
-		return null;
+		return "Level_" + level;
 	}
 
 	public static FacebookManager instance;

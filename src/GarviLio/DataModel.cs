@@ -67,8 +67,8 @@ namespace GarviLio
         }
         public static int[] ThemeChar
         {
-            // The type of the default array picks the array loader in GetData. The contents of the
-            // default are never returned by that path.
+            // The type of the default array picks the array loader in GetData. The default itself
+            // is returned while nothing is saved under the key.
             get => GetData<int[]>("ThemeChar", new int[] { 0, 1, 2, 3, 4, 5 });
             set => Save("ThemeChar", value);
         }
@@ -424,19 +424,19 @@ namespace GarviLio
         }
         public static int AdsStartsFrom
         {
-            // These three getters read live ad settings from GameData. The setters write
-            // PlayerPrefs keys that these getters never read.
-            get => MonoSingleton<GameData>.Me.ADSSettings.AdsStartsFrom;
+            // These three getters read the PlayerPrefs keys their setters write, and the live ad
+            // settings from GameData while nothing is saved.
+            get => GetData<int>("AdsStartsFrom", MonoSingleton<GameData>.Me.ADSSettings.AdsStartsFrom);
             set => Save("AdsStartsFrom", value);
         }
         public static float AdsTime
         {
-            get => MonoSingleton<GameData>.Me.ADSSettings.AdsTime;
+            get => GetData<float>("AdsTime", MonoSingleton<GameData>.Me.ADSSettings.AdsTime);
             set => Save("AdsTime", value);
         }
         public static int AdsLevelStep
         {
-            get => MonoSingleton<GameData>.Me.ADSSettings.AdsLevelStep;
+            get => GetData<int>("AdsLevelStep", MonoSingleton<GameData>.Me.ADSSettings.AdsLevelStep);
             set => Save("AdsLevelStep", value);
         }
         public static bool IsAdActive
@@ -574,6 +574,7 @@ namespace GarviLio
                 // runs, so the default must be an array of the matching element type.
                 case TypeCode.Object:
 
+                    if (!PlayerPrefs.HasKey(key)) return (T)defaultValue;
                     BinarySave_Helper bcs = default(BinarySave_Helper);
                     // A null defaultValue would throw at this GetType call.
                     if (defaultValue.GetType() == typeof(string[]))
@@ -649,8 +650,8 @@ namespace GarviLio
         /// </summary>
         public static void SaveAtIndex(string key, string value, int index = 0)
         {
-            // The eight-entry default only selects the string[] loader. It does not set the array
-            // length.
+            // The eight-entry default selects the string[] loader, and is the array while nothing is
+            // saved under the key.
             string[] keyArray = DataModel.GetData<string[]>(key, new string[] { "null", "null", "null", "null", "null", "null", "null", "null" }, false); ;
             keyArray[index] = value;
             Save(key, keyArray, false);

@@ -9,11 +9,13 @@ namespace GarviLio
 		[Serializable]
 		public class AdsSettings
 		{
-			public int AdsStartsFrom;
+			// Defaults until the Inspector sets them: ads from level 2, at least 30 seconds and one
+			// level apart.
+			public int AdsStartsFrom = 2;
 
-			public float AdsTime;
+			public float AdsTime = 30f;
 
-			public int AdsLevelStep;
+			public int AdsLevelStep = 1;
 		}
 	}
 }

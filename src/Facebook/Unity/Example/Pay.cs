@@ -12,10 +12,16 @@ namespace Facebook.Unity.Example
 
         protected override void GetGui()
         {
+            this.LabelAndTextField("Product", ref this.payProduct);
+            if (this.Button("Call Pay"))
+            {
+                this.CallFBPay();
+            }
         }
 
         private void CallFBPay()
         {
+            FB.Canvas.Pay(this.payProduct, "purchaseitem", 1, null, null, null, null, null, this.HandleResult);
         }
     }
 }
