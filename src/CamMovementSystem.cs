@@ -12,6 +12,7 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
     private int counter;
     private Coroutine movementRoutine;
     private Coroutine funcRoutine;
+    private bool allPressed;
     public void OnLevelInit()
     {
         IEnumerator moveRoutine = MoveCameraToPoint();
@@ -21,6 +22,13 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
     public void OnLevelRefresh()
     {
         Debug.Log(gameObject.name);
+        StopAllCoroutines();
+        transform.DOKill();
+        transform.position = startTransform.position;
+        transform.rotation = startTransform.rotation;
+        // A refresh before the path ever ran (the level being shown, its init follows) only resets.
+        if (movementRoutine != null)
+            StartLevel();
     }
 
     public void StartLevel(bool isJump=false)
@@ -29,12 +37,14 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
         counter = -1;
         movementRoutine = null;
         funcRoutine = null;
+        allPressed = false;
         IEnumerator moveRoutine = MoveCameraToPoint();
         StartCoroutine(moveRoutine);
     }
     /// <summary>
     /// Short delay, then each point in list order: any running point's routines and tweens are
     /// stopped, then the next starts; its callback fires once its movement routine ends.
+    /// A point that breaks the movement holds the path until AllPressed.
     /// </summary>
     IEnumerator MoveCameraToPoint()
     {
@@ -55,6 +65,7 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
             movementRoutine = StartCoroutine(movementPoint.MoveCameraRoutine());
             funcRoutine = StartCoroutine(movementPoint.MoveCameraRoutine2());
             yield return movementRoutine;
+            yield return new WaitUntil(() => !movementPoint.breakMovement || allPressed);
             movementPoint.onPointReachedComplete?.Invoke();
         }
 
@@ -63,5 +74,6 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
 
     public void AllPressed()
     {
+        allPressed = true;
     }
 }

@@ -22,6 +22,13 @@ public class CharController : MonoBehaviour, LevelItem
 
         ChangeRagdollStatus(isFalling);
     }
+    private void Awake()
+    {
+        // The pose is saved here as well, for a refresh that comes before the init.
+        startPos = transform.position;
+        startRot = transform.rotation;
+    }
+
     public void OnLevelInit()
     {
         startPos = transform.position;
@@ -35,14 +42,14 @@ public class CharController : MonoBehaviour, LevelItem
     void Update()
     {
         
-        // Any tap anywhere turns on the ragdoll; the raycast result does not affect it.
+        // A tap on this character turns on its ragdoll; a tap elsewhere leaves it standing.
         if (Input.GetMouseButtonDown(0))
         {
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-            if (Physics.Raycast(ray.origin, ray.direction, out hit))
+            if (Physics.Raycast(ray.origin, ray.direction, out hit) && hit.transform == transform)
             {
+                SetFalling(true);
             }
-            SetFalling(true);
 
         }
 
@@ -50,7 +57,7 @@ public class CharController : MonoBehaviour, LevelItem
 
     public void OnLevelRefresh()
     {
-        // Restores the pose saved at init; OnLevelInit must run first, or it resets to the origin.
+        // Restores the pose saved at init, or at Awake when no init has run yet.
         transform.position = startPos;
         transform.rotation = startRot;
         ChangeRagdollStatus(false);

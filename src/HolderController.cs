@@ -79,5 +79,10 @@ public class HolderController : MonoBehaviour, LevelItem
     public void OnLevelRefresh()
     {
         transform.position = movePoint;
+        animActive = false;
+        dropmy.SetActive(false);
+        myside.SetActive(false);
+        dropEnemy.SetActive(false);
+        enemySide.SetActive(false);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -39,7 +40,7 @@ public class PowerUpBubbles : MonoBehaviour, IPointerDownHandler
         // The scale is reset because a bad tap leaves the bubble at zero scale.
         rectTransform.localScale = Vector3.one;
         
-        rectTransform.position = pos;
+        rectTransform.localPosition = pos;
         _powerType = powerType;
 
         powerUp.SetActive(_powerType.Equals(PowerType.PowerUP));
@@ -50,6 +51,18 @@ public class PowerUpBubbles : MonoBehaviour, IPointerDownHandler
         m_animator.SetTrigger("Pop");
 
         clickable = true;
+        GetComponent<Button>().interactable = true;
+
+        countDownRoutine = StartCoroutine(CountDown());
+    }
+
+    /// <summary>
+    /// A bubble left untapped closes after deathTimer seconds; a good tap stops this countdown.
+    /// </summary>
+    private IEnumerator CountDown()
+    {
+        yield return new WaitForSeconds(deathTimer);
+        CloseObject();
     }
 
     public void OnPointerDown(PointerEventData eventData)
@@ -77,7 +90,7 @@ public class PowerUpBubbles : MonoBehaviour, IPointerDownHandler
             rectTransform.DOScale(Vector3.zero, 0.25f).OnComplete(CloseObject);
         }
 
-        // The button is disabled after one tap, and nothing in this class enables it again.
+        // The button is disabled after one tap, until OpenBubble enables it again.
         GetComponent<Button>().interactable = false;
 
         var eventData1 =

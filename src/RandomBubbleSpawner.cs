@@ -106,9 +106,9 @@ public class RandomBubbleSpawner : MonoBehaviour, LevelItem
             int rand = new System.Random().Next(inactive.Count);
             var randObj = inactive[rand];
 
-            // currentHit is reset to 0 on refresh and is not raised here, so bubbles open as
-            // PowerDOWN unless it is changed elsewhere.
-            var powerType = (currentHit > 0) ? PowerUpBubbles.PowerType.PowerUP : PowerUpBubbles.PowerType.PowerDOWN;
+            // currentHit is reset to 0 on refresh and raised by each opening, so the first bubble
+            // of an attempt opens as PowerDOWN and the later ones as PowerUP.
+            var powerType = (currentHit++ > 0) ? PowerUpBubbles.PowerType.PowerUP : PowerUpBubbles.PowerType.PowerDOWN;
 
             randObj.OpenBubble(GetRandomPoint(),
                 powerType);
