@@ -24,6 +24,13 @@ namespace Game.Tests
 
 		private static bool Falling(string name) => !Session.Find(name).GetComponent<Animator>().enabled;
 
+		/// <summary>Plays on until the level has a result (a win loads the next level a little later).</summary>
+		private static void UntilResult(Session game)
+		{
+			for (int n = 0; n < 40 && GameManager.Instance.gameStates != GameStates.SUCCESS && GameManager.Instance.gameStates != GameStates.FAIL; n++)
+				game.Do("wait 0.25");
+		}
+
 		[Theory]
 		[InlineData("Good", GameStates.SUCCESS, "TugEnemy", "TugPlayer")]
 		[InlineData("Bad", GameStates.FAIL, "TugPlayer", "TugEnemy")]
@@ -31,7 +38,7 @@ namespace Game.Tests
 		{
 			var game = Play.Start("3", level: 3);
 			game.Do("tap " + Bubble(game, kind));
-			game.Do("wait 8");
+			UntilResult(game);
 			Assert.Equal(result, GameManager.Instance.gameStates);
 			Assert.True(Falling(falls));
 			Assert.False(Falling(stands));
@@ -75,12 +82,13 @@ namespace Game.Tests
 		public void RetryStartsThePathAgainWithTheSidesStandingAndABadFirstBubble()
 		{
 			var game = Play.Start("3", level: 3);
-			game.Do("tap " + Bubble(game, "Good"));
-			game.Do("wait 8");
-			GameManager.Instance.ResetGame();
+			game.Do("tap " + Bubble(game, "Bad"));
+			UntilResult(game);
+			game.Do("wait 1");
+			game.Do("click RetryButton");
 			Assert.Equal(new Vector3(0f, 3f, -14f), Session.Find("TugCamera").transform.position);
-			Assert.False(Session.Find("TugMySide").activeSelf);
-			Assert.False(Falling("TugEnemy"));
+			Assert.False(Session.Find("TugEnemySide").activeSelf);
+			Assert.False(Falling("TugPlayer"));
 			Assert.NotNull(Bubble(game, "Bad"));
 			game.Do("wait 10");
 			Assert.Equal(Held, Session.Find("TugCamera").transform.position);
