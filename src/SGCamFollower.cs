@@ -4,6 +4,7 @@ public class SGCamFollower : MonoBehaviour
 {
 	public void Init()
 	{
+		this.distance = this.firstPos - this.target.position;
 	}
 	/// <summary>
 	/// LateUpdate runs after every Update, so the camera moves after the target has moved that
@@ -11,9 +12,14 @@ public class SGCamFollower : MonoBehaviour
 	/// </summary>
 	private void LateUpdate()
 	{
+		if (!this.cameraStop)
+			this.transform.position = this.target.position + this.distance;
 	}
 	public void Refresh()
 	{
+		this.transform.position = this.firstPos;
+		this.transform.rotation = this.firstRotation;
+		this.distance = this.firstPos - this.target.position;
 	}
 	[SerializeField]
 	private Transform target;

@@ -35,6 +35,7 @@ public class SquidJumpLevelManager : MonoBehaviour, LevelItem
     }
     public void OnLevelRefresh()
     {
-
+        inputManager.Init();
+        glassManager.RestoreGlass();
     }
 }

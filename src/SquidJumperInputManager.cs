@@ -53,6 +53,34 @@ public class SquidJumperInputManager : MonoBehaviour
 
     public void Init()
     {
+        gameDone = false;
+        selectedButton = 0;
+        currentJumpedGlass = 0;
+        isButtonsClickable = true;
+        VariableManager.areButtonActive = true;
+        VariableManager.gameStatus = GameStatus.PLAY;
+        VariableManager.isSecondStage = false;
+        foreach (var item in planeMaterials) {
+            item.color = Color.white;
+        }
+        foreach (var item in modelMats) {
+            item.color = Color.white;
+        }
+        foreach (var item in glasses) {
+            item.gameObject.SetActive(true);
+        }
+        // The player starts every round from the jump start.
+        people[0].stageOne_Pos = jumpingPos.position;
+        PlayerJumping();
+        people[0].person_rb.isKinematic = true;
+        people[0].person_rb.velocity = Vector3.zero;
+        selectButton.SetActive(true);
+        cartoonPlane.SetActive(true);
+        leftButton.SetActive(false);
+        rightButton.SetActive(false);
+        tutoHand_1.SetActive(false);
+        UIManager.Instance.tuto2.SetActive(false);
+        camController.ChangeCamera(0);
     }
     /// <summary>
     /// Taps are ignored once gameDone is set by Success, and while isClicked is true.
@@ -92,6 +120,7 @@ public class SquidJumperInputManager : MonoBehaviour
     }
 
     private void OpenButtons(int buttonNumber) {
+        selectedButton = buttonNumber;
         StartCoroutine(ChangeColor(buttonNumber));
         leftButton.SetActive(true);
         rightButton.SetActive(true);
@@ -117,8 +146,6 @@ public class SquidJumperInputManager : MonoBehaviour
 
             }
             yield return new WaitForEndOfFrame();
-            // selectedButton is set only after the fade ends, so SelectedMannequin called earlier
-            // still sees the old value, 0 at first, and takes the else branch.
             selectedButton = 2;
 
         }
@@ -259,8 +286,21 @@ public class SquidJumperInputManager : MonoBehaviour
         curAnim.SetTrigger("Jump");
         Debug.Log("Why Not Working ?");
         yield return new WaitForSeconds(0.35f);
-        // Every jump goes on to the fail sequence after 0.35 s, whichever glass was hit.
-        StartCoroutine(PlayerButtonJumpFail(person, glasses[currentJumpedGlass], false));
+        // The glass whose pane SquidRandomGlass left active breaks; any other one holds.
+        if (randomGlasses.glasses[currentJumpedGlass].activeSelf) {
+            StartCoroutine(PlayerButtonJumpFail(person, glasses[currentJumpedGlass], false));
+            yield break;
+        }
+        curRb.isKinematic = true;
+        curRb.velocity = Vector3.zero;
+        obj.transform.position = jumpPos;
+        person.stageOne_Pos = jumpPos;
+        // glasses holds two per row, left then right: on to the next row's left glass.
+        currentJumpedGlass += 2 - currentJumpedGlass % 2;
+        if (currentJumpedGlass >= glasses.Length)
+            Success();
+        else
+            VariableManager.areButtonActive = true;
     }
 
     public void PlayerButtonJump(int direction) {
@@ -278,15 +318,16 @@ public class SquidJumperInputManager : MonoBehaviour
 
         Animator animator = curPerson.person_Animator;
         animator.SetTrigger("Walk");
+        // direction 0 is the left glass of the row, 1 the right one.
+        currentJumpedGlass += direction;
+        SendNextPerson(curPerson, 0);
     }
 
     /// <summary>
-    /// Fail runs first and calls StopAllCoroutines, which also ends this coroutine at its first
-    /// yield, so the arc and glass explosion after it are reached only when Fail returns early.
+    /// Fail runs last: its StopAllCoroutines would end this coroutine at its next yield.
     /// </summary>
     IEnumerator PlayerButtonJumpFail(People person, Transform glass, bool isFall) {
         MMVibrationManager.Vibrate();
-        Fail();
         yield return new WaitForSeconds(0.05f);
         Transform curPersonTransform = person.person.transform;
 
@@ -323,6 +364,7 @@ public class SquidJumperInputManager : MonoBehaviour
 
             cartoonPlane.SetActive(false);
         }
+        Fail();
     }
 
     /// <summary>

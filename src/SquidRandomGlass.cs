@@ -5,6 +5,7 @@ public class SquidRandomGlass : MonoBehaviour
 {
     public GameObject[] glasses;
     private int arrayCounter;
+    private int chosenGlass;
     public Vector3[] startPos;
     public Vector3 startPosParent;
     public Transform[] allGlassTransforms;
@@ -12,16 +13,15 @@ public class SquidRandomGlass : MonoBehaviour
 
     public void Init()
     {
-        SwapGlasses();
         RestoreGlass();
     }
     /// <summary>
-    /// Random.Range with ints excludes the maximum, so number is in 0 to Length-2.
+    /// Random.Range with ints excludes the maximum, so number is in 0 to Length-1.
     /// </summary>
     void SwapGlasses()
     {
-        int number = Random.Range(0, glasses.Length - 1);
-        int count = 0;
+        int number = Random.Range(0, glasses.Length);
+        int count = -1;
         for (int i = 0; i < glasses.Length; i++)
         {
             glasses[i].SetActive(false);
@@ -29,20 +29,19 @@ public class SquidRandomGlass : MonoBehaviour
 
         for (int i = 0; i < glasses.Length; i++)
         {
-            // Plays "NewLevel" on every loop pass until a glass has been chosen for the first
-            // time.
-            if (arrayCounter == 0)
+            // Plays "NewLevel" once, before the first glass is ever chosen.
+            if (arrayCounter == 0 && i == 0)
             {
                 SFXController.instance.Play("NewLevel");
             }
-            // count runs 1 to Length-1, so index 0 is never enabled; a miss resets count and
-            // rerolls until the loop ends, so no glass may end up active.
+            // count runs 0 to Length-1, one value a pass, so the glass at number is always enabled.
             if (count < glasses.Length - 1)
             {
                 count += 1;
                 if (count == number)
                 {
                     glasses[count].SetActive(true);
+                    chosenGlass = count;
                     arrayCounter++;
                     break;
                 }
@@ -57,7 +56,6 @@ public class SquidRandomGlass : MonoBehaviour
     }
     public void RestoreGlass()
     {
-        // SwapGlasses has already run in Init, so the first Init picks twice.
         SwapGlasses();
 
         if (glasses.Length != 1)
@@ -72,7 +70,7 @@ public class SquidRandomGlass : MonoBehaviour
                 glasses[i].transform.DOScaleY(2.25f, 0.05f).SetEase(Ease.InOutElastic);
             }
         else {
-            allGlassRb[0].isKinematic = false;
+            allGlassRb[0].isKinematic = true;
             allGlassRb[0].GetComponent<MeshCollider>().enabled = false;
             transform.parent.localPosition = Vector3.zero;
             glasses[0].transform.localPosition = startPos[0];
@@ -112,10 +110,8 @@ public class SquidRandomGlass : MonoBehaviour
         for (int i = 0; i < allGlassTransforms.Length; i++) {
             allGlassTransforms[i].DOScaleY(2f, 0.15f).OnComplete(()=> {
 
-                // arrayCounter must be at least 1, meaning a glass was once chosen, or the index
-                // is -1.
-                if (glasses[arrayCounter - 1].transform.localScale!=Vector3.zero)
-                glasses[arrayCounter - 1].transform.DOScaleY(2.25f, 0.15f).SetEase(Ease.OutElastic).
+                if (glasses[chosenGlass].transform.localScale!=Vector3.zero)
+                glasses[chosenGlass].transform.DOScaleY(2.25f, 0.15f).SetEase(Ease.OutElastic).
                     OnComplete(SwapGlasses);
             });
         }
