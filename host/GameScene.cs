@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
@@ -20,11 +21,12 @@ namespace Host
 			var fail = Kit.UI("FailScreen", ui, false);
 			var hub = Kit.UI("MainHub", ui, false);
 			var statsPanel = Kit.UI("StatsPanel", ui, false);
+			var levelText = Kit.Text("LevelText", ui, "1");
 			canvas.Add<UIController>();
 			canvas.Add<UIManager>(
 				("mUISuccess", Reward("SuccessReward", success.transform, MutluUIManager.UIType.Success)),
 				("mUIfail", Reward("FailReward", fail.transform, MutluUIManager.UIType.Fail)),
-				("levelText", Kit.Text("LevelText", ui, "1")),
+				("levelText", levelText),
 				("roundInfText", Kit.Text("RoundText", ui)),
 				("dayInfText", Kit.Text("DayText", ui)),
 				("PlayButton", Kit.UI("PlayButton", ui, false)),
@@ -32,12 +34,31 @@ namespace Host
 				("uI_LevelTexts", new[] { Kit.Text("Slot1", statsPanel.transform), Kit.Text("Slot2", statsPanel.transform), Kit.Text("Slot3", statsPanel.transform), Kit.Text("Slot4", statsPanel.transform) }),
 				("moneyText", Kit.Text("MoneyText", ui, "0")),
 				("peopleText", Kit.Text("PeopleText", ui)),
-				("statsText", Kit.Text("StatsText", statsPanel.transform)));
+				("statsText", Kit.Text("StatsText", statsPanel.transform)),
+				("tuto2", Kit.UI("Tuto2", ui, false)), ("progressBar", Kit.Image("ProgressBar", ui, 0f)), ("tutoHand", Kit.UI("TutoHand", ui, false)));
 
 			Managers = Kit.Obj("GameManager");
-			Managers.Add<GameManager>(("mainHub", hub), ("failScreen", fail), ("successScreen", success));
+			var gm = Managers.Add<GameManager>(("mainHub", hub), ("failScreen", fail), ("successScreen", success));
 			var levelManager = Managers.Add<LevelManager>();
 			Managers.Add<SimpleTimer>();
+			Managers.Add<AppsFlyerManager>();
+			Managers.Add<FacebookManager>();
+			// The HUD's level text moves down below an iPhone X's notch.
+			Managers.Add<ResolutionManager>(("items", new[] { new ResolutionManager.Item { tra = levelText.transform, cihazs = new[] {
+				new ResolutionManager.Cihaz { device = ResolutionManager.Device.IphoneX, setPosition = true, position = new Vector3(0f, -100f, 0f) } } } }));
+
+			Kit.Button("RetryButton", fail.transform, gm.ResetGame);
+			Kit.Button("NextButton", success.transform, gm.OpenNextLevel);
+			Kit.Button("HubButton", ui, gm.OpenHub);
+			Kit.Button("HubCloseButton", hub.transform, () => hub.SetActive(false));
+			for (int i = 1; i <= 2; i++)
+			{
+				var hubChar = Kit.Obj("HubChar" + i, hub.transform);
+				hubChar.AddComponent<Animator>();
+				hubChar.Add<HubCharController>(("minPoint", new Vector3(-3f, 0f, -2f)), ("maxPoint", new Vector3(3f, 0f, 2f)));
+			}
+			var taptic = Kit.Button("TapticButton", ui);
+			taptic.onClick.AddListener(taptic.gameObject.Add<Example>(("text", Kit.Text("TapticText", taptic.transform, "TAPTIC ON")), ("tapticImage", Kit.Image("TapticImage", taptic.transform))).Toggle);
 
 			var levelsParent = Kit.Obj("Levels").transform;
 			levelManager.With(("multiMechanicSUBLevelSystem", new LevelClass[0]), ("multiMechanicLevelSystem", new[]
@@ -54,9 +75,18 @@ namespace Host
 
 		private static LevelClass Level(GameObject root) => new LevelClass { _levelData = root.GetComponent<LevelSystem>(), _levelPrefab = root };
 
-		private static GameObject Reward(string name, Transform parent, MutluUIManager.UIType type) =>
-			Kit.UI(name, parent).Add<MutluUIManager>(("whichUI", type), ("SuccessReward", Kit.Text(name + "Text", parent)),
-				("FailFillBar", Kit.Image(name + "Bar", parent, 0f))).gameObject;
+		/// <summary>The reward panel on a result screen: its texts, fill bars, and video and no-thanks buttons.</summary>
+		private static GameObject Reward(string name, Transform parent, MutluUIManager.UIType type)
+		{
+			var panel = Kit.UI(name, parent).transform;
+			var reward = panel.gameObject.Add<MutluUIManager>(("whichUI", type), ("SuccessReward", Kit.Text(name + "Text", panel)),
+				("FailFillBar", Kit.Image(name + "Bar", panel, 0f)), ("fillbarAddedAmount", 100f), ("openFillbarAfter", 500f),
+				("fillbarFG", Kit.Image(name + "Fill", panel, 0f)), ("fillbarTxt", Kit.Text(name + "FillText", panel)));
+			bool won = type == MutluUIManager.UIType.Success;
+			Kit.Button(type + "VideoButton", panel, won ? (UnityAction)reward.OnSuccessVideoClick : reward.OnFailVideoClick);
+			Kit.Button(type + "NoThanksButton", panel, won ? (UnityAction)reward.OnSuccessNoThanksClick : reward.OnFailNoThanksClick);
+			return panel.gameObject;
+		}
 
 		/// <summary>A level root as LevelManager lists it: a LevelSystem with its start point, and the NextLevelManager LevelSuccess hits.</summary>
 		public static GameObject Root(string name, Transform parent)

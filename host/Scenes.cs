@@ -27,7 +27,7 @@ namespace Host
 		public static void SaveLevel(int level)
 		{
 			LevelData.InitDatas();
-			LevelData.currentLevelIndex = level - 1;
+			LevelData.currentLevelIndex = LevelData.uILevelIndex = level - 1;
 			LevelData.SaveDatas();
 		}
 
@@ -35,14 +35,11 @@ namespace Host
 		{
 			var gm = GameManager.Instance;
 			if (gm == null) return "[state] scene=" + Engine.CurrentScene;
-			var canvas = GameObject.Find("Canvas");
-			var open = canvas == null ? "" : string.Join(",", canvas.transform.children().Where(c => c.gameObject.activeSelf).Select(c => c.name));
+			var open = string.Join(",", new[] { "SuccessScreen", "SuccessReward", "FailScreen", "FailReward", "MainHub", "StatsPanel" }.Where(n => GameObject.Find(n) != null));
 			return "[state] scene=" + Engine.CurrentScene + " state=" + gm.gameStates + " level=" + gm.currentLevelIndex()
 				+ " money=" + (CurrencyManager.Instance != null ? CurrencyManager.Instance.GetPlayerMoney().ToString() : "?") + " screens=" + open;
 		}
 
 		public static bool PressMenu(string label) => Menus.Press(label);
-
-		private static System.Collections.Generic.IEnumerable<Transform> children(this Transform t) => t.Cast<Transform>();
 	}
 }

@@ -11,6 +11,8 @@ public class AdsManager
 	public void ShowFullAdsWithDelay(float _delay, Action _onComplete)
 	{
 		Debug.Log("[ads] interstitial shown");
+		AppsFlyerManager.instance.SendAdEvent(AppsFlyerManager.AdsEvents.Interstitial_Show);
+		FacebookManager.instance.SendAdEvent("Interstitial");
 		_onComplete?.Invoke();
 	}
 

@@ -5,6 +5,11 @@ public class CurrencyManager
 {
 	public static CurrencyManager Instance { get; } = new CurrencyManager();
 
+	/// <summary>
+	/// The gold a won level pays.
+	/// </summary>
+	public int levelReward = 100;
+
 	public int GetPlayerMoney()
 	{
 		int money;
@@ -14,5 +19,15 @@ public class CurrencyManager
 
 	public void SetMoneyCountOnLevelSuccess()
 	{
+		this.AddMoney(this.levelReward);
+	}
+
+	/// <summary>
+	/// Adds to the money and saves it.
+	/// </summary>
+	public void AddMoney(int amount)
+	{
+		LevelData.playerCoinCount = (this.GetPlayerMoney() + amount).ToString();
+		LevelData.SaveDatas();
 	}
 }

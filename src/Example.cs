@@ -1,3 +1,4 @@
+using MoreMountains.NiceVibrations;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,8 +21,15 @@ public partial class Example : MonoBehaviour
 		this.tapticImage.color = this.on;
 	}
 
+	/// <summary>
+	/// Plays the haptic named by a HapticTypes member, e.g. "LightImpact", while the setting is on.
+	/// </summary>
 	public void TriggerTaptic(string type)
 	{
+		if (PlayerPrefs.GetInt(this.key, 1) == 1)
+		{
+			MMVibrationManager.Haptic((HapticTypes)System.Enum.Parse(typeof(HapticTypes), type, true));
+		}
 	}
 
 	public void Toggle()
@@ -59,5 +67,5 @@ public partial class Example : MonoBehaviour
 public partial class Example
 {
 	[SerializeField]
-	private string key = "Taptic";
+	private string key = HapticManager.Key;
 }

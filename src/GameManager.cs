@@ -22,13 +22,12 @@ public class GameManager : MonoBehaviour
 
 	public void LevelFailUI()
 	{
-		// Fail state is set at once, while the fail screen popup is closed only after a 0.2 second
+		// Fail state is set at once, while the fail screen popup opens only after a 0.2 second
 		// delay.
 		HapticManager.LightFeedback();
 		base.StartCoroutine(this.RunAfter(0.2f, delegate
 		{
-			UIController.Instance.ClosePopup(this.failScreen, 0f, true);
-			Debug.Log("a");
+			UIController.Instance.OpenPopup(this.failScreen, 0f, true);
 		}));
 		this.ChangeGameState(GameStates.FAIL);
 	}
@@ -79,8 +78,15 @@ public class GameManager : MonoBehaviour
 		}));
 	}
 
+	/// <summary>
+	/// Retry: the fail screen closes and the current level restarts in place.
+	/// </summary>
 	public void ResetGame()
 	{
+		UIController.Instance.ClosePopup(this.failScreen, 0f, true);
+		AppsFlyerManager.instance.SendLevelRESETEvent();
+		LevelManager.Instance.OnLevelRefresh();
+		this.ChangeGameState(GameStates.PLAY);
 	}
 
 	private void OnApplicationQuit()
@@ -98,11 +104,16 @@ public class GameManager : MonoBehaviour
 
 	public void ChangeGameState(GameStates _newState)
 	{
+		// A level ends once: a further result before the retry or the next level changes nothing.
+		if ((this.gameStates == GameStates.FAIL || this.gameStates == GameStates.SUCCESS) && _newState != GameStates.PLAY)
+		{
+			return;
+		}
 		this.gameStates = _newState;
 		switch (this.gameStates)
 		{
 		// Both end states close the indicator and request an interstitial; UIController may be
-		// null here, AdsManager is not checked.
+		// null here, AdsManager is not checked. Then UIManager's result panel joins the screen.
 		case GameStates.FAIL:
 		case GameStates.SUCCESS:
 		{
@@ -112,6 +123,17 @@ public class GameManager : MonoBehaviour
 				instance.EndIndicatorContainer();
 			}
 			AdsManager.Instance.ShowFullAdsWithDelay(AdsManager.Instance.intertistialAdLowerLimit, null);
+			if (_newState == GameStates.FAIL)
+			{
+				AppsFlyerManager.instance.SendLevelFailedEvent();
+				UIManager.Instance.ShowFailed();
+				return;
+			}
+			AppsFlyerManager.instance.SendLevelEvent();
+			FacebookManager.instance.SendLevelEvent(this.currentLevelIndex());
+			UIManager.Instance.ShowSuccess();
+			LevelData.PassLevel(false);
+			this.LoadNextLevel();
 			return;
 		}
 		default:
@@ -149,8 +171,17 @@ public class GameManager : MonoBehaviour
 		return null;
 	}
 
+	/// <summary>
+	/// Loads the saved data, starts the services and the managers, and shows the saved level.
+	/// </summary>
 	public void LevelCheckLevelData()
 	{
+		LevelData.InitDatas();
+		AppsFlyerManager.instance.Init();
+		FacebookManager.instance.Init();
+		ResolutionManager.instance.Init();
+		UIManager.Instance.Init();
+		this.ChangeGameState(GameStates.PLAY);
 	}
 
 	/// <summary>

@@ -17,24 +17,46 @@ public class HubCharController : MonoBehaviour
 	[Address(RVA = "0xD737F8", Offset = "0xD737F8", VA = "0xD737F8")]
 	private void OnEnable()
 	{
+		this.m_Animator = base.GetComponent<Animator>();
+		this.MoveTowardsNewPoint();
+		this.changeStateRoutine = base.StartCoroutine(base.gameObject.RunAfter(URandom.Range(2f, 4f), null, new Action(this.ChangeStateRandom)));
 	}
 
 	[Token(Token = "0x600048D")]
 	[Address(RVA = "0xD73A34", Offset = "0xD73A34", VA = "0xD73A34")]
 	private void OnDisable()
 	{
+		base.StopAllCoroutines();
 	}
 
 	[Token(Token = "0x600048E")]
 	[Address(RVA = "0xD73888", Offset = "0xD73888", VA = "0xD73888")]
+	/// <summary>
+	/// Walks to a random point, then on to the next one.
+	/// </summary>
 	private void MoveTowardsNewPoint()
 	{
+		this.m_Animator.Play(HubCharController.CharState.Moving.ToString());
+		this.moveRoutine = base.StartCoroutine(base.transform.MoveTo(this.SelectRandomPoint(), 2f, 0f, null, new Action(this.MoveTowardsNewPoint), null, false));
 	}
 
 	[Token(Token = "0x600048F")]
 	[Address(RVA = "0xD73AF8", Offset = "0xD73AF8", VA = "0xD73AF8")]
+	/// <summary>
+	/// Walks on or idles, chosen at random, for 2 to 4 seconds until the next choice.
+	/// </summary>
 	private void ChangeStateRandom()
 	{
+		this.TryStopRoutine(this.moveRoutine);
+		if (URandom.Range(0, 2) == 0)
+		{
+			this.MoveTowardsNewPoint();
+		}
+		else
+		{
+			this.m_Animator.Play(HubCharController.CharState.Idling.ToString());
+		}
+		this.changeStateRoutine = base.StartCoroutine(base.gameObject.RunAfter(URandom.Range(2f, 4f), null, new Action(this.ChangeStateRandom)));
 	}
 
 	/// <summary>
@@ -45,7 +67,7 @@ public class HubCharController : MonoBehaviour
 	[Address(RVA = "0xD73A60", Offset = "0xD73A60", VA = "0xD73A60")]
 	private Vector3 SelectRandomPoint()
 	{
-		return default(Vector3);
+		return new Vector3(URandom.Range(this.minPoint.x, this.maxPoint.x), URandom.Range(this.minPoint.y, this.maxPoint.y), URandom.Range(this.minPoint.z, this.maxPoint.z));
 	}
 
 	[Token(Token = "0x400035E")]

@@ -15,7 +15,23 @@ public static class LevelData
 	[Address(RVA = "0xD27654", Offset = "0xD27654", VA = "0xD27654")]
 	public static void InitDatas()
 	{
+		LevelData.LevelQueueArray = new int[LevelData.MainLevelCount];
+		LevelData.sceneDatas = new SceneData[LevelData.MainLevelCount];
+		for (int i = 0; i < LevelData.MainLevelCount; i++)
+		{
+			LevelData.LevelQueueArray[i] = i;
+			LevelData.sceneDatas[i] = new SceneData();
+			LevelData.sceneDatas[i].levelIndex = i;
+		}
+		LevelData.subLevelQueueArray = new int[0];
+		LevelData.levelKeyState = new LevelKeyState();
+		LevelData.LoadDatas();
 	}
+
+	/// <summary>
+	/// The levels of LevelManager's main list.
+	/// </summary>
+	private const int MainLevelCount = 11;
 
 	/// <summary>
 	/// Read-only property: its getter takes no argument and reports one key state.
@@ -27,7 +43,7 @@ public static class LevelData
 		[Address(RVA = "0xD27E70", Offset = "0xD27E70", VA = "0xD27E70")]
 		get
 		{
-			return default(bool);
+			return LevelData.levelKeyState.isLevelKeyCollected;
 		}
 	}
 
@@ -38,6 +54,8 @@ public static class LevelData
 	[Address(RVA = "0xD27ED4", Offset = "0xD27ED4", VA = "0xD27ED4")]
 	public static void SetLevelKeyState(bool isCollected)
 	{
+		LevelData.levelKeyState.currentLevelIndex = LevelData.currentLevelIndex;
+		LevelData.levelKeyState.isLevelKeyCollected = isCollected;
 	}
 
 	/// <summary>
@@ -45,20 +63,43 @@ public static class LevelData
 	/// </summary>
 	[Token(Token = "0x6000498")]
 	[Address(RVA = "0xD27F3C", Offset = "0xD27F3C", VA = "0xD27F3C")]
+	/// <remarks>
+	/// uILevelIndex counts every level passed; past the last level the next one comes from
+	/// LevelQueueArray, round and round.
+	/// </remarks>
 	public static void PassLevel(bool isSublevel = false)
 	{
+		if (isSublevel)
+		{
+			LevelData.currentSubLevelIndex++;
+		}
+		else
+		{
+			LevelData.uILevelIndex++;
+			LevelData.currentLevelIndex = LevelData.LevelQueueArray[LevelData.uILevelIndex % LevelData.LevelQueueArray.Length];
+		}
+		LevelData.totalGamesWon++;
+		LevelData.SaveDatas();
 	}
 
 	[Token(Token = "0x6000499")]
 	[Address(RVA = "0xD2804C", Offset = "0xD2804C", VA = "0xD2804C")]
+	/// <summary>
+	/// A bonus level is won between levels: it counts, but the level stays.
+	/// </summary>
 	public static void PassLevelBonus()
 	{
+		LevelData.totalGamesWon++;
+		LevelData.SaveDatas();
 	}
 
 	[Token(Token = "0x600049A")]
 	[Address(RVA = "0xD28100", Offset = "0xD28100", VA = "0xD28100")]
 	public static void SetLevelKeyCollected()
 	{
+		LevelData.sceneDatas[LevelData.currentLevelIndex].isLevelKeyCollected = true;
+		LevelData.totalCollectedKeyCount++;
+		LevelData.SaveDatas();
 	}
 
 	[Token(Token = "0x1700000C")]
@@ -68,7 +109,8 @@ public static class LevelData
 		[Address(RVA = "0xD28164", Offset = "0xD28164", VA = "0xD28164")]
 		get
 		{
-			return default(bool);
+			SceneData sceneData = LevelData.sceneDatas[LevelData.currentLevelIndex];
+			return sceneData.isLevelHasKey && !sceneData.isLevelKeyCollected;
 		}
 	}
 
@@ -79,7 +121,7 @@ public static class LevelData
 	[Address(RVA = "0xD2825C", Offset = "0xD2825C", VA = "0xD2825C")]
 	public static string GetSystemLang()
 	{
-		return null;
+		return Application.systemLanguage.ToString();
 	}
 
 	/// <summary>
@@ -90,12 +132,76 @@ public static class LevelData
 	[Address(RVA = "0xD282F4", Offset = "0xD282F4", VA = "0xD282F4")]
 	public static void SaveDatas()
 	{
+		PlayerPrefs.SetInt("currentLevelIndex", LevelData.currentLevelIndex);
+		PlayerPrefs.SetInt("currentSubLevelIndex", LevelData.currentSubLevelIndex);
+		PlayerPrefs.SetInt("uILevelIndex", LevelData.uILevelIndex);
+		PlayerPrefs.SetInt("createLevelData", LevelData.createLevelData);
+		PlayerPrefs.SetInt("bicycleLevelData", LevelData.bicycleLevelData);
+		PlayerPrefs.SetInt("isHubOpen", LevelData.isHubOpen ? 1 : 0);
+		PlayerPrefs.SetString("playerCoinCount", LevelData.playerCoinCount);
+		PlayerPrefs.SetInt("UnlockCoinCount", LevelData.UnlockCoinCount);
+		PlayerPrefs.SetInt("GoldCountAfterVideoX", LevelData.GoldCountAfterVideoX);
+		PlayerPrefs.SetInt("totalCounter", LevelData.totalCounter);
+		PlayerPrefs.SetString("skinStates", string.Join(",", LevelData.skinStates));
+		PlayerPrefs.SetInt("selectedSkinIndex", LevelData.selectedSkinIndex);
+		PlayerPrefs.SetString("themeStates", string.Join(",", LevelData.themeStates));
+		PlayerPrefs.SetInt("selectedThemeIndex", LevelData.selectedThemeIndex);
+		PlayerPrefs.SetInt("fullCounter", LevelData.fullCounter);
+		PlayerPrefs.SetInt("isAdRemoveActive", LevelData.isAdRemoveActive ? 1 : 0);
+		PlayerPrefs.SetInt("totalCollectedKeyCount", LevelData.totalCollectedKeyCount);
+		PlayerPrefs.SetInt("keyLevelIndex", LevelData.levelKeyState.currentLevelIndex);
+		PlayerPrefs.SetInt("isLevelKeyCollected", LevelData.levelKeyState.isLevelKeyCollected ? 1 : 0);
+		for (int i = 0; i < LevelData.sceneDatas.Length; i++)
+		{
+			PlayerPrefs.SetInt("sceneKey" + i, LevelData.sceneDatas[i].isLevelKeyCollected ? 1 : 0);
+		}
+		PlayerPrefs.SetInt("isSoundOpen", LevelData.isSoundOpen ? 1 : 0);
+		PlayerPrefs.SetFloat("fillBarAmount", LevelData.fillBarAmount);
+		PlayerPrefs.SetInt("totalGamesWon", LevelData.totalGamesWon);
+		PlayerPrefs.SetInt("totalGamesLost", LevelData.totalGamesLost);
+		PlayerPrefs.SetInt("totalDeaths", LevelData.totalDeaths);
 	}
 
 	[Token(Token = "0x600049E")]
 	[Address(RVA = "0xD277FC", Offset = "0xD277FC", VA = "0xD277FC")]
 	private static void LoadDatas()
 	{
+		LevelData.currentLevelIndex = PlayerPrefs.GetInt("currentLevelIndex", 0);
+		LevelData.currentSubLevelIndex = PlayerPrefs.GetInt("currentSubLevelIndex", 0);
+		LevelData.uILevelIndex = PlayerPrefs.GetInt("uILevelIndex", 0);
+		LevelData.createLevelData = PlayerPrefs.GetInt("createLevelData", 0);
+		LevelData.bicycleLevelData = PlayerPrefs.GetInt("bicycleLevelData", 0);
+		LevelData.isHubOpen = PlayerPrefs.GetInt("isHubOpen", 0) == 1;
+		LevelData.playerCoinCount = PlayerPrefs.GetString("playerCoinCount", "0");
+		LevelData.UnlockCoinCount = PlayerPrefs.GetInt("UnlockCoinCount", 0);
+		LevelData.GoldCountAfterVideoX = PlayerPrefs.GetInt("GoldCountAfterVideoX", 0);
+		LevelData.totalCounter = PlayerPrefs.GetInt("totalCounter", 0);
+		LevelData.skinStates = LevelData.LoadArray("skinStates");
+		LevelData.selectedSkinIndex = PlayerPrefs.GetInt("selectedSkinIndex", 0);
+		LevelData.themeStates = LevelData.LoadArray("themeStates");
+		LevelData.selectedThemeIndex = PlayerPrefs.GetInt("selectedThemeIndex", 0);
+		LevelData.fullCounter = PlayerPrefs.GetInt("fullCounter", 0);
+		LevelData.isAdRemoveActive = PlayerPrefs.GetInt("isAdRemoveActive", 0) == 1;
+		LevelData.totalCollectedKeyCount = PlayerPrefs.GetInt("totalCollectedKeyCount", 0);
+		LevelData.levelKeyState.currentLevelIndex = PlayerPrefs.GetInt("keyLevelIndex", -1);
+		LevelData.levelKeyState.isLevelKeyCollected = PlayerPrefs.GetInt("isLevelKeyCollected", 0) == 1;
+		for (int i = 0; i < LevelData.sceneDatas.Length; i++)
+		{
+			LevelData.sceneDatas[i].isLevelKeyCollected = PlayerPrefs.GetInt("sceneKey" + i, 0) == 1;
+		}
+		// The haptic setting is the one Example's toggle saves; it is only read here.
+		LevelData.isHapticOpen = HapticManager.IsOn;
+		LevelData.isSoundOpen = PlayerPrefs.GetInt("isSoundOpen", 1) == 1;
+		LevelData.fillBarAmount = PlayerPrefs.GetFloat("fillBarAmount", 0f);
+		LevelData.totalGamesWon = PlayerPrefs.GetInt("totalGamesWon", 0);
+		LevelData.totalGamesLost = PlayerPrefs.GetInt("totalGamesLost", 0);
+		LevelData.totalDeaths = PlayerPrefs.GetInt("totalDeaths", 0);
+	}
+
+	private static int[] LoadArray(string key)
+	{
+		string text = PlayerPrefs.GetString(key, "");
+		return (text.Length == 0) ? new int[0] : System.Array.ConvertAll(text.Split(','), int.Parse);
 	}
 
 	[Token(Token = "0x4000363")]

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Singleton that shows, resets, opens and closes the main and sub level prefabs. Every index into
-/// the lists is currentLevelIndex() - 1, so that index is treated as 1-based: level 1 maps to entry
+/// the main list is currentLevelIndex() - 1, so that index is treated as 1-based: level 1 maps to entry
 /// 0. An index of 0, or one past Count, throws ArgumentOutOfRangeException.
 /// </summary>
 public class LevelManager : MonoBehaviour
@@ -49,10 +49,11 @@ public class LevelManager : MonoBehaviour
                     level._levelData.OnReset();
                 }
 
-                // The entry is tested before use; the index itself is not range-checked.
-                if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
+                // The sub list is indexed by the sub level's own zero-based index. The entry is
+                // tested before use; the index itself is not range-checked.
+                if (multiMechanicSUBLevelSystem[LevelData.currentSubLevelIndex] != null)
                 {
-                    var levelClass = multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
+                    var levelClass = multiMechanicSUBLevelSystem[LevelData.currentSubLevelIndex];
                     levelClass._levelPrefab.SetActive(true);
                     // Reset runs again after activation so the level starts from clean state even
                     // if its own enable logic changed it.
@@ -118,13 +119,13 @@ public class LevelManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Hides and resets every main level; isSublevel is not read, so sub levels are untouched.
+    /// Hides and resets every level of the chosen list.
     /// </summary>
     public void OnLevelFinish(bool isSublevel = false)
     {
 
 
-        foreach (var levelClass in multiMechanicLevelSystem)
+        foreach (var levelClass in GetLevelList(isSublevel))
         {
 
             levelClass._levelPrefab.SetActive(false);
@@ -137,17 +138,15 @@ public class LevelManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Hit is sent to every level in the chosen list, not only the current one. Each prefab must
-    /// carry a NextLevelManager or GetComponent returns null and the call throws.
+    /// Hit is sent to the current level of the chosen list only. Its prefab must carry a
+    /// NextLevelManager or GetComponent returns null and the call throws.
     /// </summary>
     public void LevelSuccess(bool isSub =false)
     {
 
-        foreach (var levelClass in GetLevelList(isSub) )
-        {
-            NextLevelManager nextLevelManager = levelClass._levelPrefab.GetComponent<NextLevelManager>();
-            nextLevelManager.Hit();
-        }
+        var levelClass = GetCurrentLevel(isSub);
+        NextLevelManager nextLevelManager = levelClass._levelPrefab.GetComponent<NextLevelManager>();
+        nextLevelManager.Hit();
 
     }
 
@@ -169,9 +168,9 @@ public class LevelManager : MonoBehaviour
 
             }
 
-            if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
+            if (multiMechanicSUBLevelSystem[LevelData.currentSubLevelIndex] != null)
             {
-                LevelClass levelClass = multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
+                LevelClass levelClass = multiMechanicSUBLevelSystem[LevelData.currentSubLevelIndex];
                 levelClass._levelPrefab.SetActive(false);
                 levelClass._levelData.OnReset();
 
@@ -214,9 +213,9 @@ public class LevelManager : MonoBehaviour
 
             }
 
-            if (multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1] != null)
+            if (multiMechanicSUBLevelSystem[LevelData.currentSubLevelIndex] != null)
             {
-                LevelClass levelClass = multiMechanicSUBLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
+                LevelClass levelClass = multiMechanicSUBLevelSystem[LevelData.currentSubLevelIndex];
                 levelClass._levelPrefab.SetActive(true);
                 levelClass._levelData.OnReset();
 
@@ -242,18 +241,21 @@ public class LevelManager : MonoBehaviour
 
     }
     /// <summary>
-    /// failed is called on every level in the chosen list.
+    /// failed is called on the current level of the chosen list only.
     /// </summary>
     public void LevelFailed(bool isSublevel = false)
     {
 
-        foreach (var levelClass in GetLevelList(isSublevel))
-        {
+        GetCurrentLevel(isSublevel)._levelData.failed();
 
-            levelClass._levelData.failed();
+    }
 
-        }
-
+    /// <summary>
+    /// The level being played: the main list by the level number, the sub list by the sub index.
+    /// </summary>
+    private LevelClass GetCurrentLevel(bool isSublevel)
+    {
+        return isSublevel ? multiMechanicSUBLevelSystem[LevelData.currentSubLevelIndex] : multiMechanicLevelSystem[GameManager.Instance.currentLevelIndex() - 1];
     }
     /// <summary>
     /// false selects the main list, true the sub list.

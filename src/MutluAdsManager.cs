@@ -10,6 +10,8 @@ public class MutluAdsManager
 	public void ShowMediationReworkedAd(string placement, string panel, float amount)
 	{
 		Debug.Log("[ads] rewarded shown " + placement);
+		AppsFlyerManager.instance.SendAdEvent(AppsFlyerManager.AdsEvents.Rewarded_Show);
+		FacebookManager.instance.SendAdEvent("Rewarded");
 		this.onVideoStarted?.Invoke();
 		this.onRewardedAdFinished?.Invoke();
 	}

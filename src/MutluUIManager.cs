@@ -26,9 +26,9 @@ public partial class MutluUIManager : MonoBehaviour
 			this.SuccessReward.text = "+" + this.fillbarAddedAmount.ToString(CultureInfo.InvariantCulture) + " " + RemoteManager.GetLehmeToken;
 			// Fill is gold over the threshold, e.g. 30 gold with openFillbarAfter 100 gives 0.3.
 			this.FailFillBar.fillAmount = (float)goldAmount / this.openFillbarAfter;
-			// Overwrites the stored total with this call's amount rather than adding to it.
-			// Reading it back keeps the text and the bar on the same figure.
-			PlayerPrefs.SetInt("DoubtTotal", goldAmount);
+			// Adds this call's amount to the stored running total. Reading it back keeps the text
+			// and the bar on the same figure.
+			PlayerPrefs.SetInt("DoubtTotal", PlayerPrefs.GetInt("DoubtTotal") + goldAmount);
 			// The cast truncates, so a threshold of 100.7 shows as 100.
 			this.fillbarTxt.text = PlayerPrefs.GetInt("DoubtTotal") + "/" + (int)this.openFillbarAfter;
 			this.fillbarFG.fillAmount = (float)PlayerPrefs.GetInt("DoubtTotal") / this.openFillbarAfter;
@@ -38,7 +38,7 @@ public partial class MutluUIManager : MonoBehaviour
 		{
 			this.SuccessReward.text = "+" + this.fillbarAddedAmount.ToString(CultureInfo.InvariantCulture) + " " + RemoteManager.GetToken;
 			this.FailFillBar.fillAmount = (float)goldAmount / this.openFillbarAfter;
-			PlayerPrefs.SetInt("DoubtTotal", goldAmount);
+			PlayerPrefs.SetInt("DoubtTotal", PlayerPrefs.GetInt("DoubtTotal") + goldAmount);
 			this.fillbarTxt.text = PlayerPrefs.GetInt("DoubtTotal") + "/" + (int)this.openFillbarAfter;
 			this.fillbarFG.fillAmount = (float)PlayerPrefs.GetInt("DoubtTotal") / this.openFillbarAfter;
 			this.myGoldAmount = goldAmount;
@@ -112,14 +112,29 @@ public partial class MutluUIManager : MonoBehaviour
 		base.gameObject.SetActive(false);
 	}
 
+	/// <summary>
+	/// The success video pays the level's gold once more; the fail video skips the level.
+	/// </summary>
 	private void HandleRewardedAdFinished()
 	{
+		if (this.whichUI == MutluUIManager.UIType.Success)
+		{
+			CurrencyManager.Instance.AddMoney(this.myGoldAmount);
+			base.gameObject.SetActive(false);
+			return;
+		}
+		LevelData.PassLevel(false);
+		GameManager.Instance.OpenNextLevel();
 	}
 
 	private void HandleRewardedAdSkipped()
 	{
+		this.lockButton = false;
 	}
 
+	/// <summary>
+	/// Nothing to do while the ad plays: the buttons stay locked.
+	/// </summary>
 	private void HandleVideoStarted()
 	{
 	}
@@ -130,14 +145,18 @@ public partial class MutluUIManager : MonoBehaviour
 
 	private void HandlePanelClosed()
 	{
+		this.lockButton = false;
 	}
 
     private void HandleVideoInCompletion()
 	{
+		this.lockButton = false;
 	}
 
 	private void HandleInternetNotAvailable()
 	{
+		Debug.Log("No internet connection");
+		this.lockButton = false;
 	}
 
 	public MutluUIManager.UIType whichUI;
@@ -191,8 +210,13 @@ public partial class MutluUIManager : MonoBehaviour
 
 public partial class MutluUIManager
 {
+	/// <summary>
+	/// After a short wait the fail panel closes and the level is retried.
+	/// </summary>
 	private System.Collections.IEnumerator NoThanks()
 	{
-		yield break;
+		yield return new WaitForSeconds(0.5f);
+		GameManager.Instance.ResetGame();
+		base.gameObject.SetActive(false);
 	}
 }

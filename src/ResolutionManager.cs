@@ -38,10 +38,18 @@ public class ResolutionManager : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Picked from the screen's aspect ratio, long side over short side: under 1.5 an iPad (4:3),
+	/// under 2 an iPhone 8 (16:9), else an iPhone X (19.5:9).
+	/// </summary>
 	public ResolutionManager.Device GetDevice()
 	{
-		// Always reports IPad, so only entries configured for IPad ever take effect.
-		return ResolutionManager.Device.IPad;
+		float ratio = (float)Mathf.Max(Screen.width, Screen.height) / (float)Mathf.Min(Screen.width, Screen.height);
+		if (ratio < 1.5f)
+		{
+			return ResolutionManager.Device.IPad;
+		}
+		return (ratio < 2f) ? ResolutionManager.Device.Iphone8 : ResolutionManager.Device.IphoneX;
 	}
 
 	public static ResolutionManager instance;

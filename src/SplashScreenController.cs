@@ -27,7 +27,9 @@ public class SplashScreenController : MonoBehaviour
         }
 
         yield return null;
-        // Hands on to the saved level's scene, as GameManager.RefreshLevel names it.
+        // Hands on to the saved level's scene, as GameManager.RefreshLevel names it, once the
+        // saved data is loaded.
+        LevelData.InitDatas();
         SceneManager.LoadScene((GameplayDataManager.Instance.AllStats.level + 1).ToString());
     }
 }

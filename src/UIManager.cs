@@ -46,14 +46,14 @@ public class UIManager : MonoBehaviour
     }
     /// <summary>
     /// CurrencyManager and GameManager instances must exist before this runs. Day advances every
-    /// four levels: index 5 gives 5 / 4 + 1 = 2.
+    /// four levels: level 5 gives (5 - 1) / 4 + 1 = 2.
     /// </summary>
     public void Init()
     {
         var currentMoney = CurrencyManager.Instance.GetPlayerMoney();
         moneyText.text = currentMoney.ToString();
         UpdateUICurrentLevelInfo();
-        dayInfText.text = "DAY: " + ((GameManager.Instance.currentLevelIndex() / 4) + 1);
+        dayInfText.text = "DAY: " + (((GameManager.Instance.currentLevelIndex() - 1) / 4) + 1);
         LevelManager.Instance.OnLevelShow();
 
 
@@ -66,7 +66,7 @@ public class UIManager : MonoBehaviour
     private void OpenStatsWindow()
     {
         statsPanel.SetActive(!statsPanel.activeInHierarchy);
-        var gmLevel = GameManager.Instance.currentLevelIndex();
+        var gmLevel = GameManager.Instance.currentLevelIndex() - 1;
         var currentLevel = GetCurrentHalveStartValue(GetRemaningPeople);
 
         if (statsPanel.activeInHierarchy)
@@ -91,7 +91,7 @@ public class UIManager : MonoBehaviour
     /// </summary>
     private int GetCurrentHalveStartValue(int _dividedValue)
     {
-        switch (GameManager.Instance.currentLevelIndex() / 4)
+        switch ((GameManager.Instance.currentLevelIndex() - 1) / 4)
         {
             case 0:
                 return _dividedValue;
@@ -131,9 +131,8 @@ public class UIManager : MonoBehaviour
     {
         int index = GameManager.Instance.currentLevelIndex() - 1;
 
-        // The modulus uses the length of the text currently shown, so levelText must be non-empty
-        // or this divides by zero. For example, index 7 with "3" shown gives 7 % 1 + 1 = 1.
-        int currentLevel = index % (levelText.text.Length) + 1;
+        // The level within the day, four levels a day. For example, index 6 gives 6 % 4 + 1 = 3.
+        int currentLevel = index % 4 + 1;
 
 
         levelText.text = currentLevel.ToString();
@@ -147,17 +146,32 @@ public class UIManager : MonoBehaviour
         PlayButton.SetActive(isactive);
     }
 
+    /// <summary>
+    /// Reached as a win report, it ends the level through GameManager, whose win comes back here.
+    /// </summary>
     public void ShowSuccess()
     {
+        if (GameManager.Instance.gameStates != GarviLio.GameStates.SUCCESS)
+        {
+            GameManager.Instance.SetLevelSuccess(0f);
+            return;
+        }
+        CloseElems(false);
         // Money for the level is credited before the success screen is shown.
         CurrencyManager.Instance.SetMoneyCountOnLevelSuccess();
+        moneyText.text = CurrencyManager.Instance.GetPlayerMoney().ToString();
         mUISuccess.gameObject.SetActive(true);
-        CloseElems(false);
+        mUISuccess.Init(CurrencyManager.Instance.levelReward);
     }
     public void ShowFailed()
     {
-        mUIfail.gameObject.SetActive(true);
+        if (GameManager.Instance.gameStates != GarviLio.GameStates.FAIL)
+        {
+            GameManager.Instance.SetLevelFailed(0f);
+            return;
+        }
         CloseElems(false);
+        mUIfail.gameObject.SetActive(true);
     }
 
     /// <summary>
@@ -176,20 +190,43 @@ public class UIManager : MonoBehaviour
 
     public GameObject tuto2;
 
+    [SerializeField] private GameObject progressBar;
+    [SerializeField] private GameObject tutoHand;
+
     public void ChangeProgressBarActive(bool isActive)
     {
+        progressBar.SetActive(isActive);
     }
 
+    /// <summary>
+    /// Shows the tutorial hand if hidden, hides it if shown.
+    /// </summary>
     public void ChangeTutoHandStatus()
     {
+        tutoHand.SetActive(!tutoHand.activeSelf);
     }
 
     public void FailGame(float delay, System.Action onComplete)
     {
+        StartCoroutine(EndGame(delay, onComplete, false));
     }
 
     public void WinGame(float delay, System.Action onComplete)
     {
+        StartCoroutine(EndGame(delay, onComplete, true));
+    }
+
+    /// <summary>
+    /// After the delay the action runs, then the level ends in the success or fail screen.
+    /// </summary>
+    private System.Collections.IEnumerator EndGame(float delay, System.Action onComplete, bool isWon)
+    {
+        yield return new WaitForSeconds(delay);
+        onComplete?.Invoke();
+        if (isWon)
+            GameManager.Instance.SetLevelSuccess(0f);
+        else
+            GameManager.Instance.SetLevelFailed(0f);
     }
 
     public void CloseElems(bool v)

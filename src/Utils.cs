@@ -6,12 +6,43 @@ using UnityEngine;
 public static class Utils
 {
 	/// <summary>
-	/// All helpers here return null, so passing their result to StartCoroutine starts nothing and
-	/// no callback runs.
+	/// Moves the object to the point over _animTime after the delay, _OnUpdate each frame and
+	/// _OnComplete at the end. The helpers that still return null have no caller: StartCoroutine
+	/// throws on a null routine.
 	/// </summary>
 	public static IEnumerator MoveTo(this Transform _obj, Vector3 _movementPoint, float _animTime, [Optional, DefaultParameterValue(0f)] float _delayBeforeStart, [Optional] Action _OnStart, [Optional] Action _OnComplete, [Optional] Action _OnUpdate, bool _isLocal = false)
 	{
-		return null;
+		yield return new WaitForSeconds(_delayBeforeStart);
+		if (_OnStart != null)
+		{
+			_OnStart();
+		}
+		Vector3 start = _isLocal ? _obj.localPosition : _obj.position;
+		for (float time = 0f; time < _animTime; time += Time.deltaTime)
+		{
+			Utils.Place(_obj, Vector3.Lerp(start, _movementPoint, time / _animTime), _isLocal);
+			if (_OnUpdate != null)
+			{
+				_OnUpdate();
+			}
+			yield return null;
+		}
+		Utils.Place(_obj, _movementPoint, _isLocal);
+		if (_OnComplete != null)
+		{
+			_OnComplete();
+		}
+		yield break;
+	}
+
+	private static void Place(Transform _obj, Vector3 _point, bool _isLocal)
+	{
+		if (_isLocal)
+		{
+			_obj.localPosition = _point;
+			return;
+		}
+		_obj.position = _point;
 	}
 
 	public static IEnumerator MoveToRectTranform(this RectTransform _obj, Vector3 _movementPoint, float _animTime, [Optional, DefaultParameterValue(0f)] float _delayBeforeStart, [Optional] Action _OnStart, [Optional] Action _OnComplete, [Optional] Action _OnUpdate)
@@ -55,13 +86,29 @@ public static class Utils
 	/// </summary>
 	public static IEnumerator RunAfter(this GameObject _obj, float _AnimTime, [Optional] Action _OnUpdate, [Optional] Action _OnComplete)
 	{
-		return null;
+		for (float time = 0f; time < _AnimTime; time += Time.deltaTime)
+		{
+			if (_OnUpdate != null)
+			{
+				_OnUpdate();
+			}
+			yield return null;
+		}
+		if (_OnComplete != null)
+		{
+			_OnComplete();
+		}
+		yield break;
 	}
 
 	/// <summary>
-	/// Has no body, so the given routine keeps running.
+	/// Stops the routine if there is one.
 	/// </summary>
 	public static void TryStopRoutine(this MonoBehaviour behaviour, Coroutine routine)
 	{
+		if (routine != null)
+		{
+			behaviour.StopCoroutine(routine);
+		}
 	}
 }
