@@ -22,7 +22,8 @@ namespace Host
 			var hub = Kit.UI("MainHub", ui, false);
 			var statsPanel = Kit.UI("StatsPanel", ui, false);
 			var levelText = Kit.Text("LevelText", ui, "1");
-			canvas.Add<UIController>();
+			var indicators = Kit.UI("Indicators", ui).transform;
+			canvas.Add<UIController>(("indicatorContainer", indicators.gameObject));
 			canvas.Add<UIManager>(
 				("mUISuccess", Reward("SuccessReward", success.transform, MutluUIManager.UIType.Success)),
 				("mUIfail", Reward("FailReward", fail.transform, MutluUIManager.UIType.Fail)),
@@ -35,7 +36,7 @@ namespace Host
 				("moneyText", Kit.Text("MoneyText", ui, "0")),
 				("peopleText", Kit.Text("PeopleText", ui)),
 				("statsText", Kit.Text("StatsText", statsPanel.transform)),
-				("tuto2", Kit.UI("Tuto2", ui, false)), ("progressBar", Kit.Image("ProgressBar", ui, 0f)), ("tutoHand", Kit.UI("TutoHand", ui, false)));
+				("tuto2", Kit.UI("Tuto2", indicators, false)), ("progressBar", Kit.Image("ProgressBar", indicators, 0f)), ("tutoHand", Kit.UI("TutoHand", indicators, false)));
 
 			Managers = Kit.Obj("GameManager");
 			var gm = Managers.Add<GameManager>(("mainHub", hub), ("failScreen", fail), ("successScreen", success));

@@ -84,6 +84,7 @@ public class GameManager : MonoBehaviour
 	public void ResetGame()
 	{
 		UIController.Instance.ClosePopup(this.failScreen, 0f, true);
+		UIController.Instance.OpenPopup(UIController.Instance.indicatorContainer, 0f, true);
 		AppsFlyerManager.instance.SendLevelRESETEvent();
 		LevelManager.Instance.OnLevelRefresh();
 		this.ChangeGameState(GameStates.PLAY);

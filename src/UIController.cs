@@ -20,9 +20,15 @@ public class UIController : MonoBehaviour
 		_popup.SetActive(false);
 	}
 
+	/// <summary>
+	/// The level has ended: its in-level HUD (progress bar, tutorial hands) is hidden.
+	/// </summary>
 	public void EndIndicatorContainer()
 	{
+		this.indicatorContainer.SetActive(false);
 	}
+
+	public GameObject indicatorContainer;
 
 	public static UIController Instance;
 }

@@ -103,10 +103,10 @@ namespace Game.Tests
 				fail();
 				game.Do("wait 1");
 				Assert.Equal(GameStates.FAIL, GameManager.Instance.gameStates);
-				Assert.True(Shown("FailScreen") && Shown("FailReward"));
+				Assert.True(Shown("FailScreen") && Shown("FailReward") && !Shown("ProgressBar"));
 				game.Do("click RetryButton");
 				Assert.Equal((GameStates.PLAY, 1, 0), (GameManager.Instance.gameStates, probe.refreshes, LevelData.currentLevelIndex));
-				Assert.False(Shown("FailScreen"));
+				Assert.True(!Shown("FailScreen") && Shown("ProgressBar"));
 			}
 			Assert.Empty(Engine.Errors);
 		}
@@ -132,6 +132,8 @@ namespace Game.Tests
 		{
 			var game = Play.Start("1", level: 1);
 			game.Do("wait 1");
+			Session.Find("TapticButton").GetComponent<Example>().TriggerTaptic("Success");
+			Assert.Contains("[haptics] Success", game.Output);
 			Assert.Contains("TAPTIC OFF", game.Do("click TapticButton"));
 			game = Play.Restart("1");
 			game.Do("wait 1");
