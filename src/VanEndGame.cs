@@ -39,23 +39,30 @@ public class VanEndGame : MonoBehaviour
         GetInTheCarAnimation();
         yield return new WaitForSeconds(times.getInTheCar);
         CloseDoorAnimation();
+        yield return new WaitForSeconds(times.doorClose);
         if (LevelUIManager.Instance.isLevelMultiplayer)
         {
             // In multiplayer, a stored PowerUps value under 9 (3 when missing) leads to failure;
             // single player always succeeds.
             if (PlayerPrefs.GetFloat("PowerUps", 3f) < 9f)
+            {
                 Fail();
+                yield return new WaitForSeconds(times.fail);
+                LevelManager.Instance.LevelFailed();
+                yield break;
+            }
             else
                 Success();
         }
         else
             Success();
         
-        // The next level is queued with the success delay for both outcomes, and times.fail is
-        // never read here.
+        // A success reports the win and queues the next level with the success delay; a failure
+        // has left above, after the fail delay.
+        LevelManager.Instance.LevelSuccess();
         GameManager.LevelManager.GoNextLevel(times.success);
         
-        // Confetti plays after a failure as well as after a success.
+        // Confetti plays only after a success.
         confetti.Play();
     }
 

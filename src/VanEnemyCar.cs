@@ -18,15 +18,13 @@ public class VanEnemyCar : MonoBehaviour
     {
         if (!canMove) return;
 
-        // Speed rises by accelerationValue on each physics step until it reaches maxSpeed, and may
-        // overshoot it by one step.
+        // Speed rises by accelerationValue on each physics step until it reaches maxSpeed.
         if (moveSpeed < maxSpeed)
-            moveSpeed += accelerationValue;
+            moveSpeed = Mathf.Min(moveSpeed + accelerationValue, maxSpeed);
 
         foreach (var t in tires)
         {
-            t.transform.Rotate(
-                new Vector4(t.transform.localRotation.x, t.transform.localRotation.y + (5 * moveSpeed), 0, 0));
+            t.transform.Rotate(5 * moveSpeed, 0, 0);
         }
 
         // Multiplying by mass makes the push behave like a fixed acceleration, so the tween that
@@ -47,8 +45,7 @@ public class VanEnemyCar : MonoBehaviour
     {
         foreach (var t in tires)
         {
-            t.transform.Rotate(
-                new Vector4(t.transform.localRotation.x, t.transform.localRotation.y + (50 * moveSpeed), 0, 0));
+            t.transform.Rotate(50 * moveSpeed, 0, 0);
         }
     }
 
@@ -56,6 +53,18 @@ public class VanEnemyCar : MonoBehaviour
     {
         // Mass rises from 0 to 15 over 1.5 seconds after the van starts moving.
         DOVirtual.Float(0, 15, 1.5f, a => GetComponent<Rigidbody>().mass = a);
+    }
+
+    /// <summary>
+    /// Puts the van back to rest for a replay and undoes the freeze of OnBecameInvisible.
+    /// </summary>
+    public void ResetCar()
+    {
+        canMove = false;
+        moveSpeed = 0;
+        GetComponent<Rigidbody>().isKinematic = false;
+        GetComponent<Rigidbody>().velocity = Vector3.zero;
+        GetComponent<Collider>().enabled = true;
     }
 
 }

@@ -21,8 +21,7 @@ public class VanEnemyTrigger : MonoBehaviour
     [SerializeField] private float turnTime;
     
     /// <summary>
-    /// Every direction logs under the same event name; only the parameter tells right, left and
-    /// forward apart.
+    /// Each direction logs under its own event name.
     /// </summary>
     private void SetBar()
     {
@@ -38,14 +37,14 @@ public class VanEnemyTrigger : MonoBehaviour
             case Rotations.left:
             {
                 var eventData =
-                    new FirebaseObjects.CustomFirebaseEvent("right_turn_barrier_ons", "left");
+                    new FirebaseObjects.CustomFirebaseEvent("left_turn_barrier_ons", "left");
                 FirebaseObjects.CustomEventLogger.LogCustomEvent(eventData);
                 break;
             }
             case Rotations.forward:
             {
                 var eventData =
-                    new FirebaseObjects.CustomFirebaseEvent("right_turn_barrier_ons", "");
+                    new FirebaseObjects.CustomFirebaseEvent("forward_barrier_ons", "forward");
                 FirebaseObjects.CustomEventLogger.LogCustomEvent(eventData);
                 break;
             }
@@ -73,17 +72,19 @@ public class VanEnemyTrigger : MonoBehaviour
     }
 
     /// <summary>
-    /// Any collider that enters sets off the vans, whatever object it belongs to.
+    /// Only the player's van sets off the vans.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
+        if (other.GetComponentInParent<VanMovement>() == null && other.GetComponentInParent<VanGasMovement>() == null) return;
         Activity();
+        SetBar();
         var eventData =
             new FirebaseObjects.CustomFirebaseEvent("van_barriers_ons", "");
         FirebaseObjects.CustomEventLogger.LogCustomEvent(eventData);
         
         // The collider is disabled after the first entry, so the vans and the events are started
-        // only once.
+        // once a try; VanResetter turns it back on for a replay.
         gameObject.GetComponent<Collider>().enabled = false;
     }
 }

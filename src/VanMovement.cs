@@ -14,6 +14,22 @@ public class VanMovement : MonoBehaviour
 	[Address(RVA = "0x5AB18C", Offset = "0x5AB18C", VA = "0x5AB18C")]
 	public void Init()
 	{
+		this.dstTravelled = 0f;
+		this.moveSpeed = 0f;
+		this.crashed = false;
+		this.gameFinished = false;
+		if (this.deacelerate != null)
+		{
+			base.StopCoroutine(this.deacelerate);
+		}
+		this.onDeAccelerate = false;
+		this.StopLightController(false);
+		Rigidbody rb = base.GetComponent<Rigidbody>();
+		rb.isKinematic = true;
+		rb.velocity = Vector3.zero;
+		base.transform.position = this.pathCreator.path.GetPointAtDistance(0f, EndOfPathInstruction.Stop);
+		base.transform.rotation = this.pathCreator.path.GetRotationAtDistance(0f, EndOfPathInstruction.Stop);
+		this.canControl = true;
 	}
 
 	/// <summary>
@@ -24,6 +40,21 @@ public class VanMovement : MonoBehaviour
 	[Address(RVA = "0x5AB44C", Offset = "0x5AB44C", VA = "0x5AB44C")]
 	private void FixedUpdate()
 	{
+		if (!this.canControl || this.crashed || this.gameFinished)
+		{
+			return;
+		}
+		this.dstTravelled += this.moveSpeed * Time.fixedDeltaTime;
+		this.pos = this.pathCreator.path.GetPointAtDistance(this.dstTravelled, EndOfPathInstruction.Stop);
+		this.rot = this.pathCreator.path.GetRotationAtDistance(this.dstTravelled, EndOfPathInstruction.Stop);
+		base.transform.position = this.pos;
+		base.transform.rotation = this.rot;
+		if (this.dstTravelled >= this.pathCreator.path.length)
+		{
+			this.gameFinished = true;
+			this.canControl = false;
+			this.endGame.AnimateEndGame();
+		}
 	}
 
 	/// <summary>
@@ -34,18 +65,43 @@ public class VanMovement : MonoBehaviour
 	[Address(RVA = "0x5AB5E0", Offset = "0x5AB5E0", VA = "0x5AB5E0")]
 	private void Update()
 	{
+		if (!this.canControl)
+		{
+			return;
+		}
+		if (Input.GetMouseButtonDown(0))
+		{
+			this.tutorial.SetActive(false);
+			if (this.onDeAccelerate)
+			{
+				base.StopCoroutine(this.deacelerate);
+				this.onDeAccelerate = false;
+			}
+			this.StopLightController(false);
+		}
+		if (Input.GetMouseButton(0))
+		{
+			this.Acceleration();
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			this.DeAccelerate();
+			this.StopLightController(true);
+		}
 	}
 
 	[Token(Token = "0x6000453")]
 	[Address(RVA = "0x5AB7F4", Offset = "0x5AB7F4", VA = "0x5AB7F4")]
 	private void Acceleration()
 	{
+		this.moveSpeed = Mathf.Min(this.moveSpeed + this.accelerationValue, this.maxSpeed);
 	}
 
 	[Token(Token = "0x6000454")]
 	[Address(RVA = "0x5AB814", Offset = "0x5AB814", VA = "0x5AB814")]
 	public void DeAccelerate()
 	{
+		this.deacelerate = base.StartCoroutine(this.DeAccelerationCoroutine());
 	}
 
 	/// <summary>
@@ -56,7 +112,13 @@ public class VanMovement : MonoBehaviour
 	[Address(RVA = "0x5AB848", Offset = "0x5AB848", VA = "0x5AB848")]
 	private IEnumerator DeAccelerationCoroutine()
 	{
-		return null;
+		this.onDeAccelerate = true;
+		while (this.moveSpeed > 0f)
+		{
+			this.moveSpeed = Mathf.Max(this.moveSpeed - this.accelerationValue, 0f);
+			yield return new WaitForFixedUpdate();
+		}
+		this.onDeAccelerate = false;
 	}
 
 	/// <summary>
@@ -66,12 +128,26 @@ public class VanMovement : MonoBehaviour
 	[Address(RVA = "0x5AB8CC", Offset = "0x5AB8CC", VA = "0x5AB8CC")]
 	private void OnCollisionEnter(Collision collision)
 	{
+		if (!this.canControl || collision.gameObject.GetComponent<VanEnemyCar>() == null)
+		{
+			return;
+		}
+		this.crashed = true;
+		this.canControl = false;
+		Rigidbody rb = base.GetComponent<Rigidbody>();
+		rb.isKinematic = false;
+		rb.AddForce((base.transform.position - collision.transform.position).normalized * this.crashPower, ForceMode.Impulse);
+		this.StopLightController(true);
+		this.endGame.Fail();
+		LevelManager.Instance.LevelFailed();
 	}
 
 	[Token(Token = "0x6000457")]
 	[Address(RVA = "0x5AB758", Offset = "0x5AB758", VA = "0x5AB758")]
 	private void StopLightController(bool isOpen)
 	{
+		this.stopLightLeft.enabled = isOpen;
+		this.stopLightRight.enabled = isOpen;
 	}
 
 	[Token(Token = "0x4000302")]

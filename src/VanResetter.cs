@@ -14,24 +14,57 @@ public class VanResetter : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5ABC20", Offset = "0x5ABC20", VA = "0x5ABC20")]
 	private void GetAllStartData()
 	{
+		this.minivan.SetTransform();
+		this.cam.SetTransform();
+		foreach (GameObject car in this.allcars)
+		{
+			VanResetter.GameObjectTransforms carTransforms = new VanResetter.GameObjectTransforms
+			{
+				obj = car
+			};
+			carTransforms.SetTransform();
+			this.allcarsTransform.Add(carTransforms);
+		}
 	}
 
 	[Token(Token = "0x600045A")]
 	[Address(RVA = "0x5ABE70", Offset = "0x5ABE70", VA = "0x5ABE70")]
 	private void ResetAllData()
 	{
+		this.SetObjectTransforms(this.minivan);
+		this.SetObjectTransforms(this.cam);
+		foreach (VanResetter.GameObjectTransforms carTransforms in this.allcarsTransform)
+		{
+			this.SetObjectTransforms(carTransforms);
+			carTransforms.obj.GetComponent<VanEnemyCar>().ResetCar();
+		}
+		this.turn.GetComponent<Collider>().enabled = true;
+		this.GameObjectDisableAndEnable(this.turn);
+		this.GameObjectDisableAndEnable(this.vanEndGame.gameObject);
+		this.vanEndGame.gameLight.color = Color.white;
+		this.tutorial.SetActive(true);
+		this.vanMovement.Init();
 	}
 
 	[Token(Token = "0x600045B")]
 	[Address(RVA = "0x5AC5F0", Offset = "0x5AC5F0", VA = "0x5AC5F0")]
 	private void SetObjectTransforms(VanResetter.GameObjectTransforms myObj)
 	{
+		if (myObj.obj == null)
+		{
+			return;
+		}
+		myObj.obj.transform.localPosition = myObj.GetPos();
+		myObj.obj.transform.localRotation = myObj.GetRot();
+		myObj.obj.transform.localScale = myObj.GetScale();
 	}
 
 	[Token(Token = "0x600045C")]
 	[Address(RVA = "0x5AC710", Offset = "0x5AC710", VA = "0x5AC710")]
 	private void GameObjectDisableAndEnable(GameObject obj)
 	{
+		obj.SetActive(false);
+		obj.SetActive(true);
 	}
 
 	/// <summary>
@@ -42,12 +75,19 @@ public class VanResetter : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AC764", Offset = "0x5AC764", VA = "0x5AC764", Slot = "4")]
 	public void OnLevelInit()
 	{
+		// The start poses are saved on the first init only, so later inits restore the first layout.
+		if (this.allcarsTransform.Count == 0)
+		{
+			this.GetAllStartData();
+		}
+		this.ResetAllData();
 	}
 
 	[Token(Token = "0x600045E")]
 	[Address(RVA = "0x5AC7F8", Offset = "0x5AC7F8", VA = "0x5AC7F8", Slot = "5")]
 	public void OnLevelRefresh()
 	{
+		this.OnLevelInit();
 	}
 
 	[Token(Token = "0x4000314")]
@@ -98,6 +138,9 @@ public class VanResetter : MonoBehaviour, LevelItem
 		[Address(RVA = "0xC4C688", Offset = "0xC4C688", VA = "0xC4C688")]
 		public void SetTransform()
 		{
+			this.pos = this.obj.transform.localPosition;
+			this.rot = this.obj.transform.localRotation;
+			this.scale = this.obj.transform.localScale;
 		}
 
 		/// <summary>
@@ -108,21 +151,21 @@ public class VanResetter : MonoBehaviour, LevelItem
 		[Address(RVA = "0xC4C780", Offset = "0xC4C780", VA = "0xC4C780")]
 		public Vector3 GetPos()
 		{
-			return default(Vector3);
+			return this.pos;
 		}
 
 		[Token(Token = "0x6000A09")]
 		[Address(RVA = "0xC4C794", Offset = "0xC4C794", VA = "0xC4C794")]
 		public Quaternion GetRot()
 		{
-			return default(Quaternion);
+			return this.rot;
 		}
 
 		[Token(Token = "0x6000A0A")]
 		[Address(RVA = "0xC4C7A4", Offset = "0xC4C7A4", VA = "0xC4C7A4")]
 		public Vector3 GetScale()
 		{
-			return default(Vector3);
+			return this.scale;
 		}
 
 		[Token(Token = "0x40006BE")]
