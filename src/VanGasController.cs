@@ -15,6 +15,7 @@ public class VanGasController : MonoBehaviour
 	[Address(RVA = "0x5A9ABC", Offset = "0x5A9ABC", VA = "0x5A9ABC")]
 	public void Init()
 	{
+		base.StartCoroutine(this.WaitForCamera());
 	}
 
 	/// <summary>
@@ -24,35 +25,75 @@ public class VanGasController : MonoBehaviour
 	[Address(RVA = "0x5A9AE0", Offset = "0x5A9AE0", VA = "0x5A9AE0")]
 	public IEnumerator WaitForCamera()
 	{
-		return null;
+		yield return new WaitForSeconds(this.waitForCameraTime);
+		this.canClick = true;
 	}
 
 	[Token(Token = "0x6000462")]
 	[Address(RVA = "0x5A9B64", Offset = "0x5A9B64", VA = "0x5A9B64")]
 	public void PlayCameraClose()
 	{
+		this.camAnimator.Play("CameraClose");
 	}
 
 	[Token(Token = "0x6000463")]
 	[Address(RVA = "0x5A9BD0", Offset = "0x5A9BD0", VA = "0x5A9BD0")]
 	public void PlayCameraReturn()
 	{
+		this.camAnimator.Play("CameraReturn");
 	}
 
 	/// <summary>
-	/// Update is public, so other code can call it outside Unity's per-frame call and run its logic
-	/// twice in one frame.
+	/// Update is private, so only Unity's per-frame call runs its logic, once a frame.
 	/// </summary>
 	[Token(Token = "0x6000464")]
 	[Address(RVA = "0x5A9C3C", Offset = "0x5A9C3C", VA = "0x5A9C3C")]
-	public void Update()
+	private void Update()
 	{
+		if (!this.canClick || this.gasFinished)
+		{
+			return;
+		}
+		if (Input.GetMouseButtonDown(0) && !this.firstClick)
+		{
+			this.firstClick = true;
+			this.gasTutorial.SetActive(false);
+			this.PlayCameraClose();
+		}
+		if (Input.GetMouseButton(0))
+		{
+			this.barUpper.fillAmount += this.fillSpeed * Time.deltaTime;
+			this.barUnder.fillAmount += this.fillSpeed * Time.deltaTime;
+			foreach (ParticleSystem particle in this.gas)
+			{
+				particle.Play();
+			}
+			if (this.barUpper.fillAmount >= 1f)
+			{
+				this.GasStageFinished();
+			}
+		}
+		else
+		{
+			foreach (ParticleSystem particle in this.gas)
+			{
+				particle.Stop();
+			}
+		}
 	}
 
 	[Token(Token = "0x6000465")]
 	[Address(RVA = "0x5A9F2C", Offset = "0x5A9F2C", VA = "0x5A9F2C")]
 	private void GasStageFinished()
 	{
+		this.gasFinished = true;
+		this.canClick = false;
+		foreach (ParticleSystem particle in this.gas)
+		{
+			particle.Stop();
+		}
+		this.PlayCameraReturn();
+		base.StartCoroutine(this.DriveStage());
 	}
 
 	/// <summary>
@@ -62,7 +103,8 @@ public class VanGasController : MonoBehaviour
 	[Address(RVA = "0x5AA10C", Offset = "0x5AA10C", VA = "0x5AA10C")]
 	private IEnumerator DriveStage()
 	{
-		return null;
+		yield return new WaitForSeconds(this.cameraReturnTime);
+		this.driveTutorial.SetActive(true);
 	}
 
 	[Token(Token = "0x4000320")]

@@ -12,6 +12,11 @@ public class VanGasEndGame : MonoBehaviour
 	[Address(RVA = "0x5AA198", Offset = "0x5AA198", VA = "0x5AA198")]
 	public void Success()
 	{
+		this.confetti.Play();
+		base.StartCoroutine(this.LightChanger());
+		this.camAnimator.Play("CameraSuccess");
+		LevelManager.Instance.LevelSuccess();
+		GameManager.LevelManager.GoNextLevel(this.success);
 	}
 
 	/// <summary>
@@ -21,7 +26,13 @@ public class VanGasEndGame : MonoBehaviour
 	[Address(RVA = "0x5AA274", Offset = "0x5AA274", VA = "0x5AA274")]
 	public IEnumerator LightChanger()
 	{
-		return null;
+		Color start = this.gameLight.color;
+		for (float t = 0f; t < 1f; t += Time.deltaTime)
+		{
+			this.gameLight.color = Color.Lerp(start, Color.green, t);
+			yield return null;
+		}
+		this.gameLight.color = Color.green;
 	}
 
 	[Token(Token = "0x4000328")]

@@ -14,6 +14,13 @@ public class VanGasMovement : MonoBehaviour
 	[Address(RVA = "0x5AA300", Offset = "0x5AA300", VA = "0x5AA300")]
 	public void Init()
 	{
+		if (this.deacelerate != null)
+		{
+			base.StopCoroutine(this.deacelerate);
+		}
+		this.onDeAccelerate = false;
+		this.StopLightController(false);
+		this.canControl = true;
 	}
 
 	/// <summary>
@@ -23,6 +30,21 @@ public class VanGasMovement : MonoBehaviour
 	[Address(RVA = "0x5AA3D8", Offset = "0x5AA3D8", VA = "0x5AA3D8")]
 	private void FixedUpdate()
 	{
+		if (!this.canControl || this.crashed || this.gameFinished)
+		{
+			return;
+		}
+		this.dstTravelled += this.moveSpeed * Time.fixedDeltaTime;
+		this.pos = this.pathCreator.path.GetPointAtDistance(this.dstTravelled, EndOfPathInstruction.Stop);
+		this.rot = this.pathCreator.path.GetRotationAtDistance(this.dstTravelled, EndOfPathInstruction.Stop);
+		base.transform.position = this.pos;
+		base.transform.rotation = this.rot;
+		if (this.dstTravelled >= this.pathCreator.path.length)
+		{
+			this.gameFinished = true;
+			this.canControl = false;
+			this.endGame.Success();
+		}
 	}
 
 	/// <summary>
@@ -32,18 +54,49 @@ public class VanGasMovement : MonoBehaviour
 	[Address(RVA = "0x5AA57C", Offset = "0x5AA57C", VA = "0x5AA57C")]
 	private void Update()
 	{
+		// The van waits for the gas stage; driving starts with a new press after it.
+		if (!this.controller.gasFinished || !this.canControl)
+		{
+			return;
+		}
+		if (Input.GetMouseButtonDown(0))
+		{
+			this.firstClick = true;
+			this.tutorial.SetActive(false);
+			if (this.onDeAccelerate)
+			{
+				base.StopCoroutine(this.deacelerate);
+				this.onDeAccelerate = false;
+			}
+			this.StopLightController(false);
+		}
+		if (!this.firstClick)
+		{
+			return;
+		}
+		if (Input.GetMouseButton(0))
+		{
+			this.Acceleration();
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			this.DeAccelerate();
+			this.StopLightController(true);
+		}
 	}
 
 	[Token(Token = "0x600046E")]
 	[Address(RVA = "0x5AA7EC", Offset = "0x5AA7EC", VA = "0x5AA7EC")]
 	private void Acceleration()
 	{
+		this.moveSpeed = Mathf.Min(this.moveSpeed + this.accelerationValue, this.maxSpeed);
 	}
 
 	[Token(Token = "0x600046F")]
 	[Address(RVA = "0x5AA80C", Offset = "0x5AA80C", VA = "0x5AA80C")]
 	public void DeAccelerate()
 	{
+		this.deacelerate = base.StartCoroutine(this.DeAccelerationCoroutine());
 	}
 
 	/// <summary>
@@ -53,7 +106,13 @@ public class VanGasMovement : MonoBehaviour
 	[Address(RVA = "0x5AA840", Offset = "0x5AA840", VA = "0x5AA840")]
 	private IEnumerator DeAccelerationCoroutine()
 	{
-		return null;
+		this.onDeAccelerate = true;
+		while (this.moveSpeed > 0f)
+		{
+			this.moveSpeed = Mathf.Max(this.moveSpeed - this.accelerationValue, 0f);
+			yield return new WaitForFixedUpdate();
+		}
+		this.onDeAccelerate = false;
 	}
 
 	/// <summary>
@@ -63,12 +122,25 @@ public class VanGasMovement : MonoBehaviour
 	[Address(RVA = "0x5AA8C4", Offset = "0x5AA8C4", VA = "0x5AA8C4")]
 	private void OnCollisionEnter(Collision collision)
 	{
+		if (!this.canControl || collision.gameObject.GetComponent<VanEnemyCar>() == null)
+		{
+			return;
+		}
+		this.crashed = true;
+		this.canControl = false;
+		Rigidbody rb = base.GetComponent<Rigidbody>();
+		rb.isKinematic = false;
+		rb.AddForce((base.transform.position - collision.transform.position).normalized * this.crashPower, ForceMode.Impulse);
+		this.StopLightController(true);
+		LevelManager.Instance.LevelFailed();
 	}
 
 	[Token(Token = "0x6000472")]
 	[Address(RVA = "0x5AA750", Offset = "0x5AA750", VA = "0x5AA750")]
 	private void StopLightController(bool isOpen)
 	{
+		this.stopLightLeft.enabled = isOpen;
+		this.stopLightRight.enabled = isOpen;
 	}
 
 	[Token(Token = "0x4000332")]

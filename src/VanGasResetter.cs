@@ -16,12 +16,46 @@ public class VanGasResetter : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AABF8", Offset = "0x5AABF8", VA = "0x5AABF8", Slot = "4")]
 	public void OnLevelInit()
 	{
+		// The pose is saved on the first init only; until then minivanRot is all zero.
+		if (this.minivanRot.Equals(default(Quaternion)))
+		{
+			this.minivanPos = this.minivan.transform.localPosition;
+			this.minivanRot = this.minivan.transform.localRotation;
+		}
+		this.OnLevelRefresh();
 	}
 
 	[Token(Token = "0x6000475")]
 	[Address(RVA = "0x5AADC8", Offset = "0x5AADC8", VA = "0x5AADC8", Slot = "5")]
 	public void OnLevelRefresh()
 	{
+		// Before the first init no pose is saved, so the scene's own pose is kept.
+		if (!this.minivanRot.Equals(default(Quaternion)))
+		{
+			this.minivan.transform.localPosition = this.minivanPos;
+			this.minivan.transform.localRotation = this.minivanRot;
+		}
+		Rigidbody rb = this.minivan.GetComponent<Rigidbody>();
+		rb.isKinematic = true;
+		rb.velocity = Vector3.zero;
+		this.upperBar.fillAmount = 0f;
+		this.underBar.fillAmount = 0f;
+		this.movement.dstTravelled = 0f;
+		this.movement.moveSpeed = 0f;
+		this.movement.crashed = false;
+		this.movement.gameFinished = false;
+		this.movement.firstClick = false;
+		this.controller.gasFinished = false;
+		this.controller.firstClick = false;
+		this.controller.canClick = false;
+		this.controller.StopAllCoroutines();
+		this.endGame.StopAllCoroutines();
+		this.endGame.gameLight.color = Color.white;
+		this.cam.GetComponent<Animator>().Rebind();
+		this.tutorial.SetActive(false);
+		this.gasTutorial.SetActive(true);
+		this.controller.Init();
+		this.movement.Init();
 	}
 
 	[Token(Token = "0x4000340")]
