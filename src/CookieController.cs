@@ -34,10 +34,6 @@ public class CookieController : MonoBehaviour, LevelItem
 
 		startPoint = transform.position;
 		startRotation = transform.rotation.eulerAngles;
-
-		// Overwrites the serialized value, so every init and refresh waits one second between
-		// stages whatever the inspector holds.
-		animTime = 1;
 	}
 
 	/*
@@ -69,8 +65,8 @@ public class CookieController : MonoBehaviour, LevelItem
 	{
 		cookieCamController.InitCam();
 
-		playerAnimator.SetInteger("ObjCount", 1);
-		needleController.m_Animator.SetInteger("NeedleCount", 1);
+		playerAnimator.SetInteger("ObjCount", 0);
+		needleController.m_Animator.SetInteger("NeedleCount", 0);
 		m_Animator.SetInteger("AnimCount", 0);
 
 		transform.position = startPoint;
@@ -156,9 +152,7 @@ public class CookieController : MonoBehaviour, LevelItem
 				AnimateCookie(partnumber);
 			});
 
-			// Mixes world x and z with the local y, so this matches the intended height only when
-			// the parent has no offset.
-			transform.position = new Vector3(0, transform.localPosition.y, 22);
+			transform.position = new Vector3(0, transform.position.y, 22);
 			transform.rotation = Quaternion.Euler(new Vector3(0, 180, 0));
 			playerAnimator.SetInteger("ObjCount", 0);
 			needleController.m_Animator.SetInteger("NeedleCount", 0);

@@ -11,11 +11,11 @@ public class CookieLevelController : MonoBehaviour, LevelItem
 	*/
 	public void OnLevelInit()
 	{
-		// Every entry must carry a LevelItem component or init throws on the null result.
+		// Entries without a LevelItem component are only camera targets for the selection.
 		foreach (var levelItem in levelItems)
 		{
-			LevelItem li = levelItem.GetComponent<LevelItem>();
-			li.OnLevelInit();
+			if (levelItem.TryGetComponent(out LevelItem li))
+				li.OnLevelInit();
 		}
 
 		// Moves the camera to the overview point one second after init.
@@ -33,6 +33,11 @@ public class CookieLevelController : MonoBehaviour, LevelItem
 
 	public void OnLevelRefresh()
 	{
-		OnLevelInit();
+		foreach (var levelItem in levelItems)
+		{
+			if (levelItem.TryGetComponent(out LevelItem li))
+				li.OnLevelRefresh();
+		}
+		SimpleTimer.instance.CreateTimer(1, () => camController.CamDest(new Vector3(0, 0.31f, 13.5f), 0.3f));
 	}
 }

@@ -6,6 +6,7 @@ public class Cookie_TimeCounter : MonoBehaviour, LevelItem
 {
 	[SerializeField] private Text timerText;
 	[SerializeField] private CookieCamController cookieCamController;
+	[SerializeField] private NeedleDropController needleDropController;
 	private float timerSecond;
 	private const int constTime = 30;
 
@@ -30,9 +31,14 @@ public class Cookie_TimeCounter : MonoBehaviour, LevelItem
 		// Counts down every frame while enabled, even outside play.
 		timerSecond -= Time.deltaTime;
 
-		// Clamps at zero once the whole seconds reach zero, so the display never goes negative.
+		// Clamps at zero once the whole seconds reach zero, so the display never goes negative;
+		// the frame it reaches zero fails the level.
 		if (Mathf.FloorToInt(timerSecond) <= 0)
+		{
+			if (timerSecond > 0)
+				needleDropController.LevelFailed();
 			timerSecond = 0;
+		}
 
 		TimeSpan ts = TimeSpan.FromSeconds(timerSecond);
 

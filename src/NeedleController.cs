@@ -12,6 +12,7 @@ public class NeedleController : MonoBehaviour, LevelItem
 	[SerializeField] private NeedleDropController needleDropController;
 	[SerializeField] private ParticleSystem particleSystem;
 	[SerializeField] private DrawLine drawLine;
+	private Vector3 startPosition;
 
 	/*
 	 * NeedleController SETUP
@@ -20,10 +21,15 @@ public class NeedleController : MonoBehaviour, LevelItem
 	{
 		m_Animator = GetComponent<Animator>();
 		m_Animator.SetInteger("NeedleCount", 0);
+		startPosition = transform.localPosition;
 	}
 
 	public void OnLevelRefresh()
 	{
+		// Unlocks input after a fail and puts back the needle that holding lowered.
+		isInputLocked = false;
+		m_Animator.SetInteger("NeedleCount", 0);
+		transform.localPosition = startPosition;
 	}
 
 	/* 

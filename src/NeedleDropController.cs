@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,9 +11,13 @@ public class NeedleDropController : MonoBehaviour, LevelItem
 	[SerializeField] private CookieController cookieController;
 	[SerializeField] private Image fillBar;
 	public GameObject fillBarParent;
+	/// <summary>
+	/// Seconds of one press that fill the stability bar and crack the cookie.
+	/// </summary>
+	[SerializeField] private float stabilityTime = 2f;
 
 	/// <summary>
-	/// Stopped on release and refresh; nothing shown assigns it.
+	/// Started on press, stopped on release and refresh.
 	/// </summary>
 	private Coroutine stabilityRoutine;
 
@@ -47,6 +52,21 @@ public class NeedleDropController : MonoBehaviour, LevelItem
 		// Shows the pressure bar and starts the drop animation for the press.
 		fillBarParent.SetActive(true);
 		m_Animator.SetInteger("DropCount", 1);
+		stabilityRoutine = StartCoroutine(Stability());
+	}
+
+	private IEnumerator Stability()
+	{
+		// Fills the bar while the needle is held, red in its last third; a full bar fails.
+		for (float time = 0; time < stabilityTime; time += Time.deltaTime)
+		{
+			if (needleController.isInputLocked)
+				yield break;
+			fillBar.transform.localScale = new Vector3(time / stabilityTime, 1, 1);
+			fillBar.color = time > stabilityTime * 2 / 3 ? Color.red : Color.green;
+			yield return null;
+		}
+		LevelFailed();
 	}
 
 	public void OnInputUp()
@@ -62,8 +82,11 @@ public class NeedleDropController : MonoBehaviour, LevelItem
 
 	public void LevelFailed()
 	{
-		// Locks needle input on failure; unlock must come from elsewhere.
+		// Locks needle input on failure; NeedleController.OnLevelRefresh unlocks it.
 		needleController.isInputLocked = true;
 		Debug.Log("HATA");
+		cookieController.LevelFailed();
+		cookieCamController.CamToCharFail();
+		LevelManager.Instance.LevelFailed();
 	}
 }
