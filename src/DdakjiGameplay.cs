@@ -53,7 +53,7 @@ public partial class DdakjiGameplay : MonoBehaviour{
 
     /// <summary>
     /// Counts hits in the current try. It reaches 3 only when all three checks pass, and it is set
-    /// back to 0 after the ring press.
+    /// back to 0 by Init and after the ring press.
     /// </summary>
     public int correctionCounter;
 
@@ -67,6 +67,7 @@ public partial class DdakjiGameplay : MonoBehaviour{
     /// spins independently of it.
     /// </summary>
     public void Init(){
+        correctionCounter = 0;
         movement = StartCoroutine(MoveAlongTwoPointsCoroutine(new Vector3(crosshair.obj.transform.localPosition.x, crosshair.obj.transform.localPosition.y, -0.5f), new Vector3(crosshair.obj.transform.localPosition.x, crosshair.obj.transform.localPosition.y, 0.5f)));
         ChooseRotation();
         StartCoroutine(RotateObjectAroundCircle());
@@ -90,16 +91,16 @@ public partial class DdakjiGameplay : MonoBehaviour{
                     // for the X press even if this press missed.
                     SwitchStates(GameState.MoveOnXAxis);
                     // Stops the shuttle coroutine, so the crosshair stays where it was when
-                    // tested.
+                    // tested, then shuttles it along X.
                     CheckZAxisCorrect();
+                    MoveOnXAxis();
                 }
                 break;
             case GameState.MoveOnXAxis :
                 if (Input.GetKeyDown(KeyCode.Space)) {   
                     MusicManager.PlaySoundFromResources("Claps/DdakjiClap",0.3f,false);
                     SwitchStates(GameState.MoveOnCircler);
-                    // Relies on a new shuttle coroutine having been started after the Z stop,
-                    // because CheckXAxisCorrect stops `movement` again.
+                    // Stops the X shuttle that MoveOnXAxis started after the Z stop.
                     CheckXAxisCorrect();
                 }
                 break;
@@ -111,7 +112,8 @@ public partial class DdakjiGameplay : MonoBehaviour{
                     // rotation read here is the ring's angle at the moment of the press.
                     CheckCircularCorrect();
                     CheckPlayerWin();
-                    // Reset after CheckPlayerWin has read it, so a later try starts from zero.
+                    // Reset after CheckPlayerWin has read it; Init resets it too, for a try cut
+                    // short by a refresh.
                     correctionCounter = 0;
                         
             }
@@ -131,7 +133,8 @@ public partial class DdakjiGameplay : MonoBehaviour{
     }
 
     void MoveOnXAxis(){
-        
+        var pos = crosshair.obj.transform.localPosition;
+        movement = StartCoroutine(MoveAlongTwoPointsCoroutine(new Vector3(-0.5f, pos.y, pos.z), new Vector3(0.5f, pos.y, pos.z)));
     }
 
     
@@ -146,10 +149,9 @@ public partial class DdakjiGameplay : MonoBehaviour{
     /// </summary>
     System.Collections.IEnumerator MoveAlongTwoPointsCoroutine(Vector3 posA, Vector3 posB)
     {
-        // These locals take priority over crosshair.travelDuration and crosshair.waitDuration. One
-        // full cycle is therefore 0.25 + 0.25 + 0.25 + 0.25 = 1 second plus frame overshoot.
-        float travelDuration = 0.25f;
-        float waitDuration = 0.25f;
+        // One full cycle is two travels and two waits, plus frame overshoot.
+        float travelDuration = crosshair.travelDuration;
+        float waitDuration = crosshair.waitDuration;
 
         float timer = 0f;
 
@@ -197,8 +199,8 @@ public partial class DdakjiGameplay : MonoBehaviour{
             circular.obj.transform.Rotate(0,0,circular.rotateSpeed * Time.deltaTime,Space.Self);
             angle = circular.obj.transform.eulerAngles.z;
 
-            // eulerAngles.z wraps from 359 to 0. Angles under 10° are lifted by 360 so the
-            // per-frame delta stays small, for example 358 → 362 gives a delta of 4.
+            // eulerAngles.z wraps from 359 to 0; DeltaAngle below takes the short way across the
+            // wrap, whether or not an angle under 10° has been lifted by 360.
             if(angle < 180f && angle < 10f){
                 angle += 360f;
             }
@@ -207,7 +209,7 @@ public partial class DdakjiGameplay : MonoBehaviour{
             // absolute angle.
             if(lastAngle != 0){
                 // Accumulates in fractions of a turn. For example, a 36° step adds 0.1.
-                currentAngle += (angle - lastAngle) / 360;
+                currentAngle += Mathf.Abs(Mathf.DeltaAngle(lastAngle, angle)) / 360;
 
             }
             
@@ -228,9 +230,8 @@ public partial class DdakjiGameplay : MonoBehaviour{
             }
 
             if(lastAngle != 0){
-                // When spinning left, the deltas are negative, so currentAngle does not grow
-                // toward 0.75 on smooth frames.
-                currentAngle += (angle - lastAngle) / 360;
+                // Spinning left turns the same way, so the step's size counts, not its sign.
+                currentAngle += Mathf.Abs(Mathf.DeltaAngle(lastAngle, angle)) / 360;
 
             }
             
@@ -257,8 +258,8 @@ public partial class DdakjiGameplay : MonoBehaviour{
     void CheckXAxisCorrect(){
         StopCoroutine(movement);
 
-        var correctPosXMin = crosshair.zAxisPos - 0.2f;
-        var correctPosXMax = crosshair.zAxisPos + 0.2f;
+        var correctPosXMin = crosshair.xAxisPos - 0.2f;
+        var correctPosXMax = crosshair.xAxisPos + 0.2f;
 
         Debug.Log(correctPosXMin + " " + correctPosXMax + " " + crosshair.obj.transform.position.x);
 
@@ -272,8 +273,8 @@ public partial class DdakjiGameplay : MonoBehaviour{
     void CheckZAxisCorrect(){
         StopCoroutine(movement);
         
-        var correctPosZMin = crosshair.xAxisPos - 0.075f;
-        var correctPosZMax = crosshair.xAxisPos + 0.075f;
+        var correctPosZMin = crosshair.zAxisPos - 0.075f;
+        var correctPosZMax = crosshair.zAxisPos + 0.075f;
 
         Debug.Log(correctPosZMin + " " + correctPosZMax + " " + crosshair.obj.transform.position.z);
 
@@ -294,8 +295,8 @@ public partial class DdakjiGameplay : MonoBehaviour{
 
     void CheckPlayerWin(){
 
-        // A win needs all three stops inside their windows. Any miss hides the card and plays the
-        // fail sound.
+        // A win needs all three stops inside their windows. Any miss hides the card, plays the
+        // fail sound and fails the level.
         if(correctionCounter == 3){
             controller.gameWinState = true;
             controller.PlayerOnWinState();        
@@ -303,6 +304,7 @@ public partial class DdakjiGameplay : MonoBehaviour{
         else{
             controller.card.SetActive(false);
             MusicManager.PlaySoundFromResources("Fail_Short",0.3f,false);
+            LevelManager.Instance.LevelFailed();
         }
 
     }

@@ -47,6 +47,12 @@ public class DdakjiLevelController : MonoBehaviour {
         // the same start.
         gamePlay.circular.obj.transform.localRotation = Quaternion.Euler(0,180,0);
         gameWinState = false;
+        // Undoes the last try's win sequence.
+        attackDdakji.SetActive(true);
+        card.SetActive(false);
+        smashParticle.gameObject.SetActive(false);
+        confettiParticle.gameObject.SetActive(false);
+        playerAnimator.SetInteger("slap", 0);
         StartCoroutine(InitCoroutine());
         
     }
@@ -105,7 +111,7 @@ public class DdakjiLevelController : MonoBehaviour {
         playerHand.transform.localPosition = new Vector3(-0.167f,0.779f,0.018f);
         playerHand.transform.localRotation = Quaternion.Euler(-71.274f,6.416f,86.538f);
         playerHand.transform.localScale =  new Vector3(1.2f,1.2f,1.2f);
-        playerAnimator.SetTrigger("slap");
+        playerAnimator.SetInteger("slap", 1);
 
         yield return new WaitForSeconds(times.waitForSlapParticle);
         
@@ -113,6 +119,7 @@ public class DdakjiLevelController : MonoBehaviour {
         confettiParticle.Play();
         
         yield return new WaitForSeconds(times.fail);
+        LevelManager.Instance.LevelSuccess();
 
     }
 

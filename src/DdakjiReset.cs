@@ -111,10 +111,15 @@ public class DdakjiReset : MonoBehaviour, LevelItem
         // restored.
         GameObjectDisableAndEnable(gameplay.gameObject);
         gameplay.tutorial.SetActive(false);
+        levelController.Init();
 
     }
     public void OnLevelRefresh()
     {
+        // The first show refreshes before it inits: nothing has been captured to restore yet.
+        if(!gameplay.firstClick){
+            return;
+        }
         gameplay.tutorial.SetActive(false);
         ResetAllData();
         GameObjectDisableAndEnable(gameplay.gameObject);
