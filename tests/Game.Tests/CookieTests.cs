@@ -40,7 +40,7 @@ namespace Game.Tests
 			Assert.True(needle.isInputLocked);
 			Assert.Contains("SetTrigger level_failed", hands.history);
 
-			GameManager.Instance.ResetGame();
+			game.Do("click RetryButton");
 			game.Do("wait 2");
 			Assert.False(needle.isInputLocked);
 			Assert.Equal(needleStart, needle.transform.localPosition);

@@ -50,10 +50,10 @@ namespace Game.Tests
 			game.Do("wait 1");
 			Assert.Equal(stopped, Ring);
 			game.Do("key Space");
-			game.Do("wait 0.1");
+			game.Do("wait 0.5");
 			Assert.Equal(GameStates.FAIL, GameManager.Instance.gameStates);
 
-			GameManager.Instance.ResetGame();
+			game.Do("click RetryButton");
 			float z = Crosshair.z;
 			game.Do("wait 0.5");
 			var gameplay = Session.Find("DdakjiGameplay").GetComponent<DdakjiGameplay>();
