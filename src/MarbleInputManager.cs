@@ -62,8 +62,7 @@ public partial class MarbleInputManager : MonoBehaviour
 
     /// <summary>
     /// Marble count comes from the Marbles array length, and the wager always starts at 15. With an
-    /// odd count the last player and enemy marbles are hidden so the round starts from an even set,
-    /// but the loop below reactivates every index anyway.
+    /// odd count the last player and enemy marbles are hidden so the round starts from an even set.
     /// </summary>
     private void InitiateGame()
     {
@@ -77,14 +76,13 @@ public partial class MarbleInputManager : MonoBehaviour
             Marbles[marbleCount-1]?.SetActive(false);
         }
 
-        // One slot larger than marbleCount, so marbleScript[marbleCount] stays null unless
-        // assigned elsewhere, and CheckIfHit reads that slot when no marble is active.
-        marbleScript = new MarbleScript[marbleCount + 1];
+        marbleScript = new MarbleScript[marbleCount];
         for (int i = 0; i < marbleCount; i++)
         {
-            Marbles[i].SetActive(true);
-            Marbles_Enemy[i].SetActive(true);
+            Marbles[i].SetActive(isEven || i < marbleCount - 1);
+            Marbles_Enemy[i].SetActive(isEven || i < marbleCount - 1);
             marbleScript[i] = Marbles[i].GetComponent<MarbleScript>();
+            marbleScript[i].Init();
         }
 
         
@@ -98,8 +96,8 @@ public partial class MarbleInputManager : MonoBehaviour
     
 
     /// <summary>
-    /// Counts marbles whose MarbleScript still reports active; EffectionFunction clears that flag.
-    /// Zero, one, or two-plus still active picks the branch.
+    /// Counts marbles whose MarbleScript no longer reports active: EffectionFunction clears that flag
+    /// on a lost marble. Zero, one, or two-plus lost picks the branch.
     /// </summary>
     public void CheckIfHit()
     {
@@ -108,12 +106,12 @@ public partial class MarbleInputManager : MonoBehaviour
         for (int i = 0; i < marbleCount; i++)
         {
             marble[i] = Marbles[i].GetComponent<MarbleScript>();
-            if (marble[i].GetActive())
+            if (!marble[i].GetActive())
             {
                 hitCounter++;
             }
         }
-        // None active: the full count is saved and the bar moves in steps of 15/marbleCount.
+        // None lost: the full count is saved and the bar moves in steps of 15/marbleCount.
         // Example: 6 marbles gives a step of 2.5, and the bar fills up to 2.5*5 = 12.5.
         if (hitCounter == 0)
         {
@@ -125,7 +123,7 @@ public partial class MarbleInputManager : MonoBehaviour
             // With one marble the target is 0.
             _uIManager.StartCoroutine("ProcessMarble", (marbleCount >1) ?  (15f/(marbleCount))*(marbleCount-1) : 0f);
             
-            marbleScript[marbleCount].GetComponent<MMFeedbacks>().PlayFeedbacks();
+            marbleScript[marbleCount - 1].GetComponent<MMFeedbacks>().PlayFeedbacks();
             
             Camera.main.GetComponent<MMCameraEvents>().TriggerCameraEvent(48, 10);
         }else if (hitCounter == 1){
@@ -328,11 +326,62 @@ public partial class MarbleInputManager : MonoBehaviour
 
 public partial class MarbleInputManager
 {
+    /// <summary>
+    /// Each guess wagers two marbles: a right guess takes two of the enemy's, a wrong one loses two
+    /// of the player's. The level is won once the enemy has none left and failed once the player
+    /// has none; otherwise a right guess goes on to the defend stage and a wrong one to a retry.
+    /// </summary>
     private void movemarblesSphaghetti(bool isGuessRight)
     {
+        int moved = 0;
+        for (int i = 0; i < marbleCount && moved < 2; i++)
+        {
+            if (isGuessRight && Marbles_Enemy[i].activeSelf)
+            {
+                Marbles_Enemy[i].SetActive(false);
+                moved++;
+            }
+            else if (!isGuessRight && marbleScript[i].GetActive())
+            {
+                marbleScript[i].EffectionFunction(1);
+                moved++;
+            }
+        }
+
+        if (!System.Array.Exists(Marbles_Enemy, m => m.activeSelf))
+        {
+            StageSucces();
+            LevelManager.Instance.LevelSuccess();
+        }
+        else if (!System.Array.Exists(marbleScript, m => m.GetActive()))
+        {
+            StageFail();
+            LevelManager.Instance.LevelFailed();
+        }
+        else if (isGuessRight)
+        {
+            SelectDefendStage();
+        }
+        else
+        {
+            CheckIfHit();
+        }
     }
 
+    /// <summary>
+    /// The enemy hides the marbles again in hand handNo.
+    /// </summary>
     private void StartSwapHand(int handNo)
     {
+        Hands[handNo].SetActive(true);
+        hands_Animator[handNo].SetTrigger("Swap");
+    }
+
+    /// <summary>
+    /// The defend stage's choice, read by AfterDecide.
+    /// </summary>
+    public void SetStageTwoEven(bool isEven)
+    {
+        stageTwoEven = isEven;
     }
 }

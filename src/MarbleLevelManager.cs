@@ -19,5 +19,7 @@ public class MarbleLevelManager : MonoBehaviour, LevelItem
 
     public void OnLevelRefresh()
     {
+        inputManager.Init();
+        uiManager.Init();
     }
 }

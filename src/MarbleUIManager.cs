@@ -183,28 +183,64 @@ public partial class MarbleUIManager : MonoBehaviour
 
 public partial class MarbleUIManager
 {
+    /// <summary>
+    /// Hides the buttons and fills the bar from barOffset up to the wager in half a second, then
+    /// plays the choice: in stage one odd or even is the guess; in stage two it only picks how the
+    /// marbles are hidden and opens done, which plays it.
+    /// </summary>
     private IEnumerator ButtonsCor(int buttonNo, int wager, float barOffset)
     {
-        yield break;
+        oddButton.SetActive(false);
+        evenButton.SetActive(false);
+        doneButton.SetActive(false);
+        for (float t = 0f; t < 1f; t += Time.deltaTime * 2f)
+        {
+            processImage.rectTransform.offsetMax = new Vector2(Mathf.Lerp(barOffset, wager, t), processImage.rectTransform.offsetMax.y);
+            yield return null;
+        }
+
+        if (buttonNo == 3)
+        {
+            inputManager.AfterDecide();
+        }
+        else if (isStageOne)
+        {
+            inputManager.AfterGuess(buttonNo == 2);
+        }
+        else
+        {
+            inputManager.SetStageTwoEven(buttonNo == 2);
+            OpenButton(3);
+        }
     }
 
     private void hk()
     {
+        TopTittle.SetActive(true);
+        topTittleText.text = "I hid some marbles in my hand.";
     }
 
     private void hl()
     {
+        TopTittle.SetActive(true);
+        topTittleText.text = "Once more: I hid some marbles in my hand.";
     }
 
     private void hm()
     {
+        topTittleText.text = "Odd or even?";
     }
 
     private void hj()
     {
+        OpenButton(1);
+        OpenButton(2);
     }
 
     private void hn()
     {
+        doneButtonText2.text = "Your turn: hide them odd or even.";
+        OpenButton(1);
+        OpenButton(2);
     }
 }
