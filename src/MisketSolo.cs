@@ -1,3 +1,5 @@
+using System.Collections;
+using PathCreation;
 using UnityEngine;
 
 /// <summary>
@@ -17,5 +19,21 @@ public class MisketSolo : MonoBehaviour
 
 	public GameObject[] pathCreator;
 
-	public void StartPath() { }
+	/// <summary>
+	/// Sends the marble along its first path as the path lies now, aim included, at 15 units a
+	/// second; the detector stops it where it lands.
+	/// </summary>
+	public void StartPath()
+	{
+		StartCoroutine(FollowPath(pathCreator[0].GetComponent<PathCreator>().path));
+	}
+
+	private IEnumerator FollowPath(VertexPath path)
+	{
+		for (float distance = 0f; distance < path.length; distance += 15f * Time.deltaTime)
+		{
+			transform.position = path.GetPointAtDistance(distance, EndOfPathInstruction.Stop);
+			yield return null;
+		}
+	}
 }

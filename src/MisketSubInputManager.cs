@@ -71,8 +71,7 @@ public class MisketSubInputManager : MonoBehaviour
         {
             allMisket[i].GetComponent<Rigidbody>().isKinematic = true;
         }
-        // Roughly 8 of 10 starts allow shooting at once, and only a roll of 0 shows the sign
-        // tutorial. On 8 or 9 canShoot stays false, and nothing in this class turns it back on.
+        // Every start allows shooting at once, and only a roll of 0 shows the sign tutorial.
         int rndm = Random.Range(0, 10);
         if (Mycor != null)
             StopCoroutine(Mycor);
@@ -86,7 +85,7 @@ public class MisketSubInputManager : MonoBehaviour
         else
         {
             tutoHand.SetActive(false);
-            canShoot = false;
+            canShoot = true;
             signTuto.SetActive(false);
         }
         parabolaController.parabolEnder = parabolEnd;
@@ -127,14 +126,11 @@ public class MisketSubInputManager : MonoBehaviour
         {
             if (Input.GetMouseButtonDown(0))
             {
-                // The position is read from touch 0 while the mouse-button calls only give the
-                // timing. Calling this with no active touch, such as in the editor with a mouse,
-                // throws.
-                StartPosX = Input.GetTouch(0).position.x;
-                StartPosY = Input.GetTouch(0).position.y;
+                StartPosX = Input.mousePosition.x;
+                StartPosY = Input.mousePosition.y;
 
-                StartX = Input.GetTouch(0).position.x;
-                StartY = Input.GetTouch(0).position.y;
+                StartX = Input.mousePosition.x;
+                StartY = Input.mousePosition.y;
 
                 isDown = true;
                 if (Mycor != null)
@@ -150,8 +146,8 @@ public class MisketSubInputManager : MonoBehaviour
             {
                 if (!isDown) return;
 
-                StartX = Input.GetTouch(0).position.x;
-                StartY = Input.GetTouch(0).position.y;
+                StartX = Input.mousePosition.x;
+                StartY = Input.mousePosition.y;
 
                 // Only vertical drag sets the aim. For example, a 100 pixel downward drag gives an
                 // angle of 8.5 degrees before it is clamped to yMin..yMax.
@@ -181,8 +177,8 @@ public class MisketSubInputManager : MonoBehaviour
             {
                 if (isDown)
                 {
-                    StartX = Input.GetTouch(0).position.x;
-                    StartY = Input.GetTouch(0).position.y;
+                    StartX = Input.mousePosition.x;
+                    StartY = Input.mousePosition.y;
 
                     float _dataX = StartX - StartPosX;
                     float _dataY = StartY - StartPosY;
@@ -238,16 +234,17 @@ public class MisketSubInputManager : MonoBehaviour
     }
     /// <summary>
     /// Moves on to the next round. It clears the parabola end and turns the current ground marble's
-    /// sphere collider back into a solid collider before the index is increased.
+    /// sphere collider back into a solid collider before the index is increased, then arms the next
+    /// ground marble and lets the player shoot again.
     /// </summary>
     void NextMarble()
     {
         parabolaController.parabolEnder = null;
-        groundMarbles[misketCounter].GetComponent<Misket>().GetMarbleSphereCollider().isTrigger = false;
         if (misketCounter >= this.groundMarbles.Length)
         {
             return;
         }
+        groundMarbles[misketCounter].GetComponent<Misket>().GetMarbleSphereCollider().isTrigger = false;
         misketCounter++;
         // Round 4 is the last playable round. At 5 the stage counts as cleared, so camPositions
         // and camRotations need five entries.
@@ -265,10 +262,15 @@ public class MisketSubInputManager : MonoBehaviour
 
         myCam.transform.position = camPositions[misketCounter];
         myCam.transform.rotation = Quaternion.Euler(camRotations[misketCounter]);
+        groundMarbles[misketCounter].GetComponent<Misket>().GetMarbleSphereCollider().isTrigger = true;
+        groundMarbles[misketCounter].GetComponent<Misket>().MarbleActive();
+        groundMarbles[misketCounter].GetComponent<Misket>().GetMarbleBoxCollider().isTrigger = true;
+        canShoot = true;
     }
     public void StageFailed()
     {
         _UImanager.CloseAllUI();
+        LevelManager.Instance.LevelFailed();
     }
     public void StageSuccess()
     {
@@ -276,6 +278,7 @@ public class MisketSubInputManager : MonoBehaviour
         UIHandler.Instance.HidePath();
         UIHandler.Instance.HideCarrotBar();
         _UImanager.CloseAllUI();
+        LevelManager.Instance.LevelSuccess();
     }
     private void StartPathCallback()
     {
@@ -311,5 +314,6 @@ public class MisketSubInputManager : MonoBehaviour
     private void FailPath()
     {
         _UImanager.CloseAllUI();
+        StageFailed();
     }
 }

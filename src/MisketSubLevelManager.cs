@@ -25,6 +25,7 @@ public class MisketSubLevelManager : MonoBehaviour, LevelItem {
   /// </summary>
   public void OnLevelInit() {
     UIHandler.Instance.UpdateHeaderText("Level " + User.instance.NumOfMisketSub);
+    UIManager.Init();
     inputManager.Init();
     Analytics.instance.LogEvent( "MisketSubLevelStarted_" + User.instance.currentLevel);
   }
