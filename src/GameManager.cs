@@ -217,7 +217,7 @@ public class GameManager : MonoBehaviour
 
 	public static LevelManager LevelManager => global::LevelManager.Instance;
 
-	public LevelUIController levelUIController;
+	public LevelUIManager levelUIController;
 
 	public CookieLevelController cookieLevelController;
 

@@ -78,7 +78,7 @@ namespace Host
 			Kit.UI("CrackButtonHint", crack.transform);
 
 			var gm = managers.GetComponent<GameManager>();
-			gm.levelUIController = ui.Add<LevelUIController>(("cameraButton", crack.gameObject));
+			gm.levelUIController = ui.Add<LevelUIManager>(("cameraButton", crack.gameObject));
 			gm.cookieLevelController = level;
 			return root;
 		}
