@@ -8,4 +8,6 @@ public static class Hashes
 	public static readonly int RedLightDancing = Animator.StringToHash("RedLightDancing");
 
 	public static readonly int Diying = Animator.StringToHash("Diying");
+
+	public static readonly int Running = Animator.StringToHash("Running");
 }

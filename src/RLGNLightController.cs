@@ -68,8 +68,8 @@ public class RLGNLightController : MonoBehaviour
         {
             StopCoroutine(green);
         }
-        // redLightTime keeps rising with every red light. Once it passes 3, the green step
-        // coroutine is no longer stopped here.
+        // The running green step is stopped through green; redLightTime keeps rising with every
+        // red light, and once it passes 3 steps[] is no longer looked at here.
         if (redLightTime < steps.Length && steps[redLightTime] != null)
         {
             StopCoroutine(steps[redLightTime]);
@@ -77,6 +77,7 @@ public class RLGNLightController : MonoBehaviour
 
 
         inputManager.CanClick(false);
+        botController.StopChars(redLightTime);
         redLightCheck = true;
         timerText.text = "Time " + constTime;
         redLightTime++;
@@ -96,12 +97,9 @@ public class RLGNLightController : MonoBehaviour
         {
             StopCoroutine(red);
         }
-        // The red countdown length is read before count moves on, so each red pause uses the break
-        // time of the step that comes next.
-        timerSecond = redLightBreakTime[count];
         inputManager.CanClick(true);
         redLightCheck = false;
-        steps[count] = StartCoroutine(SecondMove());
+        steps[count] = green = StartCoroutine(SecondMove());
         // count stops at 3 so that redLight and redLightBreakTime, which hold four entries each,
         // are never read past their end.
         if (count == 3)
@@ -112,8 +110,18 @@ public class RLGNLightController : MonoBehaviour
         }
     }
 
+    public void StartCycle()
+    {
+        red = StartCoroutine(SearchMover());
+    }
+
     public void Refresh()
     {
+        if (red != null)
+            StopCoroutine(red);
+        Init();
+        redLightTime = 0;
+        redLightCheck = false;
         inputManager.CanClick(false);
         doll.gameObject.SetActive(false);
         count = 0;
@@ -125,6 +133,8 @@ public class RLGNLightController : MonoBehaviour
 
     private IEnumerator SearchMover()
     {
+        // Each red pause, the first one too, lasts the break time of the current step.
+        timerSecond = redLightBreakTime[count];
 
         if (doll != null)
         {
@@ -134,9 +144,7 @@ public class RLGNLightController : MonoBehaviour
 
         while (timerSecond > 0)
         {
-            // The timers subtract the fixed timestep once per rendered frame, so real elapsed time
-            // depends on the frame rate.
-            timerSecond -= Time.fixedDeltaTime;
+            timerSecond -= Time.deltaTime;
             timerText.text = "Red Light " + timerSecond.ToString("0");
             yield return null;
         }
@@ -150,13 +158,12 @@ public class RLGNLightController : MonoBehaviour
 
     private IEnumerator SecondMove()
     {
-        // count has already been increased by GreenLight when this runs, so green phases start
-        // from redLight[1].
+        // This runs before GreenLight increases count, so green phases start from redLight[0].
         timerSecond = redLight[count];
 
         while (timerSecond > 0)
         {
-            timerSecond -= Time.fixedDeltaTime;
+            timerSecond -= Time.deltaTime;
             timerText.text = timerSecond.ToString("0");
             yield return null;
         }
@@ -171,7 +178,7 @@ public class RLGNLightController : MonoBehaviour
 
         while (timerSecond > 0)
         {
-            timerSecond -= Time.fixedDeltaTime;
+            timerSecond -= Time.deltaTime;
             timerText.text = timerSecond.ToString("0");
             yield return null;
         }
@@ -185,7 +192,7 @@ public class RLGNLightController : MonoBehaviour
 
         while (timerSecond > 0)
         {
-            timerSecond -= Time.fixedDeltaTime;
+            timerSecond -= Time.deltaTime;
             timerText.text = timerSecond.ToString("0");
             yield return null;
         }

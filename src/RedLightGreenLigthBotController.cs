@@ -37,9 +37,11 @@ public class RedLightGreenLigthBotController : MonoBehaviour
 
     public void Init()
     {
+        InputManager.sortMove.Clear();
         for (int i = 0; i < bots.Length; i++)
         {
             botsData[i].firstPos = bots[i].position;
+            InputManager.sortMove.Add(botsData[i]);
         }
     }
 
@@ -48,6 +50,7 @@ public class RedLightGreenLigthBotController : MonoBehaviour
         // A slot from 0 to 4 is drawn. If fewer runners are still racing than that slot needs,
         // nobody is knocked out this time.
         int a = Random.Range(0, 5);
+        InputManager.sortMove.Clear();
         for (int i = 0; i < bots.Length; i++)
         {
             if (botsData[i].death == false && botsData[i].success == false)
@@ -104,7 +107,6 @@ public class RedLightGreenLigthBotController : MonoBehaviour
         for (int i = 0; i < bots.Length; i++)
         {
             bots[i].position = botsData[i].firstPos;
-            botsData[i].movePos = botsData[i].firstPos;
             botsData[i].death = false;
             botsData[i].lightCount = 0;
             botsData[i].success = false;

@@ -10,12 +10,35 @@ public class RedLightInputManager : MonoBehaviour
 {
 	public void Init()
 	{
+		mouseDown = false;
+		startGame = false;
+		info.SetActive(true);
 	}
 	private void Update()
 	{
+		if (Input.GetMouseButtonDown(0))
+		{
+			mouseDown = true;
+			if (startGame == false)
+			{
+				startGame = true;
+				info.SetActive(false);
+				lightController.StartCycle();
+			}
+		}
+		if (Input.GetMouseButtonUp(0))
+		{
+			mouseDown = false;
+			mainCharCont.Stopping();
+		}
+		if (mouseDown && lightController.redLightCheck)
+			mainCharCont.Death();
+		else if (mouseDown && clickable)
+			mainCharCont.Move(1f);
 	}
 	public void Refresh()
 	{
+		Init();
 	}
 	public RedLightMainCharController mainCharCont;
 	[SerializeField]
@@ -34,7 +57,10 @@ public class RedLightInputManager : MonoBehaviour
 	public Transform SuccessTr;
 	public Vector3 Distance;
 	public Transform Doll;
+	private bool clickable;
 	public void CanClick(bool canClick)
 	{
+		clickable = canClick;
+		botController.isMove = canClick;
 	}
 }

@@ -8,18 +8,34 @@ public class RedLightLevelController : MonoBehaviour, LevelItem
 {
 	public void Refresh()
 	{
+		InputManager.Refresh();
+		mainCharController.Refresh();
+		lightController.Refresh();
+		botController.ResetChars();
+		cameraFollower.Refresh();
+		success = false;
 	}
 	public void LevelSuccess()
 	{
+		success = true;
+		LevelManager.Instance.LevelSuccess();
 	}
 	public void LevelFail()
 	{
+		LevelManager.Instance.LevelFailed();
 	}
 	public void OnLevelInit()
 	{
+		InputManager.Init();
+		mainCharController.Init();
+		lightController.Init();
+		botController.Init();
+		cameraFollower.Init();
+		ui.SetActive(true);
 	}
 	public void OnLevelRefresh()
 	{
+		Refresh();
 	}
 	/// <summary>
 	/// Public so other components can read the outcome after the level ends.

@@ -4,9 +4,14 @@ public class RedLightMainCharController : MonoBehaviour
 {
 	public void Init()
 	{
+		charAnim = GetComponentInChildren<Animator>();
 	}
 	public void Move(float time)
 	{
+		if (finish || death)
+			return;
+		transform.position += transform.forward * speed * time * Time.deltaTime;
+		charAnim.SetBool(Hashes.Running, true);
 	}
 	/// <summary>
 	/// Unity calls this only when the other collider is a trigger or this collider is one, and at
@@ -14,18 +19,35 @@ public class RedLightMainCharController : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider collision)
 	{
+		if (finish || death || !collision.CompareTag("Finish"))
+			return;
+		finish = true;
+		charAnim.SetBool(Hashes.Running, false);
+		confetti.Play();
+		levelController.LevelSuccess();
 	}
 	public void Death()
 	{
+		if (finish || death)
+			return;
+		death = true;
+		charAnim.SetBool(Hashes.Diying, true);
+		levelController.LevelFail();
 	}
 	public void Stopping()
 	{
+		charAnim.SetBool(Hashes.Running, false);
 	}
 	private void ReturnCamera()
 	{
 	}
 	public void Refresh()
 	{
+		Init();
+		charAnim.Rebind();
+		transform.position = firstPos;
+		finish = false;
+		death = false;
 	}
 	private Animator charAnim;
 	[SerializeField]
