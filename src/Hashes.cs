@@ -10,4 +10,6 @@ public static class Hashes
 	public static readonly int Diying = Animator.StringToHash("Diying");
 
 	public static readonly int Running = Animator.StringToHash("Running");
+
+	public static readonly int Balance = Animator.StringToHash("Balance");
 }

@@ -5,21 +5,49 @@ public class ShooterController : MonoBehaviour
 {
 	public void Init()
 	{
+		// Green lengths in seconds, one for each red light; the last red ends the level.
+		redLight = new int[] { 5, 4, 3 };
 	}
 	public void Refresh()
 	{
+		Init();
+		count = 0;
+		GreenLight();
 	}
 	private void Update()
 	{
+		if (redLightCheck)
+		{
+			// The mover lets the bots run again once every flagged bot is down.
+			if (charMover.isMove)
+				GreenLight();
+			return;
+		}
+		timerSecond -= Time.deltaTime;
+		timerText.text = timerSecond.ToString("0");
+		if (timerSecond <= 0)
+			RedLight();
 	}
 	private void RedLight()
 	{
+		redLightCheck = true;
+		timerText.text = "Red Light";
+		motionDetected.SetActive(true);
+		tatTopEliminate.SetActive(true);
+		StopChars();
+		count++;
 	}
 	private void GreenLight()
 	{
+		redLightCheck = false;
+		motionDetected.SetActive(false);
+		tatTopEliminate.SetActive(false);
+		timerSecond = redLight[count];
+		charMover.isMove = true;
 	}
 	private void StopChars()
 	{
+		charMover.StopChars(count, count == redLight.Length - 1);
 	}
 	[SerializeField]
 	private ShooterLevelController levelController;

@@ -8,12 +8,17 @@ public class ShooterLevelController : MonoBehaviour, LevelItem
 {
 	public void OnLevelInit()
 	{
+		charMover.Init();
+		shooterController.Init();
 	}
 	public void LevelSuccess()
 	{
+		LevelManager.Instance.LevelSuccess();
 	}
 	public void OnLevelRefresh()
 	{
+		charMover.Refresh();
+		shooterController.Refresh();
 	}
 	[SerializeField]
 	private ShooterCharMover charMover;

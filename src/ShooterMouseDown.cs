@@ -8,6 +8,7 @@ public class ShooterMouseDown : MonoBehaviour
 	/// </summary>
 	private void OnMouseDown()
 	{
+		charMover.Death(transform);
 	}
 	[SerializeField]
 	private ShooterCharMover charMover;
