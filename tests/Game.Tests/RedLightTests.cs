@@ -25,7 +25,7 @@ namespace Game.Tests
 			game.Do("wait 1");
 			game.Do("hold 19.8");
 			game.Do("wait 2.5");
-			game.Do("hold 7");
+			Assert.Contains("[ui] SuccessScreen shown", game.Do("hold 7"));
 			Assert.Equal(GameStates.SUCCESS, GameManager.Instance.gameStates);
 			Assert.Empty(Engine.Errors);
 		}
@@ -37,7 +37,8 @@ namespace Game.Tests
 			game.Do("wait 21.5");
 			game.Do("hold 0.2");
 			Assert.Equal(GameStates.FAIL, GameManager.Instance.gameStates);
-			GameManager.Instance.ResetGame();
+			Assert.Contains("[ui] FailScreen shown", game.Do("wait 1"));
+			game.Do("click RetryButton");
 			var bot = Session.Find("RedLightBot1").transform;
 			Assert.Equal(Vector3.zero, Session.Find("RedLightPlayer").transform.position);
 			Assert.Equal(new Vector3(-3f, 0f, 0f), bot.position);
