@@ -18,6 +18,13 @@ namespace Game.Tests
 		private static string Text(string name) => Session.Find(name).GetComponent<UnityEngine.UI.Text>().text;
 		private static bool Shown(string name) => Session.Find(name).activeInHierarchy;
 
+		/// <summary>Puts a probe in place of the level root's own LevelItem.</summary>
+		private static Probe ProbeOn(string root)
+		{
+			UnityEngine.Object.DestroyImmediate((Component)Session.Find(root).GetComponent<LevelItem>());
+			return Session.Find(root).AddComponent<Probe>();
+		}
+
 		[Fact]
 		public void StartShowsTheSavedLevelAndItsHud()
 		{
@@ -33,8 +40,8 @@ namespace Game.Tests
 		public void LevelSystemDrivesOnlyTheRootOfTheShownLevel()
 		{
 			Play.Start("1", level: 1).Do("wait 1");
-			Probe shown = Session.Find("RedLight").AddComponent<Probe>(), child = Kit.Obj("Child", Session.Find("RedLight").transform).AddComponent<Probe>();
-			Probe hidden = Session.Find("Cookie").AddComponent<Probe>();
+			Probe shown = ProbeOn("RedLight"), child = Kit.Obj("Child", Session.Find("RedLight").transform).AddComponent<Probe>();
+			Probe hidden = ProbeOn("Cookie");
 			LevelManager.Instance.OnLevelShow();
 			Assert.Equal((1, 1, 0, 0, 0), (shown.inits, shown.refreshes, hidden.refreshes, child.inits, child.refreshes));
 		}
@@ -99,7 +106,7 @@ namespace Game.Tests
 			{
 				var game = Play.Start("1", level: 1);
 				game.Do("wait 1");
-				var probe = Session.Find("RedLight").AddComponent<Probe>();
+				var probe = ProbeOn("RedLight");
 				fail();
 				game.Do("wait 1");
 				Assert.Equal(GameStates.FAIL, GameManager.Instance.gameStates);
