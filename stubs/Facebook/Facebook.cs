@@ -129,7 +129,7 @@ namespace Facebook.Unity.Example
 			matched = false;
 			if (active) active.Draw();
 			pending = null;
-			if (!matched) Debug.Log("[menu] no button " + label + " (buttons: " + string.Join(", ", drawn) + ")");
+			if (!matched) Debug.Log("[menu] no button " + label + (active ? " (buttons: " + string.Join(", ", drawn) + ")" : ""));
 			return matched;
 		}
 	}
