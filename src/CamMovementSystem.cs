@@ -26,9 +26,7 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
         transform.DOKill();
         transform.position = startTransform.position;
         transform.rotation = startTransform.rotation;
-        // A refresh before the path ever ran (the level being shown, its init follows) only resets.
-        if (movementRoutine != null)
-            StartLevel();
+        StartLevel();
     }
 
     public void StartLevel(bool isJump=false)

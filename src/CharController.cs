@@ -22,13 +22,6 @@ public class CharController : MonoBehaviour, LevelItem
 
         ChangeRagdollStatus(isFalling);
     }
-    private void Awake()
-    {
-        // The pose is saved here as well, for a refresh that comes before the init.
-        startPos = transform.position;
-        startRot = transform.rotation;
-    }
-
     public void OnLevelInit()
     {
         startPos = transform.position;
@@ -57,7 +50,7 @@ public class CharController : MonoBehaviour, LevelItem
 
     public void OnLevelRefresh()
     {
-        // Restores the pose saved at init, or at Awake when no init has run yet.
+        // Restores the pose saved at init.
         transform.position = startPos;
         transform.rotation = startRot;
         ChangeRagdollStatus(false);

@@ -6,7 +6,6 @@ public class CookieStageController : MonoBehaviour, LevelItem
 	[SerializeField] private List<GameObject> levelItems;
 	[SerializeField] private Animator boxC;
 	[SerializeField] private CookieController cookieController;
-	private bool inited;
 
 	/*  
 	 *  CookieStageController SETUP
@@ -23,14 +22,10 @@ public class CookieStageController : MonoBehaviour, LevelItem
 		// set up.
 		GameManager.Instance.levelUIController.OnLevelInit();
 		GameManager.Instance.cookieLevelController.OnLevelInit();
-		inited = true;
 	}
 
 	public void OnLevelRefresh()
 	{
-		// The first show refreshes before it inits: there is nothing to reset yet.
-		if (!inited)
-			return;
 		foreach (var levelItem in levelItems)
 			levelItem.GetComponent<LevelItem>().OnLevelRefresh();
 		GameManager.Instance.levelUIController.OnLevelInit();

@@ -116,10 +116,6 @@ public class DdakjiReset : MonoBehaviour, LevelItem
     }
     public void OnLevelRefresh()
     {
-        // The first show refreshes before it inits: nothing has been captured to restore yet.
-        if(!gameplay.firstClick){
-            return;
-        }
         gameplay.tutorial.SetActive(false);
         ResetAllData();
         GameObjectDisableAndEnable(gameplay.gameObject);

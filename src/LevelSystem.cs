@@ -8,6 +8,7 @@ public class LevelSystem : MonoBehaviour
 {
 	public void OnLevelStart()
 	{
+		this.started = true;
 		LevelItem levelItem;
 		if (base.TryGetComponent<LevelItem>(out levelItem))
 		{
@@ -16,12 +17,13 @@ public class LevelSystem : MonoBehaviour
 	}
 
 	/// <summary>
-	/// LevelManager resets hidden levels too; only a shown level is refreshed.
+	/// LevelManager resets hidden levels too, and a level before its start; only a shown level that
+	/// has started is refreshed, so a level never refreshes what it has not yet set up.
 	/// </summary>
 	public void OnReset()
 	{
 		LevelItem levelItem;
-		if (base.gameObject.activeInHierarchy && base.TryGetComponent<LevelItem>(out levelItem))
+		if (this.started && base.gameObject.activeInHierarchy && base.TryGetComponent<LevelItem>(out levelItem))
 		{
 			levelItem.OnLevelRefresh();
 		}
@@ -33,4 +35,6 @@ public class LevelSystem : MonoBehaviour
 	}
 
 	public GameObject startPos;
+
+	private bool started;
 }

@@ -7,13 +7,6 @@ public class StickLineRend : MonoBehaviour, LevelItem
     
     private Rigidbody rgbd;
 
-    private void Awake()
-    {
-        // Saved here as well, for a refresh that comes before the init.
-        startPos = transform.position;
-        startRot = transform.rotation;
-    }
-
     public void OnLevelInit()
     {
         // Position and rotation are saved at init so a level refresh can restore the starting

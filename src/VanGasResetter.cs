@@ -29,12 +29,8 @@ public class VanGasResetter : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5AADC8", Offset = "0x5AADC8", VA = "0x5AADC8", Slot = "5")]
 	public void OnLevelRefresh()
 	{
-		// Before the first init no pose is saved, so the scene's own pose is kept.
-		if (!this.minivanRot.Equals(default(Quaternion)))
-		{
-			this.minivan.transform.localPosition = this.minivanPos;
-			this.minivan.transform.localRotation = this.minivanRot;
-		}
+		this.minivan.transform.localPosition = this.minivanPos;
+		this.minivan.transform.localRotation = this.minivanRot;
 		Rigidbody rb = this.minivan.GetComponent<Rigidbody>();
 		rb.isKinematic = true;
 		rb.velocity = Vector3.zero;

@@ -20,7 +20,6 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	public void OnLevelInit()
 	{
 		this.startRot = this.charAnimator.transform.localEulerAngles;
-		this.isStartRotKept = true;
 		// Both sides start level, so the player's vote decides.
 		int peopleCount = Random.Range(90, 100);
 		this.SetTextSide(peopleCount, this.okeyText);
@@ -40,12 +39,8 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	[Address(RVA = "0x5ACFF0", Offset = "0x5ACFF0", VA = "0x5ACFF0", Slot = "5")]
 	public void OnLevelRefresh()
 	{
-		// A refresh may come before the first OnLevelInit, when no start rotation is kept yet.
-		if (this.isStartRotKept)
-		{
-			this.charAnimator.transform.DOKill();
-			this.charAnimator.transform.localEulerAngles = this.startRot;
-		}
+		this.charAnimator.transform.DOKill();
+		this.charAnimator.transform.localEulerAngles = this.startRot;
 		this.uIAnimator.gameObject.SetActive(false);
 		this.OnLevelInit();
 	}
@@ -231,6 +226,4 @@ public class VoteGameController : MonoBehaviour, LevelItem
 	/// The side ButtonPressed chose, kept until the confirm panel's answer.
 	/// </summary>
 	private bool pendingTerminate;
-
-	private bool isStartRotKept;
 }

@@ -68,7 +68,7 @@ namespace Game.Tests
 		public void EveryPaneCanBreakAndExactlyOneDoes()
 		{
 			var seen = new HashSet<string>();
-			for (int seed = 1; seed <= 10; seed++)
+			for (int seed = 1; seed <= 20; seed++)
 			{
 				Start(seed);
 				seen.Add(Assert.Single(Panes, Breaks));
