@@ -1,3 +1,4 @@
+using GarviLio;
 using Il2CppDummyDll;
 using UnityEngine;
 
@@ -142,9 +143,9 @@ public static class LevelData
 		PlayerPrefs.SetInt("UnlockCoinCount", LevelData.UnlockCoinCount);
 		PlayerPrefs.SetInt("GoldCountAfterVideoX", LevelData.GoldCountAfterVideoX);
 		PlayerPrefs.SetInt("totalCounter", LevelData.totalCounter);
-		PlayerPrefs.SetString("skinStates", string.Join(",", LevelData.skinStates));
+		default(BinarySave_Helper).SaveArray("skinStates", LevelData.skinStates);
 		PlayerPrefs.SetInt("selectedSkinIndex", LevelData.selectedSkinIndex);
-		PlayerPrefs.SetString("themeStates", string.Join(",", LevelData.themeStates));
+		default(BinarySave_Helper).SaveArray("themeStates", LevelData.themeStates);
 		PlayerPrefs.SetInt("selectedThemeIndex", LevelData.selectedThemeIndex);
 		PlayerPrefs.SetInt("fullCounter", LevelData.fullCounter);
 		PlayerPrefs.SetInt("isAdRemoveActive", LevelData.isAdRemoveActive ? 1 : 0);
@@ -176,9 +177,9 @@ public static class LevelData
 		LevelData.UnlockCoinCount = PlayerPrefs.GetInt("UnlockCoinCount", 0);
 		LevelData.GoldCountAfterVideoX = PlayerPrefs.GetInt("GoldCountAfterVideoX", 0);
 		LevelData.totalCounter = PlayerPrefs.GetInt("totalCounter", 0);
-		LevelData.skinStates = LevelData.LoadArray("skinStates");
+		LevelData.skinStates = default(BinarySave_Helper).LoadArrayI("skinStates");
 		LevelData.selectedSkinIndex = PlayerPrefs.GetInt("selectedSkinIndex", 0);
-		LevelData.themeStates = LevelData.LoadArray("themeStates");
+		LevelData.themeStates = default(BinarySave_Helper).LoadArrayI("themeStates");
 		LevelData.selectedThemeIndex = PlayerPrefs.GetInt("selectedThemeIndex", 0);
 		LevelData.fullCounter = PlayerPrefs.GetInt("fullCounter", 0);
 		LevelData.isAdRemoveActive = PlayerPrefs.GetInt("isAdRemoveActive", 0) == 1;
@@ -196,12 +197,6 @@ public static class LevelData
 		LevelData.totalGamesWon = PlayerPrefs.GetInt("totalGamesWon", 0);
 		LevelData.totalGamesLost = PlayerPrefs.GetInt("totalGamesLost", 0);
 		LevelData.totalDeaths = PlayerPrefs.GetInt("totalDeaths", 0);
-	}
-
-	private static int[] LoadArray(string key)
-	{
-		string text = PlayerPrefs.GetString(key, "");
-		return (text.Length == 0) ? new int[0] : System.Array.ConvertAll(text.Split(','), int.Parse);
 	}
 
 	[Token(Token = "0x4000363")]
