@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -14,13 +13,7 @@ public class SimpleTimer : MonoBehaviour
 
 	public Coroutine CreateTimer(float time, Action onComplete)
 	{
-		return base.StartCoroutine(this.RunAfter(time, onComplete));
-	}
-
-	private IEnumerator RunAfter(float time, Action onComplete)
-	{
-		yield return new WaitForSeconds(time);
-		onComplete();
+		return base.StartCoroutine(base.gameObject.RunAfter(time, null, onComplete));
 	}
 
 	public static SimpleTimer instance;
