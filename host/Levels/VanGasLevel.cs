@@ -30,13 +30,7 @@ namespace Host
 				("stopLightLeft", Kit.Obj("GasStopLightLeft", van.transform).AddComponent<Light>()), ("stopLightRight", Kit.Obj("GasStopLightRight", van.transform).AddComponent<Light>()),
 				("endGame", endGame), ("tutorial", driveTutorial));
 
-			var cars = new GameObject[2];
-			for (int i = 0; i < cars.Length; i++)
-			{
-				var car = cars[i] = Kit.Box("GasEnemyVan" + (i + 1), t, new Vector3(25f, 0f, 8f + 6f * i), new Vector3(2f, 2f, 4f));
-				car.AddComponent<Rigidbody>();
-				car.Add<VanEnemyCar>(("maxSpeed", 10f), ("accelerationValue", 1f), ("tires", new[] { Kit.Obj(car.name + "Tire", car.transform) }));
-			}
+			var cars = VanLevel.Traffic("GasEnemyVan", t, 25f, 2);
 			Kit.Box("VanGasTurn", t, new Vector3(12f, 0f, 0f), new Vector3(1f, 4f, 6f), true).Add<VanEnemyTrigger>(("cars", cars));
 
 			root.Add<VanGasResetter>(("minivan", van), ("tutorial", driveTutorial), ("gasTutorial", gasTutorial), ("upperBar", upper), ("underBar", under),

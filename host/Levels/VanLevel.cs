@@ -26,13 +26,7 @@ namespace Host
 				("stopLightLeft", Kit.Obj("StopLightLeft", van.transform).AddComponent<Light>()), ("stopLightRight", Kit.Obj("StopLightRight", van.transform).AddComponent<Light>()),
 				("endGame", endGame), ("tutorial", tutorial));
 
-			var cars = new GameObject[3];
-			for (int i = 0; i < cars.Length; i++)
-			{
-				var car = cars[i] = Kit.Box("EnemyVan" + (i + 1), t, new Vector3(30f, 0f, 8f + 6f * i), new Vector3(2f, 2f, 4f));
-				car.AddComponent<Rigidbody>();
-				car.Add<VanEnemyCar>(("maxSpeed", 10f), ("accelerationValue", 1f), ("tires", new[] { Kit.Obj(car.name + "Tire", car.transform) }));
-			}
+			var cars = Traffic("EnemyVan", t, 30f, 3);
 			var turn = Kit.Box("VanTurn", t, new Vector3(15f, 0f, 0f), new Vector3(1f, 4f, 6f), true);
 			turn.Add<VanEnemyTrigger>(("cars", cars));
 
@@ -40,6 +34,19 @@ namespace Host
 				("turn", turn), ("tutorial", tutorial), ("allcars", cars), ("allcarsTransform", new VanResetter.GameObjectTransforms[0]),
 				("vanMovement", movement), ("vanEndGame", endGame));
 			return root;
+		}
+
+		/// <summary>Vans waiting up the crossing at x, 6 apart, that drive along -Z once started.</summary>
+		internal static GameObject[] Traffic(string name, Transform parent, float x, int count)
+		{
+			var cars = new GameObject[count];
+			for (int i = 0; i < count; i++)
+			{
+				var car = cars[i] = Kit.Box(name + (i + 1), parent, new Vector3(x, 0f, 8f + 6f * i), new Vector3(2f, 2f, 4f));
+				car.AddComponent<Rigidbody>();
+				car.Add<VanEnemyCar>(("maxSpeed", 10f), ("accelerationValue", 1f), ("tires", new[] { Kit.Obj(car.name + "Tire", car.transform) }));
+			}
+			return cars;
 		}
 	}
 }
