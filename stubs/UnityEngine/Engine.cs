@@ -123,6 +123,7 @@ namespace UnityEngine
 			Resume(Coroutine.Wait.EndOfFrame);
 			foreach (var o in toDestroy.ToList()) o.DestroyNow();
 			toDestroy.Clear();
+			PlayerPrefs.Flush();
 			if (pendingScene != null)
 			{
 				var name = pendingScene;
@@ -509,10 +510,13 @@ namespace UnityEngine
 			: Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "partygame");
 	}
 
-	/// <summary>A typed key-value store saved to a file under Application.persistentDataPath.</summary>
+	/// <summary>A typed key-value store saved to a file under Application.persistentDataPath: changes are written once at the end of the frame.</summary>
 	public static class PlayerPrefs
 	{
 		private static Dictionary<string, object> values;
+		/// <summary>The file the values were read from, and are saved to.</summary>
+		private static string path;
+		private static bool dirty;
 
 		private static string File => Path.Combine(Application.persistentDataPath, "playerprefs.txt");
 
@@ -522,8 +526,9 @@ namespace UnityEngine
 			{
 				if (values != null) return values;
 				values = new Dictionary<string, object>();
-				if (!System.IO.File.Exists(File)) return values;
-				foreach (var line in System.IO.File.ReadAllLines(File))
+				path = File;
+				if (!System.IO.File.Exists(path)) return values;
+				foreach (var line in System.IO.File.ReadAllLines(path))
 				{
 					var p = line.Split('\t');
 					if (p.Length < 3) continue;
@@ -534,19 +539,30 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Unload() => values = null;
+		internal static void Unload()
+		{
+			Flush();
+			values = null;
+		}
+
+		internal static void Flush()
+		{
+			if (dirty) Save();
+		}
 
 		public static void Save()
 		{
-			Directory.CreateDirectory(Application.persistentDataPath);
-			System.IO.File.WriteAllLines(File, Values.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(kv.Key) + "\t"
+			var all = Values;
+			dirty = false;
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			System.IO.File.WriteAllLines(path, all.Select(kv => (kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" + Uri.EscapeDataString(kv.Key) + "\t"
 				+ Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 		}
 
 		private static void Set(string key, object value)
 		{
 			Values[key] = value;
-			Save();
+			dirty = true;
 		}
 
 		private static T Get<T>(string key, T defaultValue) => Values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
@@ -567,13 +583,13 @@ namespace UnityEngine
 
 		public static void DeleteKey(string key)
 		{
-			if (Values.Remove(key)) Save();
+			dirty |= Values.Remove(key);
 		}
 
 		public static void DeleteAll()
 		{
 			Values.Clear();
-			Save();
+			dirty = true;
 		}
 	}
 }
