@@ -39,7 +39,5 @@ namespace Host
 			return "[state] scene=" + Engine.CurrentScene + " state=" + gm.gameStates + " level=" + gm.currentLevelIndex()
 				+ " money=" + (CurrencyManager.Instance != null ? CurrencyManager.Instance.GetPlayerMoney().ToString() : "?") + " screens=" + open;
 		}
-
-		public static bool PressMenu(string label) => Menus.Press(label);
 	}
 }

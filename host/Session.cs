@@ -126,7 +126,7 @@ namespace Host
 			var button = go != null ? go.GetComponent<Button>() : null;
 			if (button == null)
 			{
-				if (!Scenes.PressMenu(name)) throw new ArgumentException("no button " + name);
+				if (!Menus.Press(name)) throw new ArgumentException("no button " + name);
 			}
 			else if (!go.activeInHierarchy || !button.interactable) Print("[click] " + name + " is not active");
 			else button.onClick.Invoke();
