@@ -29,6 +29,9 @@ public class ShooterCharMover : MonoBehaviour
 				lastManCount++;
 			}
 		}
+		// A red that catches nobody goes on at once.
+		if (lastManCount == deathCount)
+			AllDown();
 	}
 	private void Balance(Transform bot, ShooterCharMover.CharsData data)
 	{
@@ -48,6 +51,13 @@ public class ShooterCharMover : MonoBehaviour
 		deathCount++;
 		if (deathCount < GetLastManCounts())
 			return;
+		AllDown();
+	}
+	/// <summary>
+	/// Every bot flagged on this red is down: the last red wins, any other lets the bots run again.
+	/// </summary>
+	private void AllDown()
+	{
 		tabTopEleminate.SetActive(false);
 		if (endGame)
 			levelController.LevelSuccess();

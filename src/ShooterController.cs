@@ -7,12 +7,12 @@ public class ShooterController : MonoBehaviour
 	{
 		// Green lengths in seconds, one for each red light; the last red ends the level.
 		redLight = new int[] { 5, 4, 3 };
+		count = 0;
+		GreenLight();
 	}
 	public void Refresh()
 	{
 		Init();
-		count = 0;
-		GreenLight();
 	}
 	private void Update()
 	{

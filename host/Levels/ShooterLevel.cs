@@ -24,7 +24,7 @@ namespace Host
 				bot.Add<Animator>();
 				bot.Add<ShooterMouseDown>(("charMover", mover));
 				bots[i] = bot.transform;
-				data[i] = new ShooterCharMover.CharsData { movePos = start - new Vector3(0f, 0f, 20f), speed = 1f + 0.1f * i, lightCount = lightCounts[i], firstPos = start };
+				data[i] = new ShooterCharMover.CharsData { movePos = start - new Vector3(0f, 0f, 20f), speed = 1f + 0.1f * i, lightCount = lightCounts[i] };
 			}
 			mover.With(("bots", bots), ("botsData", data));
 			var light = Kit.Obj("ShooterLight", t).Add<ShooterController>(("levelController", level), ("charMover", mover),

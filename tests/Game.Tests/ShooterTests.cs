@@ -13,7 +13,13 @@ namespace Game.Tests
 		public void ShootingEveryFlaggedBotOnEachRedWins()
 		{
 			var game = Play.Start("1", level: 8);
-			game.Do("wait 5.2");
+			var bot = Session.Find("ShooterBot1").transform;
+			float z = bot.position.z;
+			game.Do("wait 1");
+			Assert.Contains("text=\"4\"", game.Do("show ShooterTimer"));
+			Assert.True(bot.position.z < z);
+			Assert.Contains("ShooterBot1Target inactive", game.Do("show ShooterBot1Target"));
+			game.Do("wait 4.2");
 			Assert.Contains("ShooterBot1Target active", game.Do("show ShooterBot1Target"));
 			game.Do("tap ShooterBot1");
 			game.Do("tap ShooterBot4");
