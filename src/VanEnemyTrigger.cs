@@ -84,7 +84,7 @@ public class VanEnemyTrigger : MonoBehaviour
         FirebaseObjects.CustomEventLogger.LogCustomEvent(eventData);
         
         // The collider is disabled after the first entry, so the vans and the events are started
-        // once a try; VanResetter turns it back on for a replay.
+        // once a try; VanResetter (van level) and VanGasResetter (gas level) turn it back on for a retry.
         gameObject.GetComponent<Collider>().enabled = false;
     }
 }

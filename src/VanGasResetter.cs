@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Il2CppDummyDll;
 using UnityEngine;
 using UnityEngine.UI;
@@ -21,6 +22,10 @@ public class VanGasResetter : MonoBehaviour, LevelItem
 		{
 			this.minivanPos = this.minivan.transform.localPosition;
 			this.minivanRot = this.minivan.transform.localRotation;
+			foreach (VanResetter.GameObjectTransforms car in this.cars)
+			{
+				car.SetTransform();
+			}
 		}
 		this.OnLevelRefresh();
 	}
@@ -50,6 +55,14 @@ public class VanGasResetter : MonoBehaviour, LevelItem
 		this.cam.GetComponent<Animator>().Rebind();
 		this.tutorial.SetActive(false);
 		this.gasTutorial.SetActive(true);
+		// The crossing traffic and its trigger come back as level 9's VanResetter puts them back.
+		foreach (VanResetter.GameObjectTransforms car in this.cars)
+		{
+			car.obj.transform.localPosition = car.GetPos();
+			car.obj.transform.localRotation = car.GetRot();
+			car.obj.GetComponent<VanEnemyCar>().ResetCar();
+		}
+		this.turn.GetComponent<Collider>().enabled = true;
 		this.controller.Init();
 		this.movement.Init();
 	}
@@ -110,4 +123,10 @@ public class VanGasResetter : MonoBehaviour, LevelItem
 	[Token(Token = "0x400034A")]
 	[FieldOffset(Offset = "0x3C")]
 	private Quaternion minivanRot;
+
+	[SerializeField]
+	private GameObject turn;
+
+	[SerializeField]
+	private List<VanResetter.GameObjectTransforms> cars;
 }

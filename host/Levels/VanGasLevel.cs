@@ -31,10 +31,12 @@ namespace Host
 				("endGame", endGame), ("tutorial", driveTutorial));
 
 			var cars = VanLevel.Traffic("GasEnemyVan", t, 25f, 2);
-			Kit.Box("VanGasTurn", t, new Vector3(12f, 0f, 0f), new Vector3(1f, 4f, 6f), true).Add<VanEnemyTrigger>(("cars", cars));
+			var turn = Kit.Box("VanGasTurn", t, new Vector3(12f, 0f, 0f), new Vector3(1f, 4f, 6f), true);
+			turn.Add<VanEnemyTrigger>(("cars", cars));
 
 			root.Add<VanGasResetter>(("minivan", van), ("tutorial", driveTutorial), ("gasTutorial", gasTutorial), ("upperBar", upper), ("underBar", under),
-				("movement", movement), ("controller", controller), ("endGame", endGame), ("cam", cam.GetComponent<Camera>()));
+				("movement", movement), ("controller", controller), ("endGame", endGame), ("cam", cam.GetComponent<Camera>()),
+				("turn", turn), ("cars", System.Array.ConvertAll(cars, car => new VanResetter.GameObjectTransforms { obj = car })));
 			return root;
 		}
 	}

@@ -63,6 +63,10 @@ namespace Game.Tests
 			game.Do("wait 1");
 			game.Do("hold 1");
 			Assert.Equal(0.5f, Fill("GasBarUpper"), 2);
+			game.Do("hold 1.5");
+			game.Do("wait 1");
+			game.Do("hold 5");
+			Assert.Equal(GameStates.FAIL, GameManager.Instance.gameStates);
 			Assert.Empty(Engine.Errors);
 		}
 	}
