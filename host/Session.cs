@@ -32,7 +32,7 @@ namespace Host
 			print?.Invoke(line);
 		}
 
-		/// <summary>Resets the engine, writes the saved level (as a device with that save would have), seeds Random and opens the first scene.</summary>
+		/// <summary>Resets the engine, writes the saved level (as a device with that save would have), seeds Random, opens the first scene and runs its first frame, as Unity does before any input.</summary>
 		public Session Start(string scene = "Splash", int? level = null, int? seed = null)
 		{
 			Engine.Reset();
@@ -41,6 +41,7 @@ namespace Host
 			if (level.HasValue) Scenes.SaveLevel(level.Value);
 			UnityEngine.Random.InitState(seed ?? 1);
 			Engine.LoadScene(scene);
+			Engine.Frame();
 			before = Snapshot();
 			return this;
 		}
