@@ -14,5 +14,7 @@ namespace Host
 		}
 
 		public static bool Press(string label) => ConsoleBase.Press(label);
+
+		public static bool Type(string label, string text) => ConsoleBase.Type(label, text);
 	}
 }

@@ -86,11 +86,12 @@ namespace Host
 					break;
 				case "tap": Tap(rest); break;
 				case "click": Click(rest); break;
+				case "type": if (!Menus.Type(a[0], string.Join(" ", a.Skip(1)))) throw new ArgumentException("no field " + a[0]); break;
 				case "key": Input.Key((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); Engine.Frame(); break;
 				case "show": Print(Describe(Find(rest) ?? throw new ArgumentException("no object " + rest))); break;
 				case "state": Print(Scenes.State()); break;
 				case "quit": Engine.Quit(); Quit = true; break;
-				default: Print("? commands: wait S | press X Y | move X Y | release | hold S | tap NAME | click NAME | key NAME | show NAME | state | quit"); break;
+				default: Print("? commands: wait S | press X Y | move X Y | release | hold S | tap NAME | click NAME | type LABEL TEXT | key NAME | show NAME | state | quit"); break;
 			}
 		}
 

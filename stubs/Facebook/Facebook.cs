@@ -64,8 +64,9 @@ namespace Facebook.Unity
 				foreach (var b in formData.binaryData) form[b.Key] = b.Value?.Length ?? 0;
 			}
 			Debug.Log("[facebook] " + method + " " + query + (form.Count > 0 ? " {" + string.Join(", ", form.Select(kv => kv.Key + "=" + kv.Value + " bytes")) + "}" : ""));
+			if (string.IsNullOrEmpty(query)) { callback?.Invoke(new Result(new Dictionary<string, object> { ["error"] = "empty query" }) { Error = "empty query" }); return; }
 			var result = new Result(new Dictionary<string, object> { ["query"] = query, ["method"] = method.ToString(), ["form"] = form });
-			if (query != null && query.Contains("picture")) result.Texture = new Texture2D(50, 50, TextureFormat.RGB24, false);
+			if (query.Contains("picture")) result.Texture = new Texture2D(50, 50, TextureFormat.RGB24, false);
 			callback?.Invoke(result);
 		}
 
@@ -91,6 +92,7 @@ namespace Facebook.Unity.Example
 		static bool matched;
 		static readonly List<string> drawn = new List<string>();
 		static readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+		static readonly Dictionary<string, string> typed = new Dictionary<string, string>();
 
 		// The labels and text fields the last draw of the active menu showed, for the host to print.
 		public static IReadOnlyList<string> Buttons => drawn;
@@ -111,7 +113,12 @@ namespace Facebook.Unity.Example
 			return true;
 		}
 
-		protected void LabelAndTextField(string label, ref string text) => fields[label] = text;
+		// A field takes what was typed into it since the last draw.
+		protected void LabelAndTextField(string label, ref string text)
+		{
+			if (typed.Remove(label, out var t)) text = t;
+			fields[label] = text;
+		}
 
 		// Draws the active menu once; it becomes the active one on its Start.
 		protected void Draw()
@@ -131,6 +138,14 @@ namespace Facebook.Unity.Example
 			pending = null;
 			if (!matched) Debug.Log("[menu] no button " + label + (active ? " (buttons: " + string.Join(", ", drawn) + ")" : ""));
 			return matched;
+		}
+
+		// The host's typing: the active menu's field of that label takes the text on its next draw; false if it drew no such field.
+		public static bool Type(string label, string text)
+		{
+			if (!active || !fields.ContainsKey(label)) return false;
+			typed[label] = text;
+			return true;
 		}
 	}
 

@@ -25,7 +25,10 @@ namespace Game.Tests
 			var game = Play.Start("GraphRequest");
 			game.Do("wait 0.1");
 			Assert.Contains("[menu] result: {\"query\":\"me/photos\",\"method\":\"POST\",\"form\":{\"image\":", game.Do("click Take and Upload Screenshot"));
+			game.Do("type Request /me?fields=id,name");
 			Assert.Contains("[menu] result: {\"query\":\"/me?fields=id,name\"", game.Do("click Send Request"));
+			game.Do("type Request");
+			Assert.Contains("[menu] result: error empty query", game.Do("click Send Request"));
 		}
 
 		[Fact]

@@ -6,7 +6,7 @@ namespace Facebook.Unity.Example
 {
     internal class GraphRequest : MenuBase
     {
-        private string apiQuery = "/me?fields=id,name";
+        private string apiQuery;
         private Texture2D profilePic;
 
         protected override void GetGui()
