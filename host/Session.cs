@@ -32,10 +32,12 @@ namespace Host
 			print?.Invoke(line);
 		}
 
-		/// <summary>Resets the engine, writes the saved level (as a device with that save would have), seeds Random, opens the first scene and runs its first frame, as Unity does before any input.</summary>
-		public Session Start(string scene = "Splash", int? level = null, int? seed = null)
+		/// <summary>Resets the engine, sets the screen size, writes the saved level (as a device with that save would have), seeds Random, opens the first scene and runs its first frame, as Unity does before any input.</summary>
+		public Session Start(string scene = "Splash", int? level = null, int? seed = null, int width = 1080, int height = 1920)
 		{
 			Engine.Reset();
+			Screen.width = width;
+			Screen.height = height;
 			Engine.Log = Print;
 			Engine.SceneBuilder = Scenes.Build;
 			if (level.HasValue) Scenes.SaveLevel(level.Value);

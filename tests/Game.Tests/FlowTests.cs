@@ -165,11 +165,9 @@ namespace Game.Tests
 		[Fact]
 		public void LayoutFollowsTheScreensAspect()
 		{
-			Screen.width = 1125;
-			Screen.height = 2436;
 			try
 			{
-				Play.Start("1", level: 1).Do("wait 1");
+				Play.Start("1", level: 1, width: 1125, height: 2436).Do("wait 1");
 				Assert.Equal(-100f, Session.Find("LevelText").transform.localPosition.y);
 				Screen.width = 1536;
 				Screen.height = 2048;

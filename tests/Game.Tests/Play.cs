@@ -10,10 +10,10 @@ namespace Game.Tests
 	/// <summary>Starts the game through the host, with its saved data in a fresh folder.</summary>
 	public static class Play
 	{
-		public static Session Start(string scene = "Splash", int? level = null, int? seed = null)
+		public static Session Start(string scene = "Splash", int? level = null, int? seed = null, int width = 1080, int height = 1920)
 		{
 			Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
-			return new Session().Start(scene, level, seed);
+			return new Session().Start(scene, level, seed, width, height);
 		}
 
 		/// <summary>A restart of the program on the same saved data.</summary>
