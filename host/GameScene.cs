@@ -44,6 +44,7 @@ namespace Host
 			Managers.Add<SimpleTimer>();
 			Managers.Add<AppsFlyerManager>();
 			Managers.Add<FacebookManager>();
+			Kit.Obj("GameData").Add<GarviLio.GameData>();
 			// The HUD's level text moves down below an iPhone X's notch.
 			Managers.Add<ResolutionManager>(("items", new[] { new ResolutionManager.Item { tra = levelText.transform, cihazs = new[] {
 				new ResolutionManager.Cihaz { device = ResolutionManager.Device.IphoneX, setPosition = true, position = new Vector3(0f, -100f, 0f) } } } }));

@@ -34,8 +34,7 @@ namespace Game.Tests
 		[Fact]
 		public void SettingsReturnTheirDefaultsUntilSavedThenWhatWasSaved()
 		{
-			Play.Start("GraphRequest");
-			new GameObject("GameData").AddComponent<GameData>();
+			Play.Start("1");
 			Assert.Equal(new[] { 200, 400, 750, 1200, 1800 }, DataModel.UpgradeDogCosts);
 			Assert.Equal(30f, DataModel.AdsTime);
 			DataModel.UpgradeDogCosts = new[] { 1, 2 };
