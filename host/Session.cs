@@ -32,15 +32,18 @@ namespace Host
 			print?.Invoke(line);
 		}
 
-		/// <summary>Resets the engine, writes the saved level (as a device with that save would have), seeds Random and opens the first scene.</summary>
-		public Session Start(string scene = "Splash", int? level = null, int? seed = null)
+		/// <summary>Resets the engine, sets the screen size, writes the saved level (as a device with that save would have), seeds Random, opens the first scene and runs its first frame, as Unity does before any input.</summary>
+		public Session Start(string scene = "Splash", int? level = null, int? seed = null, int width = 1080, int height = 1920)
 		{
 			Engine.Reset();
+			Screen.width = width;
+			Screen.height = height;
 			Engine.Log = Print;
 			Engine.SceneBuilder = Scenes.Build;
 			if (level.HasValue) Scenes.SaveLevel(level.Value);
 			UnityEngine.Random.InitState(seed ?? 1);
 			Engine.LoadScene(scene);
+			Engine.Frame();
 			before = Snapshot();
 			return this;
 		}
@@ -85,11 +88,12 @@ namespace Host
 					break;
 				case "tap": Tap(rest); break;
 				case "click": Click(rest); break;
+				case "type": if (!Menus.Type(a[0], string.Join(" ", a.Skip(1)))) throw new ArgumentException("no field " + a[0]); break;
 				case "key": Input.Key((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); Engine.Frame(); break;
 				case "show": Print(Describe(Find(rest) ?? throw new ArgumentException("no object " + rest))); break;
 				case "state": Print(Scenes.State()); break;
 				case "quit": Engine.Quit(); Quit = true; break;
-				default: Print("? commands: wait S | press X Y | move X Y | release | hold S | tap NAME | click NAME | key NAME | show NAME | state | quit"); break;
+				default: Print("? commands: wait S | press X Y | move X Y | release | hold S | tap NAME | click NAME | type LABEL TEXT | key NAME | show NAME | state | quit"); break;
 			}
 		}
 

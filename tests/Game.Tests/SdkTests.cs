@@ -25,14 +25,16 @@ namespace Game.Tests
 			var game = Play.Start("GraphRequest");
 			game.Do("wait 0.1");
 			Assert.Contains("[menu] result: {\"query\":\"me/photos\",\"method\":\"POST\",\"form\":{\"image\":", game.Do("click Take and Upload Screenshot"));
+			game.Do("type Request /me?fields=id,name");
 			Assert.Contains("[menu] result: {\"query\":\"/me?fields=id,name\"", game.Do("click Send Request"));
+			game.Do("type Request");
+			Assert.Contains("[menu] result: error empty query", game.Do("click Send Request"));
 		}
 
 		[Fact]
 		public void SettingsReturnTheirDefaultsUntilSavedThenWhatWasSaved()
 		{
-			Play.Start("GraphRequest");
-			new GameObject("GameData").AddComponent<GameData>();
+			Play.Start("1");
 			Assert.Equal(new[] { 200, 400, 750, 1200, 1800 }, DataModel.UpgradeDogCosts);
 			Assert.Equal(30f, DataModel.AdsTime);
 			DataModel.UpgradeDogCosts = new[] { 1, 2 };
