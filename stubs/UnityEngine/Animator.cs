@@ -69,8 +69,6 @@ namespace UnityEngine
 			Played(name);
 		}
 
-		public void ResetTrigger(string name) => parameters[name] = false;
-
 		public void SetBool(string name, bool value)
 		{
 			parameters[name] = value;
@@ -81,8 +79,6 @@ namespace UnityEngine
 		public void SetBool(int id, bool value) => SetBool(Named(id), value);
 
 		public void SetTrigger(int id) => SetTrigger(Named(id));
-
-		public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
 
 		public void SetInteger(string name, int value)
 		{
@@ -108,8 +104,6 @@ namespace UnityEngine
 		}
 
 		public void SetLayerWeight(int layerIndex, float weight) => layerWeights[layerIndex] = weight;
-
-		public float GetLayerWeight(int layerIndex) => layerWeights.TryGetValue(layerIndex, out var w) ? w : layerIndex == 0 ? 1f : 0f;
 
 		public void Rebind() => parameters.Clear();
 	}

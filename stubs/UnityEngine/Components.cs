@@ -45,7 +45,6 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public void Play() => isPlaying = true;
 		public void Stop() => isPlaying = false;
-		public bool IsAlive(bool withChildren = true) => isPlaying;
 	}
 
 	public class AudioClip : Object { }
@@ -53,13 +52,11 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip { get; set; }
-		public AudioClip lastPlayed { get; private set; }
 		public float volume { get; set; } = 1f;
 		public bool loop { get; set; }
 		public bool isPlaying { get; private set; }
-		public void Play() { lastPlayed = clip; isPlaying = true; }
+		public void Play() => isPlaying = true;
 		public void Stop() => isPlaying = false;
-		public void PlayOneShot(AudioClip c) => lastPlayed = c;
 	}
 
 	public class TextMesh : Component
@@ -68,7 +65,6 @@ namespace UnityEngine
 	}
 
 	public class RuntimeAnimatorController : Object { }
-	public class Sprite : Object { }
 
 	public class Texture : Object
 	{
@@ -101,9 +97,6 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public readonly string header; public HeaderAttribute(string header) => this.header = header; }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public readonly float height; public SpaceAttribute(float height = 8f) => this.height = height; }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public readonly Type type; public RequireComponent(Type requiredComponent) => type = requiredComponent; }
-	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public readonly string tooltip; public TooltipAttribute(string tooltip) => this.tooltip = tooltip; }
-	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-	[AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { }
 
 	public static class Resources
 	{

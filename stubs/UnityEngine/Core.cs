@@ -24,8 +24,6 @@ namespace UnityEngine
 
 		internal virtual void DestroyNow() => destroyed = true;
 
-		public static T FindObjectOfType<T>() where T : Object => Engine.Components().OfType<T>().FirstOrDefault(c => ((Component)(object)c).gameObject.activeInHierarchy);
-
 		private static bool IsNull(Object o) => o is null || o.destroyed;
 
 		public static bool operator ==(Object a, Object b) => IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
@@ -142,8 +140,6 @@ namespace UnityEngine
 
 		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 
-		public static GameObject FindWithTag(string t) => Engine.objects.FirstOrDefault(g => g.tag == t && g.activeInHierarchy);
-
 		internal override void DestroyNow()
 		{
 			if (destroyed) return;
@@ -249,12 +245,8 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time)
 		{
 			var m = Engine.FindMethod(GetType(), methodName, 0);
-			Engine.After(time, () => { if (!destroyed) Engine.Call(this, m, null); }, this);
+			Engine.After(time, () => { if (!destroyed) Engine.Call(this, m, null); });
 		}
-
-		public void CancelInvoke() => Engine.timers.RemoveAll(t => t.owner == this);
-
-		public static void print(object message) => Debug.Log(message);
 	}
 
 	public class Transform : Component, IEnumerable
@@ -278,8 +270,6 @@ namespace UnityEngine
 
 		public Transform parent { get => parentValue; set => SetParent(value, true); }
 
-		public Transform root => parentValue == null ? this : parentValue.root;
-
 		public void SetParent(Transform p, bool worldPositionStays = true)
 		{
 			if (ReferenceEquals(p, parentValue)) return;
@@ -302,20 +292,7 @@ namespace UnityEngine
 
 		private static float Div(float a, float b) => b == 0f ? 0f : a / b;
 
-		public int childCount => children.Count;
-
 		public Transform GetChild(int index) => children[index];
-
-		public Transform Find(string path)
-		{
-			Transform t = this;
-			foreach (var part in path.Split('/'))
-			{
-				t = t.children.FirstOrDefault(c => c.name == part);
-				if (t == null) return null;
-			}
-			return t;
-		}
 
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
@@ -356,8 +333,6 @@ namespace UnityEngine
 			return new Vector3(Div(v.x, localScale.x), Div(v.y, localScale.y), Div(v.z, localScale.z));
 		}
 
-		public Vector3 TransformDirection(Vector3 d) => rotation * d;
-
 		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
@@ -384,12 +359,7 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition;
-		public Vector2 sizeDelta;
-		public Vector2 offsetMin;
 		public Vector2 offsetMax;
-		public Vector2 anchorMin;
-		public Vector2 anchorMax;
-		public Vector2 pivot;
 	}
 
 	public enum Space

@@ -30,7 +30,6 @@ namespace UnityEngine
 		{
 			public float time;
 			public Action action;
-			public MonoBehaviour owner;
 		}
 
 		public static IEnumerable<GameObject> Objects => objects.ToList();
@@ -145,7 +144,7 @@ namespace UnityEngine
 			PlayerPrefs.Save();
 		}
 
-		internal static void After(float seconds, Action action, MonoBehaviour owner = null) => timers.Add(new Timer { time = Time.time + seconds, action = action, owner = owner });
+		internal static void After(float seconds, Action action) => timers.Add(new Timer { time = Time.time + seconds, action = action });
 
 		internal static void DestroyAtEndOfFrame(Object o) => toDestroy.Add(o);
 
@@ -253,13 +252,6 @@ namespace UnityEngine
 		public WaitUntil(Func<bool> predicate) => this.predicate = predicate;
 	}
 
-	public sealed class WaitWhile : WaitUntil
-	{
-		public WaitWhile(Func<bool> predicate) : base(() => !predicate())
-		{
-		}
-	}
-
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal enum Wait
@@ -360,8 +352,6 @@ namespace UnityEngine
 
 		public static float unscaledDeltaTime => Engine.FrameTime;
 
-		public static float timeSinceLevelLoad => time;
-
 		internal static void BeginFrame()
 		{
 			frameCount++;
@@ -381,34 +371,15 @@ namespace UnityEngine
 	{
 		public static void Log(object message) => Engine.Log(message?.ToString() ?? "Null");
 
-		public static void LogWarning(object message) => Engine.Log("[warning] " + message);
-
 		public static void LogError(object message) => Engine.Log("[error] " + message);
 	}
 
-	public enum TouchPhase
-	{
-		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
-	}
-
-	public struct Touch
-	{
-		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public TouchPhase phase { get; set; }
-		public int fingerId { get; set; }
-	}
-
-	/// <summary>Input fed by the host: one mouse pointer (mirrored as touch 0) and keys.</summary>
+	/// <summary>Input fed by the host: one mouse pointer and keys.</summary>
 	public static class Input
 	{
 		private static bool held, queuedDown, queuedUp;
 		private static int downFrame = -1, upFrame = -1;
-		private static Vector3 position, lastPosition, queuedPosition;
+		private static Vector3 position, queuedPosition;
 		private static readonly List<KeyCode> queuedKeys = new List<KeyCode>();
 		private static readonly Dictionary<KeyCode, int> keyFrames = new Dictionary<KeyCode, int>();
 
@@ -434,13 +405,11 @@ namespace UnityEngine
 
 		internal static void BeginFrame()
 		{
-			lastPosition = position;
 			position = queuedPosition;
 			if (queuedDown)
 			{
 				held = true;
 				downFrame = Time.frameCount;
-				lastPosition = position;
 				queuedDown = false;
 			}
 			else if (queuedUp && held)
@@ -462,19 +431,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) => button == 0 && upFrame == Time.frameCount;
 
 		public static bool GetKeyDown(KeyCode key) => keyFrames.TryGetValue(key, out int f) && f == Time.frameCount;
-
-		public static bool GetKey(KeyCode key) => GetKeyDown(key);
-
-		public static bool anyKeyDown => keyFrames.ContainsValue(Time.frameCount) || GetMouseButtonDown(0);
-
-		public static int touchCount => held || upFrame == Time.frameCount ? 1 : 0;
-
-		public static Touch GetTouch(int index)
-		{
-			if (index >= touchCount) throw new ArgumentException("Index out of bounds.");
-			var phase = downFrame == Time.frameCount ? TouchPhase.Began : upFrame == Time.frameCount ? TouchPhase.Ended : position != lastPosition ? TouchPhase.Moved : TouchPhase.Stationary;
-			return new Touch { position = position, deltaPosition = position - lastPosition, phase = phase };
-		}
 	}
 
 	public enum KeyCode
@@ -491,19 +447,9 @@ namespace UnityEngine
 		public static int height { get; set; } = 1920;
 	}
 
-	public enum RuntimePlatform
-	{
-		Android,
-		IPhonePlayer
-	}
-
 	public static class Application
 	{
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-
-		public static RuntimePlatform platform => RuntimePlatform.Android;
-
-		public static int targetFrameRate { get; set; } = 60;
 
 		public static string persistentDataPath => Environment.GetEnvironmentVariable("GAME_DATA_DIR") is string dir && dir.Length > 0
 			? dir
@@ -596,16 +542,9 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-	public struct Scene
-	{
-		public string name { get; internal set; }
-	}
-
 	public static class SceneManager
 	{
 		/// <summary>As in Unity, the new scene replaces the current one at the end of the frame.</summary>
 		public static void LoadScene(string sceneName) => Engine.RequestScene(sceneName);
-
-		public static Scene GetActiveScene() => new Scene { name = Engine.CurrentScene };
 	}
 }

@@ -138,10 +138,6 @@ namespace UnityEngine
 			AddForce(dir.normalized * (explosionForce * falloff), mode);
 		}
 
-		public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force)
-		{
-		}
-
 		public void MovePosition(Vector3 p) => transform.position = p;
 
 		public void MoveRotation(Quaternion q) => transform.rotation = q;
@@ -170,8 +166,6 @@ namespace UnityEngine
 			this.origin = origin;
 			this.direction = direction.normalized;
 		}
-
-		public Vector3 GetPoint(float distance) => origin + direction * distance;
 	}
 
 	public struct RaycastHit
@@ -278,10 +272,6 @@ namespace UnityEngine
 	public sealed class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
-		public bool orthographic;
-		public float orthographicSize = 5f;
 
 		public static Camera main => Engine.Components().OfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera");
 
@@ -293,24 +283,17 @@ namespace UnityEngine
 		private Vector3 Local(Vector3 screen, float z)
 		{
 			float nx = screen.x / Screen.width * 2f - 1f, ny = screen.y / Screen.height * 2f - 1f;
-			return orthographic
-				? new Vector3(nx * orthographicSize * Aspect, ny * orthographicSize, z)
-				: new Vector3(nx * TanHalf * Aspect * z, ny * TanHalf * z, z);
+			return new Vector3(nx * TanHalf * Aspect * z, ny * TanHalf * z, z);
 		}
 
-		public Ray ScreenPointToRay(Vector3 screen)
-		{
-			if (orthographic) return new Ray(transform.TransformPoint0(Local(screen, 0f)), transform.forward);
-			return new Ray(transform.position, transform.rotation * Local(screen, 1f));
-		}
+		public Ray ScreenPointToRay(Vector3 screen) => new Ray(transform.position, transform.rotation * Local(screen, 1f));
 
 		public Vector3 ScreenToWorldPoint(Vector3 screen) => transform.TransformPoint0(Local(screen, screen.z));
 
 		public Vector3 WorldToScreenPoint(Vector3 world)
 		{
 			Vector3 l = Quaternion.Inverse(transform.rotation) * (world - transform.position);
-			float sx = orthographic ? l.x / (orthographicSize * Aspect) : l.x / (l.z * TanHalf * Aspect);
-			float sy = orthographic ? l.y / orthographicSize : l.y / (l.z * TanHalf);
+			float sx = l.x / (l.z * TanHalf * Aspect), sy = l.y / (l.z * TanHalf);
 			return new Vector3((sx + 1f) * 0.5f * Screen.width, (sy + 1f) * 0.5f * Screen.height, l.z);
 		}
 	}

@@ -10,7 +10,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction call) => listeners.Add(call);
-		public void RemoveListener(UnityAction call) => listeners.Remove(call);
 		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 	}
@@ -19,7 +18,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-		public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
 		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke(T0 arg0) { foreach (var l in listeners.ToArray()) l(arg0); }
 	}
@@ -30,8 +28,6 @@ namespace UnityEngine.EventSystems
 	public class BaseEventData { }
 	public class PointerEventData : BaseEventData { public Vector2 position { get; set; } }
 	public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
-	public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
-	public interface IPointerClickHandler { void OnPointerClick(PointerEventData eventData); }
 	public abstract class UIBehaviour : MonoBehaviour { }
 }
 
@@ -50,14 +46,12 @@ namespace UnityEngine.UI
 	public class Text : MaskableGraphic
 	{
 		public string text { get; set; } = "";
-		public int fontSize { get; set; } = 14;
 	}
 
 	public class Image : MaskableGraphic
 	{
 		float _fillAmount = 1f;
 		public float fillAmount { get => _fillAmount; set => _fillAmount = Mathf.Clamp01(value); }
-		public Sprite sprite { get; set; }
 	}
 
 	public class Selectable : UIBehaviour { public bool interactable { get; set; } = true; }
