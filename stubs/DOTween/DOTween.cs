@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace DG.Tweening
 {
@@ -21,10 +20,10 @@ namespace DG.Tweening
 	{
 		public object id;
 		public object target;
-		internal float duration, delay, elapsed;
+		internal float duration, elapsed;
 		internal Ease ease = Ease.OutQuad;
-		internal TweenCallback onComplete, onUpdate;
-		internal bool active = true, unscaled;
+		internal TweenCallback onComplete;
+		internal bool active = true;
 		Func<Action<float>> starter;
 		Action<float> apply;
 
@@ -34,26 +33,20 @@ namespace DG.Tweening
 			DOTween.tweens.Add(this);
 		}
 
-		public bool IsActive() => active;
-		public bool IsPlaying() => active && apply != null;
-
 		public void Kill(bool complete = false)
 		{
 			if (!active) return;
-			if (complete) { elapsed = delay + duration; Step(0f); }
+			if (complete) { elapsed = duration; Step(0f); }
 			active = false;
 		}
 
-		// Advances by dt; applies the eased value and fires the callbacks; completes at the end.
+		// Advances by dt; applies the eased value; completes at the end.
 		internal void Step(float dt)
 		{
 			elapsed += dt;
-			float pos = elapsed - delay;
-			if (pos < 0f) return;
 			apply ??= starter();
-			float t = duration <= 0f || pos >= duration ? 1f : pos / duration;
+			float t = duration <= 0f || elapsed >= duration ? 1f : elapsed / duration;
 			apply(Easing.Evaluate(ease, t));
-			onUpdate?.Invoke();
 			if (t < 1f || !active) return;
 			active = false;
 			onComplete?.Invoke();
@@ -91,7 +84,7 @@ namespace DG.Tweening
 			{
 				if (!tw.active) continue;
 				if (tw.target is UnityEngine.Object o && o == null) { tw.active = false; continue; }
-				try { tw.Step(tw.unscaled ? unscaledDeltaTime : deltaTime); }
+				try { tw.Step(deltaTime); }
 				catch (Exception e) { tw.active = false; Engine.Fail("tween", e); }
 			}
 			tweens.RemoveAll(tw => !tw.active);
@@ -105,9 +98,6 @@ namespace DG.Tweening
 
 		public static Tweener Vector3(UnityEngine.Vector3 from, UnityEngine.Vector3 to, float duration, TweenCallback<UnityEngine.Vector3> onVirtualUpdate) =>
 			new Tweener(null, duration, () => t => onVirtualUpdate(UnityEngine.Vector3.LerpUnclamped(from, to, t)));
-
-		public static Tween DelayedCall(float delay, TweenCallback callback, bool ignoreTimeScale = true) =>
-			new Tweener(null, 0f, () => t => { }) { delay = delay, unscaled = ignoreTimeScale, onComplete = callback };
 	}
 
 	public static class ShortcutExtensions
@@ -164,9 +154,6 @@ namespace DG.Tweening
 				};
 			}) { ease = Ease.Linear };
 
-		public static Tweener DOFillAmount(this Image target, float endValue, float duration) =>
-			new Tweener(target, duration, () => { float s = target.fillAmount; return t => target.fillAmount = s + (endValue - s) * t; });
-
 		public static int DOKill(this Component target, bool complete = false) => DOTween.Kill(target, complete);
 	}
 
@@ -174,9 +161,7 @@ namespace DG.Tweening
 	{
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
 		public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
-		public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
-		public static T OnUpdate<T>(this T t, TweenCallback action) where T : Tween { t.onUpdate = action; return t; }
 	}
 
 	static class Easing

@@ -92,14 +92,6 @@ namespace Facebook.Unity.Example
 		static readonly List<string> drawn = new List<string>();
 		static readonly Dictionary<string, string> fields = new Dictionary<string, string>();
 
-		// The labels and text fields the last draw of the active menu showed, for the host to print.
-		public static IReadOnlyList<string> Buttons => drawn;
-		public static IReadOnlyDictionary<string, string> Fields => fields;
-
-		protected string Status { get; set; } = "Ready";
-		protected string LastResponse { get; set; } = "";
-		protected Texture2D LastResponseTexture { get; set; }
-
 		protected virtual void OnGUI() { }
 
 		protected bool Button(string label)
@@ -144,13 +136,11 @@ namespace Facebook.Unity.Example
 
 		protected void HandleResult(IResult result)
 		{
-			if (result == null) { Status = "Error"; LastResponse = "Null Response"; Debug.Log("[menu] result: null"); return; }
-			LastResponseTexture = (result as IGraphResult)?.Texture;
+			if (result == null) { Debug.Log("[menu] result: null"); return; }
 			string said;
-			if (!string.IsNullOrEmpty(result.Error)) { Status = "Error"; said = "error " + result.Error; }
-			else if (result.Cancelled) { Status = "Cancelled"; said = "cancelled " + result.RawResult; }
-			else { Status = "Success"; said = result.RawResult; }
-			LastResponse = said;
+			if (!string.IsNullOrEmpty(result.Error)) said = "error " + result.Error;
+			else if (result.Cancelled) said = "cancelled " + result.RawResult;
+			else said = result.RawResult;
 			Debug.Log("[menu] result: " + said);
 		}
 	}

@@ -1,4 +1,4 @@
-// Stand-in for the MoreMountains Nice Vibrations and Feel (MMFeedbacks) packages: haptics are logged, feedbacks only counted.
+// Stand-in for the MoreMountains Nice Vibrations and Feel (MMFeedbacks) packages: haptics are logged, feedbacks do nothing.
 using UnityEngine;
 
 namespace MoreMountains.NiceVibrations
@@ -16,7 +16,6 @@ namespace MoreMountains.Feedbacks
 {
 	public class MMFeedbacks : MonoBehaviour
 	{
-		public int playCount { get; private set; }
-		public void PlayFeedbacks() => playCount++;
+		public void PlayFeedbacks() { }
 	}
 }

@@ -83,19 +83,5 @@ namespace PathCreation
 
 		public Quaternion GetRotationAtDistance(float dst, EndOfPathInstruction endOfPathInstruction = EndOfPathInstruction.Loop) =>
 			Quaternion.LookRotation(GetDirectionAtDistance(dst, endOfPathInstruction), Vector3.up);
-
-		public float GetClosestDistanceAlongPath(Vector3 worldPoint)
-		{
-			float best = float.MaxValue, result = 0f;
-			for (int i = 0; i < vertices.Count - 1; i++)
-			{
-				Vector3 a = vertices[i], ab = vertices[i + 1] - a;
-				float sq = Vector3.Dot(ab, ab);
-				float f = sq > 0f ? Mathf.Clamp01(Vector3.Dot(worldPoint - a, ab) / sq) : 0f;
-				float dist = Vector3.Distance(worldPoint, a + ab * f);
-				if (dist < best) { best = dist; result = cumulative[i] + (cumulative[i + 1] - cumulative[i]) * f; }
-			}
-			return result;
-		}
 	}
 }
