@@ -31,8 +31,6 @@ public class CamMovementPoint : MonoBehaviour
 
 	public bool breakMovement;
 
-	public UnityEvent onPointReachedComplete;
-
 	public IEnumerator MoveCameraRoutine()
 	{
 		yield return new WaitForSeconds(delayBefore);
