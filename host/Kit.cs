@@ -57,19 +57,6 @@ namespace Host
 			throw new MissingFieldException(target.GetType().Name, name);
 		}
 
-		public static object Get(object target, string name)
-		{
-			for (var t = target.GetType(); t != null; t = t.BaseType)
-			{
-				const BindingFlags flags = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-				var f = t.GetField(name, flags);
-				if (f != null) return f.GetValue(f.IsStatic ? null : target);
-				var p = t.GetProperty(name, flags);
-				if (p != null) return p.GetValue(target);
-			}
-			throw new MissingFieldException(target.GetType().Name, name);
-		}
-
 		private static object Convert(object value, Type type)
 		{
 			if (value == null || type.IsInstanceOfType(value)) return value;

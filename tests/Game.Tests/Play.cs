@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Host;
 using Xunit;
 
@@ -18,5 +19,8 @@ namespace Game.Tests
 
 		/// <summary>A restart of the program on the same saved data.</summary>
 		public static Session Restart(string scene = "Splash") => new Session().Start(scene);
+
+		/// <summary>Reads an object's field by name, private ones too.</summary>
+		public static object Get(object target, string name) => target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
 	}
 }

@@ -61,7 +61,7 @@ namespace Game.Tests
 			game.Do("hold 2");
 			game.Do("wait 1");
 			Assert.True(car.GetComponent<VanEnemyCar>().canMove);
-			Assert.Equal(10f, (float)Kit.Get(car.GetComponent<VanEnemyCar>(), "moveSpeed"));
+			Assert.Equal(10f, (float)Play.Get(car.GetComponent<VanEnemyCar>(), "moveSpeed"));
 		}
 
 		[Fact]
