@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// No sound here (the clips are art, not in this project): these calls play nothing.
+/// </summary>
 public class SoundManager
 {
 	public static SoundManager Instance { get; } = new SoundManager();

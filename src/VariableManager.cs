@@ -3,6 +3,9 @@
 /// </summary>
 public static class VariableManager
 {
+	/// <summary>
+	/// The bridge's colours are not drawn here, so there is nothing to refresh.
+	/// </summary>
 	public static void RefreshColor()
 	{
 	}
