@@ -42,7 +42,7 @@ public class FacebookManager : MonoBehaviour
 
 	private void OnApplicationQuit()
 	{
-		// Quitting sends the quit time, as AppsFlyerManager does: the seconds since the game started.
+		// Quitting sends the quit time: whole seconds of unscaled game time since the game started.
 		this.SendQuitTimeEvent(0, (int)Time.unscaledTime);
 	}
 

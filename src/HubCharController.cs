@@ -29,22 +29,22 @@ public class HubCharController : MonoBehaviour
 		base.StopAllCoroutines();
 	}
 
-	[Token(Token = "0x600048E")]
-	[Address(RVA = "0xD73888", Offset = "0xD73888", VA = "0xD73888")]
 	/// <summary>
 	/// Walks to a random point, then on to the next one.
 	/// </summary>
+	[Token(Token = "0x600048E")]
+	[Address(RVA = "0xD73888", Offset = "0xD73888", VA = "0xD73888")]
 	private void MoveTowardsNewPoint()
 	{
 		this.m_Animator.Play(HubCharController.CharState.Moving.ToString());
 		this.moveRoutine = base.StartCoroutine(base.transform.MoveTo(this.SelectRandomPoint(), 2f, 0f, null, new Action(this.MoveTowardsNewPoint), null, false));
 	}
 
-	[Token(Token = "0x600048F")]
-	[Address(RVA = "0xD73AF8", Offset = "0xD73AF8", VA = "0xD73AF8")]
 	/// <summary>
 	/// Walks on or idles, chosen at random, for 2 to 4 seconds until the next choice.
 	/// </summary>
+	[Token(Token = "0x600048F")]
+	[Address(RVA = "0xD73AF8", Offset = "0xD73AF8", VA = "0xD73AF8")]
 	private void ChangeStateRandom()
 	{
 		this.TryStopRoutine(this.moveRoutine);

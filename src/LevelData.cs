@@ -62,12 +62,12 @@ public static class LevelData
 	/// <summary>
 	/// Defaults to the main level; pass true to mark a sublevel instead.
 	/// </summary>
-	[Token(Token = "0x6000498")]
-	[Address(RVA = "0xD27F3C", Offset = "0xD27F3C", VA = "0xD27F3C")]
 	/// <remarks>
 	/// uILevelIndex counts every level passed; past the last level the next one comes from
 	/// LevelQueueArray, round and round.
 	/// </remarks>
+	[Token(Token = "0x6000498")]
+	[Address(RVA = "0xD27F3C", Offset = "0xD27F3C", VA = "0xD27F3C")]
 	public static void PassLevel(bool isSublevel = false)
 	{
 		if (isSublevel)
@@ -83,11 +83,11 @@ public static class LevelData
 		LevelData.SaveDatas();
 	}
 
-	[Token(Token = "0x6000499")]
-	[Address(RVA = "0xD2804C", Offset = "0xD2804C", VA = "0xD2804C")]
 	/// <summary>
 	/// A bonus level is won between levels: it counts, but the level stays.
 	/// </summary>
+	[Token(Token = "0x6000499")]
+	[Address(RVA = "0xD2804C", Offset = "0xD2804C", VA = "0xD2804C")]
 	public static void PassLevelBonus()
 	{
 		LevelData.totalGamesWon++;
