@@ -31,6 +31,8 @@ public class CamMovementPoint : MonoBehaviour
 
 	public bool breakMovement;
 
+	public UnityEvent onPointReachedComplete;
+
 	public IEnumerator MoveCameraRoutine()
 	{
 		yield return new WaitForSeconds(delayBefore);

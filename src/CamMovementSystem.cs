@@ -41,7 +41,7 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
     }
     /// <summary>
     /// Short delay, then each point in list order: any running point's routines and tweens are
-    /// stopped, then the next starts, and the path waits for its movement routine to end.
+    /// stopped, then the next starts; its callback fires once its movement routine ends.
     /// A point that breaks the movement holds the path until AllPressed.
     /// </summary>
     IEnumerator MoveCameraToPoint()
@@ -64,6 +64,7 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
             funcRoutine = StartCoroutine(movementPoint.MoveCameraRoutine2());
             yield return movementRoutine;
             yield return new WaitUntil(() => !movementPoint.breakMovement || allPressed);
+            movementPoint.onPointReachedComplete?.Invoke();
         }
 
         yield return null;
