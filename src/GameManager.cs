@@ -24,12 +24,15 @@ public class GameManager : MonoBehaviour
 	{
 		// Fail state is set at once, while the fail screen popup opens only after a 0.2 second
 		// delay.
+		if (!this.ChangeGameState(GameStates.FAIL))
+		{
+			return;
+		}
 		HapticManager.LightFeedback();
 		base.StartCoroutine(this.RunAfter(0.2f, delegate
 		{
 			UIController.Instance.OpenPopup(this.failScreen, 0f, true);
 		}));
-		this.ChangeGameState(GameStates.FAIL);
 	}
 
 	/// <summary>
@@ -40,8 +43,10 @@ public class GameManager : MonoBehaviour
 	{
 		base.StartCoroutine(this.RunAfter(_waitBeforeFailScreen, delegate
 		{
-			UIController.Instance.OpenPopup(this.failScreen, 0f, true);
-			this.ChangeGameState(GameStates.FAIL);
+			if (this.ChangeGameState(GameStates.FAIL))
+			{
+				UIController.Instance.OpenPopup(this.failScreen, 0f, true);
+			}
 		}));
 	}
 
@@ -49,21 +54,25 @@ public class GameManager : MonoBehaviour
 	{
 		base.StartCoroutine(this.RunAfter(_waitBeforeFailScreen, delegate
 		{
-			UIController.Instance.OpenPopup(this.successScreen, 0f, true);
-			this.ChangeGameState(GameStates.SUCCESS);
+			if (this.ChangeGameState(GameStates.SUCCESS))
+			{
+				UIController.Instance.OpenPopup(this.successScreen, 0f, true);
+			}
 		}));
 	}
 
 	/// <summary>
-	/// Unlike SetLevelSuccess, haptics fire immediately, before the delayed popup.
+	/// Unlike SetLevelSuccess, an accepted win also fires haptics, with the popup.
 	/// </summary>
 	public void SetLevelSuccessUI(float _waitBeforeFailScreen)
 	{
-		HapticManager.HeavyFeedback();
 		base.StartCoroutine(this.RunAfter(_waitBeforeFailScreen, delegate
 		{
-			UIController.Instance.OpenPopup(this.successScreen, 0f, true);
-			this.ChangeGameState(GameStates.SUCCESS);
+			if (this.ChangeGameState(GameStates.SUCCESS))
+			{
+				HapticManager.HeavyFeedback();
+				UIController.Instance.OpenPopup(this.successScreen, 0f, true);
+			}
 		}));
 	}
 
@@ -103,12 +112,12 @@ public class GameManager : MonoBehaviour
 		SceneManager.LoadScene((GameplayDataManager.Instance.AllStats.level + 1).ToString());
 	}
 
-	public void ChangeGameState(GameStates _newState)
+	public bool ChangeGameState(GameStates _newState)
 	{
 		// A level ends once: a further result before the retry or the next level changes nothing.
 		if ((this.gameStates == GameStates.FAIL || this.gameStates == GameStates.SUCCESS) && _newState != GameStates.PLAY)
 		{
-			return;
+			return false;
 		}
 		this.gameStates = _newState;
 		switch (this.gameStates)
@@ -128,17 +137,17 @@ public class GameManager : MonoBehaviour
 			{
 				AppsFlyerManager.instance.SendLevelFailedEvent();
 				UIManager.Instance.ShowFailed();
-				return;
+				return true;
 			}
 			AppsFlyerManager.instance.SendLevelEvent();
 			FacebookManager.instance.SendLevelEvent(this.currentLevelIndex());
 			UIManager.Instance.ShowSuccess();
 			LevelData.PassLevel(false);
 			this.LoadNextLevel();
-			return;
+			return true;
 		}
 		default:
-			return;
+			return true;
 		}
 	}
 

@@ -73,9 +73,11 @@ namespace UnityEngine
 
 		public void SetBool(string name, bool value)
 		{
+			// As in Unity, a bool or an integer set to the value it holds (false or 0 if never set) plays nothing again.
+			bool changed = !Equals(parameters.GetValueOrDefault(name, false), value);
 			parameters[name] = value;
 			history.Add("SetBool " + name + " " + value);
-			if (value) Played(name);
+			if (value && changed) Played(name);
 		}
 
 		public void SetBool(int id, bool value) => SetBool(Named(id), value);
@@ -86,9 +88,10 @@ namespace UnityEngine
 
 		public void SetInteger(string name, int value)
 		{
+			bool changed = !Equals(parameters.GetValueOrDefault(name, 0), value);
 			parameters[name] = value;
 			history.Add("SetInteger " + name + " " + value);
-			Played(name + "=" + value);
+			if (changed) Played(name + "=" + value);
 		}
 
 		public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;

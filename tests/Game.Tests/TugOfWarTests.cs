@@ -46,6 +46,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void BadThenGoodBubbleEndsTheTryOnceWithTheScreenOfItsState()
+		{
+			var game = Play.Start("3", level: 3);
+			game.Do("tap " + Bubble(game, "Bad"));
+			game.Do("tap " + Bubble(game, "Good"));
+			UntilResult(game);
+			game.Do("wait 1");
+			var screen = GameManager.Instance.gameStates == GameStates.SUCCESS ? "SuccessScreen" : "FailScreen";
+			Assert.Equal(new[] { screen }, new[] { "SuccessScreen", "FailScreen" }.Where(s => Session.Find(s).activeSelf));
+		}
+
+		[Fact]
 		public void PathHoldsUntilABubbleIsTappedAndATapOnACharacterDropsOnlyIt()
 		{
 			var game = Play.Start("3", level: 3);
