@@ -9,12 +9,14 @@ public partial class Example : MonoBehaviour
 		// A missing key defaults to 1, so vibration counts as on until first toggled.
 		if (PlayerPrefs.GetInt(this.key, 1) == 1)
 		{
+			this.text.text = "TAPTIC ON";
 			// Both colours are kept equal to the current state's colour.
 			this.on = Color.green;
 			this.off = this.on;
 		}
 		else
 		{
+			this.text.text = "TAPTIC OFF";
 			this.on = Color.red;
 			this.off = this.on;
 		}

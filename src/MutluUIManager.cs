@@ -120,6 +120,7 @@ public partial class MutluUIManager : MonoBehaviour
 		if (this.whichUI == MutluUIManager.UIType.Success)
 		{
 			CurrencyManager.Instance.AddMoney(this.myGoldAmount);
+			UIManager.Instance.coinText.GetComponent<Text>().text = CurrencyManager.Instance.GetPlayerMoney().ToString();
 			base.gameObject.SetActive(false);
 			return;
 		}

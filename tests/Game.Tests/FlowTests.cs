@@ -67,7 +67,7 @@ namespace Game.Tests
 			Assert.True(Shown("SuccessReward"));
 			Assert.Equal("+100 Token", Text("SuccessRewardText"));
 			game.Do("click SuccessVideoButton");
-			Assert.Equal(300, CurrencyManager.Instance.GetPlayerMoney());
+			Assert.Equal((300, "300"), (CurrencyManager.Instance.GetPlayerMoney(), Text("MoneyText")));
 			Play.Restart().Do("wait 8");
 			Assert.Equal(("3", 3), (Engine.CurrentScene, GameManager.Instance.currentLevelIndex()));
 			Assert.Empty(Engine.Errors);
@@ -144,7 +144,7 @@ namespace Game.Tests
 			Assert.Contains("TAPTIC OFF", game.Do("click TapticButton"));
 			game = Play.Restart("1");
 			game.Do("wait 1");
-			Assert.Equal(Color.red, Session.Find("TapticImage").GetComponent<UnityEngine.UI.Image>().color);
+			Assert.Equal((Color.red, "TAPTIC OFF"), (Session.Find("TapticImage").GetComponent<UnityEngine.UI.Image>().color, Text("TapticText")));
 			GameManager.Instance.SetLevelSuccessUI(0f);
 			Assert.DoesNotContain("[haptics]", game.Do("wait 1"));
 		}
