@@ -23,8 +23,17 @@ namespace Host
 			var statsPanel = Kit.UI("StatsPanel", ui, false);
 			var levelText = Kit.Text("LevelText", ui, "1");
 			var indicators = Kit.UI("Indicators", ui).transform;
+			// The stats panel's four slots: an image and an outlined text each.
+			var slotImages = new Image[4];
+			var slotTexts = new Text[4];
+			for (int i = 0; i < 4; i++)
+			{
+				slotImages[i] = Kit.Image("Slot" + (i + 1) + "Image", statsPanel.transform);
+				slotTexts[i] = Kit.Text("Slot" + (i + 1), statsPanel.transform);
+				slotTexts[i].gameObject.AddComponent<Outline>();
+			}
 			canvas.Add<UIController>(("indicatorContainer", indicators.gameObject));
-			canvas.Add<UIManager>(
+			var uiManager = canvas.Add<UIManager>(
 				("mUISuccess", Reward("SuccessReward", success.transform, MutluUIManager.UIType.Success)),
 				("mUIfail", Reward("FailReward", fail.transform, MutluUIManager.UIType.Fail)),
 				("levelText", levelText),
@@ -32,7 +41,7 @@ namespace Host
 				("dayInfText", Kit.Text("DayText", ui)),
 				("PlayButton", Kit.UI("PlayButton", ui, false)),
 				("statsPanel", statsPanel),
-				("uI_LevelTexts", new[] { Kit.Text("Slot1", statsPanel.transform), Kit.Text("Slot2", statsPanel.transform), Kit.Text("Slot3", statsPanel.transform), Kit.Text("Slot4", statsPanel.transform) }),
+				("uI_LevelTexts", slotTexts), ("uI_LevelImages", slotImages), ("levelCurrentColor", Color.yellow), ("levelNotReachedColor", Color.gray),
 				("moneyText", Kit.Text("MoneyText", ui, "0")),
 				("peopleText", Kit.Text("PeopleText", ui)),
 				("statsText", Kit.Text("StatsText", statsPanel.transform)),
@@ -51,6 +60,8 @@ namespace Host
 			Kit.Button("RetryButton", fail.transform, gm.ResetGame);
 			Kit.Button("NextButton", success.transform, gm.OpenNextLevel);
 			Kit.Button("HubButton", ui, gm.OpenHub);
+			// The scene's persistent listener reaches its handler by name, a private one too.
+			Kit.Button("StatsButton", ui, (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), uiManager, "OpenStatsWindow"), uiManager.ShowStatsScreen);
 			Kit.Button("HubCloseButton", hub.transform, () => hub.SetActive(false));
 			for (int i = 1; i <= 2; i++)
 			{

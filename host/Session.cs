@@ -138,6 +138,8 @@ namespace Host
 			var s = new StringBuilder(go.name + (go.activeInHierarchy ? " active" : " inactive") + " pos=" + go.transform.position);
 			string text = TextOf(go);
 			if (text != null) s.Append(" text=\"" + text + "\"");
+			var graphic = go.GetComponent<Graphic>();
+			if (graphic != null) s.Append(" color=" + graphic.color);
 			var image = go.GetComponent<Image>();
 			if (image != null) s.Append(" fill=" + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
 			var button = go.GetComponent<Button>();
