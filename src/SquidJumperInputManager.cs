@@ -80,6 +80,7 @@ public class SquidJumperInputManager : MonoBehaviour
         rightButton.SetActive(false);
         tutoHand_1.SetActive(false);
         UIManager.Instance.tuto2.SetActive(false);
+        UIManager.Instance.tutoHand.SetActive(false);
         camController.ChangeCamera(0);
     }
     /// <summary>

@@ -191,7 +191,7 @@ public class UIManager : MonoBehaviour
     public GameObject tuto2;
 
     [SerializeField] private GameObject progressBar;
-    [SerializeField] private GameObject tutoHand;
+    public GameObject tutoHand;
 
     public void ChangeProgressBarActive(bool isActive)
     {
