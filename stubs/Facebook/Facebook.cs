@@ -91,7 +91,7 @@ namespace Facebook.Unity.Example
 		static string pending;
 		static bool matched;
 		static readonly List<string> drawn = new List<string>();
-		static readonly Dictionary<string, string> fields = new Dictionary<string, string>();
+		static readonly HashSet<string> fields = new HashSet<string>();
 		static readonly Dictionary<string, string> typed = new Dictionary<string, string>();
 
 		protected virtual void OnGUI() { }
@@ -109,7 +109,7 @@ namespace Facebook.Unity.Example
 		protected void LabelAndTextField(string label, ref string text)
 		{
 			if (typed.Remove(label, out var t)) text = t;
-			fields[label] = text;
+			fields.Add(label);
 		}
 
 		// Draws the active menu once; it becomes the active one on its Start.
@@ -135,7 +135,7 @@ namespace Facebook.Unity.Example
 		// The host's typing: the active menu's field of that label takes the text on its next draw; false if it drew no such field.
 		public static bool Type(string label, string text)
 		{
-			if (!active || !fields.ContainsKey(label)) return false;
+			if (!active || !fields.Contains(label)) return false;
 			typed[label] = text;
 			return true;
 		}
