@@ -31,7 +31,8 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
 
     public void StartLevel(bool isJump=false)
     {
-        // Resets state before restarting the camera path; isJump is unused.
+        // Stops a camera path still running and resets state before restarting it; isJump is unused.
+        StopAllCoroutines();
         counter = -1;
         movementRoutine = null;
         funcRoutine = null;

@@ -626,11 +626,13 @@ namespace GarviLio
             }
             PlayerPrefs.SetFloat(key, isIncrement ? GetData<float>(key, 0) + value : value);
         }
-        /// <summary>
-        /// The isDefault flag has no effect in this overload, so every call writes to storage.
-        /// </summary>
         public static void Save(string key, int value, bool isIncrement = false, bool isDefault = false)
         {
+            if (isDefault)
+            {
+                defaults[key] = value;
+                return;
+            }
             // An increment that goes past int.MaxValue wraps silently, because C# is unchecked by
             // default.
             PlayerPrefs.SetInt(key, isIncrement ? GetData<int>(key, 0) + value : value);

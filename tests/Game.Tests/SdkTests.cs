@@ -40,9 +40,12 @@ namespace Game.Tests
 			DataModel.UpgradeDogCosts = new[] { 1, 2 };
 			DataModel.AdsTime = 45f;
 			DataModel.SaveAtIndex("Flags", true, 2);
+			DataModel.Save("Coins", 5);
+			DataModel.Save("Coins", 1, false, true);
 			Assert.Equal(new[] { 1, 2 }, DataModel.UpgradeDogCosts);
 			Assert.Equal(45f, DataModel.AdsTime);
 			Assert.Equal("0|0|1|0|0|0|0|0", PlayerPrefs.GetString("Flags"));
+			Assert.Equal(5, PlayerPrefs.GetInt("Coins"));
 		}
 	}
 }

@@ -55,6 +55,7 @@ namespace Facebook.Unity.Example
             screenTexture.Apply();
 
             var bytes = screenTexture.EncodeToPNG();
+            Destroy(screenTexture);
             var form = new WWWForm();
             form.AddBinaryData("image", bytes, "InteractiveConsole.png");
             // Uploads the PNG as form field "image"; the answer is shown as the menu's result.
