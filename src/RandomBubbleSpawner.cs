@@ -99,10 +99,10 @@ public class RandomBubbleSpawner : MonoBehaviour, LevelItem
 
     private IEnumerator OpenTimed(List<PowerUpBubbles> inactive, int amount)
     {
-        for (var i = 0; i < amount; i++)
+        // The amount may be larger than the number of inactive bubbles, so the loop also ends once
+        // the list is empty.
+        for (var i = 0; i < amount && inactive.Count > 0; i++)
         {
-            // The amount may be larger than the number of inactive bubbles; once the list is
-            // empty, Next(0) returns 0 and indexing throws.
             int rand = new System.Random().Next(inactive.Count);
             var randObj = inactive[rand];
 
