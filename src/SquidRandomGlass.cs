@@ -108,9 +108,11 @@ public class SquidRandomGlass : MonoBehaviour
 
         if(glasses.Length != 1)
         for (int i = 0; i < allGlassTransforms.Length; i++) {
+            // Only the first glass's tween regrows the chosen glass, so SwapGlasses runs once.
+            bool first = i == 0;
             allGlassTransforms[i].DOScaleY(2f, 0.15f).OnComplete(()=> {
 
-                if (glasses[chosenGlass].transform.localScale!=Vector3.zero)
+                if (first && glasses[chosenGlass].transform.localScale!=Vector3.zero)
                 glasses[chosenGlass].transform.DOScaleY(2.25f, 0.15f).SetEase(Ease.OutElastic).
                     OnComplete(SwapGlasses);
             });

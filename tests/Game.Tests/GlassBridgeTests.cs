@@ -52,6 +52,7 @@ namespace Game.Tests
 			Assert.Equal(GameStates.FAIL, GameManager.Instance.gameStates);
 			Assert.Equal(-0.5f, Session.Find("GlassDeck").transform.localPosition.y);
 			Assert.False(Session.Find("GlassPanel1R").activeSelf);
+			Assert.Equal(2, Play.Get(Session.Find("GlassPanes").GetComponent<SquidRandomGlass>(), "arrayCounter"));
 
 			game.Do("click RetryButton");
 			game.Do("wait 0.5");
