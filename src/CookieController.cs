@@ -19,6 +19,7 @@ public class CookieController : MonoBehaviour, LevelItem
 	private Animator m_Animator;
 	private Coroutine movementRoutine;
 	private Coroutine rotationRoutine;
+	private Coroutine stageRoutine;
 	private Vector3 startPoint;
 	private Vector3 startRotation;
 
@@ -47,11 +48,11 @@ public class CookieController : MonoBehaviour, LevelItem
 		{
 			GameSoundManager.instance.cookieCrack_SFX1.Play();
 
-			// Stops any tween still running from an earlier stage so two tweens never write the
-			// transform at once.
+			// Stops any tween or stage timer still running from an earlier tap, so two tweens never
+			// write the transform at once and the stages run once.
 			StopRoutines();
 			m_Animator.SetInteger("AnimCount", 0);
-			var routine = SimpleTimer.instance.CreateTimer(animTime, () =>
+			stageRoutine = SimpleTimer.instance.CreateTimer(animTime, () =>
 			{
 				AnimateCookie(1);
 			});
@@ -63,6 +64,7 @@ public class CookieController : MonoBehaviour, LevelItem
 	}
 	public void CookieReset()
 	{
+		StopRoutines();
 		cookieCamController.InitCam();
 
 		playerAnimator.SetInteger("ObjCount", 0);
@@ -93,7 +95,7 @@ public class CookieController : MonoBehaviour, LevelItem
 		{
 			case 1:
 				m_Animator.SetInteger("AnimCount", 1);
-					var routine = SimpleTimer.instance.CreateTimer(animTime, () =>
+					stageRoutine = SimpleTimer.instance.CreateTimer(animTime, () =>
 					{
 						ReturnToStart(2);
 					});
@@ -145,9 +147,9 @@ public class CookieController : MonoBehaviour, LevelItem
 	{
 		// After 0.7 s the cookie snaps to the reset pose, then waits 2 s more before entering the
 		// requested stage, 2.7 s in all.
-		var routine = SimpleTimer.instance.CreateTimer(0.7f, () =>
+		stageRoutine = SimpleTimer.instance.CreateTimer(0.7f, () =>
 		{
-			var routine1 = SimpleTimer.instance.CreateTimer(2f, () =>
+			stageRoutine = SimpleTimer.instance.CreateTimer(2f, () =>
 			{
 				AnimateCookie(partnumber);
 			});
@@ -167,6 +169,9 @@ public class CookieController : MonoBehaviour, LevelItem
 
 		if (rotationRoutine != null)
 			StopCoroutine(rotationRoutine);
+
+		if (stageRoutine != null)
+			SimpleTimer.instance.StopCoroutine(stageRoutine);
 	}
 
 }

@@ -16,7 +16,12 @@ namespace Game.Tests
 			game.Do("wait 0.5");
 			Assert.Equal(Session.Find("CookiePoint2").transform.position, Session.Find("CookieCamera").transform.position);
 			game.Do("click CrackButton");
-			game.Do("wait 5");
+			game.Do("wait 0.5");
+			// A second tap starts the stages over: the first tap's stage 2 (at 4.7 s) never comes.
+			game.Do("click CrackButton");
+			game.Do("wait 4.5");
+			Assert.False(Session.Find("Timer").activeInHierarchy);
+			game.Do("wait 0.5");
 			Assert.True(Session.Find("Timer").activeInHierarchy);
 			Assert.Equal(1.5f, Session.Find("CookieTin").transform.position.y, 3);
 			game.Do("hold 1.5");
