@@ -25,7 +25,10 @@ namespace Game.Tests
 			var game = Play.Start("1", level: 7);
 			game.Do("wait 1");
 			StopWhen(game, () => Math.Abs(Crosshair.z + 0.1f) < 0.03f);
+			float x = Crosshair.x;
 			StopWhen(game, () => Math.Abs(Crosshair.x - 0.1f) < 0.1f);
+			// The Z stop starts the X shuttle: the crosshair has moved along X.
+			Assert.NotEqual(x, Crosshair.x);
 			return game;
 		}
 
