@@ -112,6 +112,10 @@ public class RLGNLightController : MonoBehaviour
 
     public void StartCycle()
     {
+        if (red != null)
+            StopCoroutine(red);
+        if (green != null)
+            StopCoroutine(green);
         red = StartCoroutine(SearchMover());
     }
 

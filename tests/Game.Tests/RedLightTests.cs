@@ -68,5 +68,26 @@ namespace Game.Tests
 			Assert.True(bot.transform.position.z >= 80f);
 			Assert.DoesNotContain("SetBool Diying True", bot.GetComponent<Animator>().history);
 		}
+
+		[Fact]
+		public void SpaceAndTheFirstTapEachLeaveOneLightCycleRunning()
+		{
+			// Space on red, then on green: the forced red lasts its 2 s, then the 15 s green runs alone.
+			var game = Tapped();
+			game.Do("key Space");
+			game.Do("wait 1.5");
+			game.Do("key Space");
+			game.Do("wait 3");
+			Assert.Contains("text=\"14\"", game.Do("show RedLightTimer"));
+			// Space before the first tap starts the cycle; the tap on its green starts a 2 s red.
+			game = Play.Start("1", level: 1);
+			game.Do("wait 1");
+			game.Do("key Space");
+			game.Do("wait 3");
+			game.Do("press 500 500");
+			game.Do("release");
+			game.Do("wait 1.5");
+			Assert.Contains("Red Light", game.Do("show RedLightTimer"));
+		}
 	}
 }
