@@ -120,10 +120,11 @@ public class RedLightGreenLigthBotController : MonoBehaviour
     {
 
         Vector3 lookDir = data.movePos - tr.position;
-        // Vertical difference is ignored so the runner only turns around the y axis. If the runner
-        // is already at its target, a zero forward vector is assigned.
+        // Vertical difference is ignored so the runner only turns around the y axis. A runner
+        // already at its target keeps its facing.
         lookDir.y = 0;
-        tr.forward = lookDir;
+        if (lookDir != Vector3.zero)
+            tr.forward = lookDir;
         tr.position = Vector3.MoveTowards(tr.position, data.movePos, data.speed * time * Time.deltaTime);
 
         if (tr.position.z >= InputManager.SuccessTr.position.z)
