@@ -22,7 +22,6 @@ public class CamMovementSystem : MonoBehaviour, LevelItem
     public void OnLevelRefresh()
     {
         Debug.Log(gameObject.name);
-        StopAllCoroutines();
         transform.DOKill();
         transform.position = startTransform.position;
         transform.rotation = startTransform.rotation;
