@@ -14,7 +14,7 @@ public class FacebookManager : MonoBehaviour
 	{
 		if (!FB.IsInitialized)
 		{
-			FB.Init(new InitDelegate(this.InitCallback), new HideUnityDelegate(this.OnHideUnity), null);
+			FB.Init(this.InitCallback, this.OnHideUnity, null);
 			return;
 		}
 		FB.ActivateApp();
@@ -31,7 +31,7 @@ public class FacebookManager : MonoBehaviour
 			FB.ActivateApp();
 			return;
 		}
-		FB.Init(new InitDelegate(this.InitCallback), new HideUnityDelegate(this.OnHideUnity), null);
+		FB.Init(this.InitCallback, this.OnHideUnity, null);
 	}
 
 	private void OnHideUnity(bool isGameShown)

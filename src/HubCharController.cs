@@ -1,4 +1,3 @@
-using System;
 using Il2CppDummyDll;
 using UnityEngine;
 using URandom = UnityEngine.Random;
@@ -19,7 +18,7 @@ public class HubCharController : MonoBehaviour
 	{
 		this.m_Animator = base.GetComponent<Animator>();
 		this.MoveTowardsNewPoint();
-		this.changeStateRoutine = base.StartCoroutine(base.gameObject.RunAfter(URandom.Range(2f, 4f), null, new Action(this.ChangeStateRandom)));
+		this.changeStateRoutine = base.StartCoroutine(base.gameObject.RunAfter(URandom.Range(2f, 4f), null, this.ChangeStateRandom));
 	}
 
 	[Token(Token = "0x600048D")]
@@ -37,7 +36,7 @@ public class HubCharController : MonoBehaviour
 	private void MoveTowardsNewPoint()
 	{
 		this.m_Animator.Play(HubCharController.CharState.Moving.ToString());
-		this.moveRoutine = base.StartCoroutine(base.transform.MoveTo(this.SelectRandomPoint(), 2f, 0f, null, new Action(this.MoveTowardsNewPoint), null, false));
+		this.moveRoutine = base.StartCoroutine(base.transform.MoveTo(this.SelectRandomPoint(), 2f, 0f, null, this.MoveTowardsNewPoint, null, false));
 	}
 
 	/// <summary>
@@ -56,7 +55,7 @@ public class HubCharController : MonoBehaviour
 		{
 			this.m_Animator.Play(HubCharController.CharState.Idling.ToString());
 		}
-		this.changeStateRoutine = base.StartCoroutine(base.gameObject.RunAfter(URandom.Range(2f, 4f), null, new Action(this.ChangeStateRandom)));
+		this.changeStateRoutine = base.StartCoroutine(base.gameObject.RunAfter(URandom.Range(2f, 4f), null, this.ChangeStateRandom));
 	}
 
 	/// <summary>

@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using TMPro;
 using UnityEngine;
@@ -63,13 +62,13 @@ public partial class MutluUIManager : MonoBehaviour
 		this.lockButton = true;
 		// Each click wires the handlers to a fresh manager instance.
 		MutluAdsManager mutluAdsManager = new MutluAdsManager();
-		mutluAdsManager.onRewardedAdFinished = (Action)Delegate.Combine(mutluAdsManager.onRewardedAdFinished, new Action(this.HandleRewardedAdFinished));
-		mutluAdsManager.onRewardedAdSkipped = (Action)Delegate.Combine(mutluAdsManager.onRewardedAdSkipped, new Action(this.HandleRewardedAdSkipped));
-		mutluAdsManager.onVideoStarted = (Action)Delegate.Combine(mutluAdsManager.onVideoStarted, new Action(this.HandleVideoStarted));
-		mutluAdsManager.onPanelOpened = (Action)Delegate.Combine(mutluAdsManager.onPanelOpened, new Action(this.HandlePanelOpened));
-		mutluAdsManager.onPanelClosed = (Action)Delegate.Combine(mutluAdsManager.onPanelClosed, new Action(this.HandlePanelClosed));
-		mutluAdsManager.onVideoInCompletion = (Action)Delegate.Combine(mutluAdsManager.onVideoInCompletion, new Action(this.HandleVideoInCompletion));
-		mutluAdsManager.onInternetNotAvaible = (Action)Delegate.Combine(mutluAdsManager.onInternetNotAvaible, new Action(this.HandleInternetNotAvailable));
+		mutluAdsManager.onRewardedAdFinished += this.HandleRewardedAdFinished;
+		mutluAdsManager.onRewardedAdSkipped += this.HandleRewardedAdSkipped;
+		mutluAdsManager.onVideoStarted += this.HandleVideoStarted;
+		mutluAdsManager.onPanelOpened += this.HandlePanelOpened;
+		mutluAdsManager.onPanelClosed += this.HandlePanelClosed;
+		mutluAdsManager.onVideoInCompletion += this.HandleVideoInCompletion;
+		mutluAdsManager.onInternetNotAvaible += this.HandleInternetNotAvailable;
 		// The fail path passes 0 as the amount. The success path passes the gold from Init.
 		mutluAdsManager.ShowMediationReworkedAd("RewardedVideo", "RewardedVIdeoPanel", 0f);
 	}
@@ -92,13 +91,13 @@ public partial class MutluUIManager : MonoBehaviour
 		}
 		this.lockButton = true;
 		MutluAdsManager mutluAdsManager = new MutluAdsManager();
-		mutluAdsManager.onRewardedAdFinished = (Action)Delegate.Combine(mutluAdsManager.onRewardedAdFinished, new Action(this.HandleRewardedAdFinished));
-		mutluAdsManager.onRewardedAdSkipped = (Action)Delegate.Combine(mutluAdsManager.onRewardedAdSkipped, new Action(this.HandleRewardedAdSkipped));
-		mutluAdsManager.onVideoStarted = (Action)Delegate.Combine(mutluAdsManager.onVideoStarted, new Action(this.HandleVideoStarted));
-		mutluAdsManager.onPanelOpened = (Action)Delegate.Combine(mutluAdsManager.onPanelOpened, new Action(this.HandlePanelOpened));
-		mutluAdsManager.onPanelClosed = (Action)Delegate.Combine(mutluAdsManager.onPanelClosed, new Action(this.HandlePanelClosed));
-		mutluAdsManager.onVideoInCompletion = (Action)Delegate.Combine(mutluAdsManager.onVideoInCompletion, new Action(this.HandleVideoInCompletion));
-		mutluAdsManager.onInternetNotAvaible = (Action)Delegate.Combine(mutluAdsManager.onInternetNotAvaible, new Action(this.HandleInternetNotAvailable));
+		mutluAdsManager.onRewardedAdFinished += this.HandleRewardedAdFinished;
+		mutluAdsManager.onRewardedAdSkipped += this.HandleRewardedAdSkipped;
+		mutluAdsManager.onVideoStarted += this.HandleVideoStarted;
+		mutluAdsManager.onPanelOpened += this.HandlePanelOpened;
+		mutluAdsManager.onPanelClosed += this.HandlePanelClosed;
+		mutluAdsManager.onVideoInCompletion += this.HandleVideoInCompletion;
+		mutluAdsManager.onInternetNotAvaible += this.HandleInternetNotAvailable;
 		mutluAdsManager.ShowMediationReworkedAd("RewardedVideo", "RewardedVIdeoPanel", (float)this.myGoldAmount);
 	}
 
