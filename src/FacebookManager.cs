@@ -69,10 +69,10 @@ public class FacebookManager : MonoBehaviour
 		int level = GameplayDataManager.Instance.AllStats.level + 1;
 		// end - start is an int, so rounding to 2 decimals never changes it; e.g. 120 - 45 gives
 		// 75.
-		float num = (float)Math.Round((double)((float)(end - start)), 2);
+		float quitTime = (float)Math.Round((double)(end - start), 2);
 		Dictionary<string, object> dictionary = new Dictionary<string, object>();
 		dictionary["Level_Number"] = level;
-		dictionary["Quit_Time"] = num;
+		dictionary["Quit_Time"] = quitTime;
 		FB.LogAppEvent("Quit_Time", 1f, dictionary);
 	}
 

@@ -24,22 +24,22 @@ public partial class MutluUIManager : MonoBehaviour
 			// comma.
 			this.SuccessReward.text = "+" + this.fillbarAddedAmount.ToString(CultureInfo.InvariantCulture) + " " + RemoteManager.GetLehmeToken;
 			// Fill is gold over the threshold, e.g. 30 gold with openFillbarAfter 100 gives 0.3.
-			this.FailFillBar.fillAmount = (float)goldAmount / this.openFillbarAfter;
+			this.FailFillBar.fillAmount = goldAmount / this.openFillbarAfter;
 			// Adds this call's amount to the stored running total. Reading it back keeps the text
 			// and the bar on the same figure.
 			PlayerPrefs.SetInt("DoubtTotal", PlayerPrefs.GetInt("DoubtTotal") + goldAmount);
 			// The cast truncates, so a threshold of 100.7 shows as 100.
 			this.fillbarTxt.text = PlayerPrefs.GetInt("DoubtTotal") + "/" + (int)this.openFillbarAfter;
-			this.fillbarFG.fillAmount = (float)PlayerPrefs.GetInt("DoubtTotal") / this.openFillbarAfter;
+			this.fillbarFG.fillAmount = PlayerPrefs.GetInt("DoubtTotal") / this.openFillbarAfter;
 			this.myGoldAmount = goldAmount;
 		}
 		else
 		{
 			this.SuccessReward.text = "+" + this.fillbarAddedAmount.ToString(CultureInfo.InvariantCulture) + " " + RemoteManager.GetToken;
-			this.FailFillBar.fillAmount = (float)goldAmount / this.openFillbarAfter;
+			this.FailFillBar.fillAmount = goldAmount / this.openFillbarAfter;
 			PlayerPrefs.SetInt("DoubtTotal", PlayerPrefs.GetInt("DoubtTotal") + goldAmount);
 			this.fillbarTxt.text = PlayerPrefs.GetInt("DoubtTotal") + "/" + (int)this.openFillbarAfter;
-			this.fillbarFG.fillAmount = (float)PlayerPrefs.GetInt("DoubtTotal") / this.openFillbarAfter;
+			this.fillbarFG.fillAmount = PlayerPrefs.GetInt("DoubtTotal") / this.openFillbarAfter;
 			this.myGoldAmount = goldAmount;
 		}
 	}
@@ -98,7 +98,7 @@ public partial class MutluUIManager : MonoBehaviour
 		mutluAdsManager.onPanelClosed += this.HandlePanelClosed;
 		mutluAdsManager.onVideoInCompletion += this.HandleVideoInCompletion;
 		mutluAdsManager.onInternetNotAvaible += this.HandleInternetNotAvailable;
-		mutluAdsManager.ShowMediationReworkedAd("RewardedVideo", "RewardedVIdeoPanel", (float)this.myGoldAmount);
+		mutluAdsManager.ShowMediationReworkedAd("RewardedVideo", "RewardedVIdeoPanel", this.myGoldAmount);
 	}
 
 	public void OnSuccessNoThanksClick()

@@ -44,7 +44,7 @@ public class ResolutionManager : MonoBehaviour
 	/// </summary>
 	public ResolutionManager.Device GetDevice()
 	{
-		float ratio = (float)Mathf.Max(Screen.width, Screen.height) / (float)Mathf.Min(Screen.width, Screen.height);
+		float ratio = (float)Mathf.Max(Screen.width, Screen.height) / Mathf.Min(Screen.width, Screen.height);
 		if (ratio < 1.5f)
 		{
 			return ResolutionManager.Device.IPad;
