@@ -158,7 +158,6 @@ public class GameManager : MonoBehaviour
 	{
 		yield return new WaitForSeconds(_time);
 		action();
-		yield break;
 	}
 
 	public void OpenHub()

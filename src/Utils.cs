@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.InteropServices;
 using UnityEngine;
 
 public static class Utils
@@ -10,7 +9,7 @@ public static class Utils
 	/// _OnComplete at the end. The helpers that still return null have no caller: StartCoroutine
 	/// throws on a null routine.
 	/// </summary>
-	public static IEnumerator MoveTo(this Transform _obj, Vector3 _movementPoint, float _animTime, [Optional, DefaultParameterValue(0f)] float _delayBeforeStart, [Optional] Action _OnStart, [Optional] Action _OnComplete, [Optional] Action _OnUpdate, bool _isLocal = false)
+	public static IEnumerator MoveTo(this Transform _obj, Vector3 _movementPoint, float _animTime, float _delayBeforeStart = 0f, Action _OnStart = null, Action _OnComplete = null, Action _OnUpdate = null, bool _isLocal = false)
 	{
 		yield return new WaitForSeconds(_delayBeforeStart);
 		if (_OnStart != null)
@@ -32,7 +31,6 @@ public static class Utils
 		{
 			_OnComplete();
 		}
-		yield break;
 	}
 
 	private static void Place(Transform _obj, Vector3 _point, bool _isLocal)
@@ -45,27 +43,27 @@ public static class Utils
 		_obj.position = _point;
 	}
 
-	public static IEnumerator MoveToRectTranform(this RectTransform _obj, Vector3 _movementPoint, float _animTime, [Optional, DefaultParameterValue(0f)] float _delayBeforeStart, [Optional] Action _OnStart, [Optional] Action _OnComplete, [Optional] Action _OnUpdate)
+	public static IEnumerator MoveToRectTranform(this RectTransform _obj, Vector3 _movementPoint, float _animTime, float _delayBeforeStart = 0f, Action _OnStart = null, Action _OnComplete = null, Action _OnUpdate = null)
 	{
 		return null;
 	}
 
-	public static IEnumerator RotateTo(this Transform _obj, Vector3 RotateTo, float _animTime, [Optional] Action _OnComplete, [Optional] Action _OnUpdate, bool _islocal = false)
+	public static IEnumerator RotateTo(this Transform _obj, Vector3 RotateTo, float _animTime, Action _OnComplete = null, Action _OnUpdate = null, bool _islocal = false)
 	{
 		return null;
 	}
 
-	public static IEnumerator RotateToWithQuaternion(this Transform _obj, Quaternion RotateTo, float _animTime, [Optional] Action _OnComplete, [Optional] Action _OnUpdate)
+	public static IEnumerator RotateToWithQuaternion(this Transform _obj, Quaternion RotateTo, float _animTime, Action _OnComplete = null, Action _OnUpdate = null)
 	{
 		return null;
 	}
 
-	public static IEnumerator TranslateByTransform(this Transform _obj, Transform _other, float _animTime, [Optional, DefaultParameterValue(0f)] float _delayBeforeStart, [Optional] Action _OnStart, [Optional] Action _OnComplete, [Optional] Action _OnUpdate)
+	public static IEnumerator TranslateByTransform(this Transform _obj, Transform _other, float _animTime, float _delayBeforeStart = 0f, Action _OnStart = null, Action _OnComplete = null, Action _OnUpdate = null)
 	{
 		return null;
 	}
 
-	public static IEnumerator MoveRotateTo(this Transform _obj, Vector3 _movementPoint, Vector3 RotateTo, float _animTime, [Optional, DefaultParameterValue(0f)] float _delayBeforeStart, [Optional] Action _OnStart, [Optional] Action _OnComplete, [Optional] Action _OnUpdate, bool _islocal = false)
+	public static IEnumerator MoveRotateTo(this Transform _obj, Vector3 _movementPoint, Vector3 RotateTo, float _animTime, float _delayBeforeStart = 0f, Action _OnStart = null, Action _OnComplete = null, Action _OnUpdate = null, bool _islocal = false)
 	{
 		return null;
 	}
@@ -75,7 +73,7 @@ public static class Utils
 		return null;
 	}
 
-	public static IEnumerator RunCoCurrent(this GameObject _obj, float _runForSeconds, [Optional, DefaultParameterValue(0f)] float _delayBeforeStart, [Optional] Action _OnStart, [Optional] Action _OnUpdate, [Optional] Action _OnComplete)
+	public static IEnumerator RunCoCurrent(this GameObject _obj, float _runForSeconds, float _delayBeforeStart = 0f, Action _OnStart = null, Action _OnUpdate = null, Action _OnComplete = null)
 	{
 		return null;
 	}
@@ -84,7 +82,7 @@ public static class Utils
 	/// Unlike GameManager's private RunAfter, this extension takes the callback through _OnComplete
 	/// rather than a single action.
 	/// </summary>
-	public static IEnumerator RunAfter(this GameObject _obj, float _AnimTime, [Optional] Action _OnUpdate, [Optional] Action _OnComplete)
+	public static IEnumerator RunAfter(this GameObject _obj, float _AnimTime, Action _OnUpdate = null, Action _OnComplete = null)
 	{
 		for (float time = 0f; time < _AnimTime; time += Time.deltaTime)
 		{
@@ -98,7 +96,6 @@ public static class Utils
 		{
 			_OnComplete();
 		}
-		yield break;
 	}
 
 	/// <summary>
