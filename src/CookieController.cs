@@ -126,12 +126,12 @@ public class CookieController : MonoBehaviour, LevelItem
 
 				// The crack sound and state advance come at 0.25 s, the snap back to x 0, z 22 at
 				// 1 s; neither timer is cancelled by a refresh.
-				var routine1 = SimpleTimer.instance.CreateTimer(0.25f, () =>
+				SimpleTimer.instance.CreateTimer(0.25f, () =>
 				{
 					GameSoundManager.instance.cookieCrack_SFX2.Play();
 					GameManager.Instance.fSM.Next();
 				});
-				var routine2 = SimpleTimer.instance.CreateTimer(1f, () =>
+				SimpleTimer.instance.CreateTimer(1f, () =>
 				{
 					transform.position = new Vector3(0, transform.position.y, 22);
 				});
