@@ -152,10 +152,10 @@ public partial class MarbleUIManager : MonoBehaviour
     {
         isStageOne = true;
         
-            Invoke((firstTry)?"hk":"hl", 1);
-            Invoke("hm", 2f);
+            Invoke((firstTry)?"ShowFirstTryTitle":"ShowRetryTitle", 1);
+            Invoke("AskOddOrEven", 2f);
             
-            Invoke("hj", 3f);
+            Invoke("OpenGuessButtons", 3f);
         
     }
 
@@ -165,7 +165,7 @@ public partial class MarbleUIManager : MonoBehaviour
     public void SetStageTwo()
     {
         isStageOne = false;
-        Invoke("hn", 1.7f);
+        Invoke("OpenHideButtons", 1.7f);
 
     }
 
@@ -214,30 +214,30 @@ public partial class MarbleUIManager
         }
     }
 
-    private void hk()
+    private void ShowFirstTryTitle()
     {
         TopTittle.SetActive(true);
         topTittleText.text = "I hid some marbles in my hand.";
     }
 
-    private void hl()
+    private void ShowRetryTitle()
     {
         TopTittle.SetActive(true);
         topTittleText.text = "Once more: I hid some marbles in my hand.";
     }
 
-    private void hm()
+    private void AskOddOrEven()
     {
         topTittleText.text = "Odd or even?";
     }
 
-    private void hj()
+    private void OpenGuessButtons()
     {
         OpenButton(1);
         OpenButton(2);
     }
 
-    private void hn()
+    private void OpenHideButtons()
     {
         doneButtonText2.text = "Your turn: hide them odd or even.";
         OpenButton(1);
